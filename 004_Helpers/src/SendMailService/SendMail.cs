@@ -1,0 +1,162 @@
+using System;
+using System.Threading.Tasks;
+using Helpers;
+
+namespace SendMailService
+{
+    // define attachment class
+    public class AttachType
+    {
+        /// <summary>
+        /// Used as the attachment file name.
+        /// </summary>
+        public string keyField { get; set; }
+        /// <summary>
+        /// Raw attachment content.
+        /// </summary>
+        public Byte[] valueField { get; set; }
+    }
+
+    /// <summary>
+    /// Entry points for sending; the gateway methods go one recipient at a time, the internal ones
+    /// go through Exchange.
+    /// </summary>
+    public sealed class SendMail
+    {
+        // get configuration for email gateway
+        public static string EmailGateway()
+        {
+            return Settings.URLEmailGateway();
+        }
+
+        public static async Task<SendResult> Send(string to, string subject, string html)
+        {
+            string urlEmailGateway = EmailGateway();
+            SendResult results = new SendResult(false, String.Empty, String.Empty);
+            // Recipients are sent in sequence and each result overwrites the last, so only the
+            // final recipient's outcome is returned.
+            foreach (var recipient in SenderExtensions.ToRecipientList(to))
+            {
+                results = await Sender.SendOne(urlEmailGateway, recipient.Trim(), subject, html);
+            }
+
+            // With no recipients the default failed result is returned.
+            return results;
+        }
+
+        public static async Task<SendResult> Send(string to, string subject, string html, string attachmentFileName, string base64Attachment)
+        {
+            string urlEmailGateway = EmailGateway();
+            SendResult results = new SendResult(false, String.Empty, String.Empty);
+            foreach (var recipient in SenderExtensions.ToRecipientList(to))
+            {
+                results = await Sender.SendOne(urlEmailGateway, recipient.Trim(), subject, html, attachmentFileName, base64Attachment);
+            }
+
+            return results;
+        }
+
+        public static async Task<SendResult> SendInternalMail(string to, string subject, string html)
+        {
+            ExchangeConfig config = new ExchangeConfig();
+            SendResult results = new SendResult(false, String.Empty, String.Empty);
+            // ConfigureAwait(false) keeps callers that block on the task from deadlocking on their
+            // synchronization context.
+            results = await Sender.SendOneInternal(config, to, subject, html).ConfigureAwait(false);
+            return results;
+        }
+
+        public static async Task<SendResult> SendInternalMail(string to, string subject, string html, string attachmentFolderPath)
+        {
+            ExchangeConfig config = new ExchangeConfig();
+            SendResult results = new SendResult(false, String.Empty, String.Empty);
+            results = await Sender.SendOneInternal(config, to, subject, html, "", "", attachmentFolderPath).ConfigureAwait(false);
+            return results;
+        }
+
+        public static async Task<SendResult> SendInternalMail(string to, string subject, string html, string attachmentFileName, string base64Attachment)
+        {
+            return await SendInternalMail(to, subject, html, attachmentFileName, base64Attachment, "", "");
+        }
+
+        public static async Task<SendResult> SendInternalMail(string to, string subject, string html, string attachmentFileName, string base64Attachment, string attachmentFolderPath, string fromEmail)
+        {
+            ExchangeConfig config = new ExchangeConfig();
+            SendResult results = new SendResult(false, String.Empty, String.Empty);
+            results = await Sender.SendOneInternal(config, to, subject, html, attachmentFileName, base64Attachment, attachmentFolderPath, fromEmail).ConfigureAwait(false);
+            return results;
+        }
+
+        public static SendResult SendInternalMailSync(string to, string subject, string html, bool storeInSentFolder=false)
+        {
+            ExchangeConfig config = new ExchangeConfig();
+            SendResult results = new SendResult(false, String.Empty, String.Empty);
+            results = Sender.SendOneInternalSync(config, to, subject, html, String.Empty, String.Empty, String.Empty, String.Empty, storeInSentFolder);
+            return results;
+        }
+
+        public static SendResult SendInternalMailSync(string to, string subject, string html, string attachmentFolderPath)
+        {
+            ExchangeConfig config = new ExchangeConfig();
+            SendResult results = new SendResult(false, String.Empty, String.Empty);
+            results = Sender.SendOneInternalSync(config, to, subject, html, "", "", attachmentFolderPath, String.Empty, false);
+            return results;
+        }
+
+        public static SendResult SendInternalMailSync(string to, string subject, string html, string attachmentFileName, string base64Attachment, bool storeInSentFolder=false)
+        {
+            // Only this overload honours storeInSentFolder; the others pass false or ignore it.
+            if (storeInSentFolder)
+            {
+                ExchangeConfig config2 = new ExchangeConfig();
+                return Sender.SendAndSaveInternalSync(config2, to, subject, html, attachmentFileName, base64Attachment);
+            } else
+                return SendInternalMailSync(to, subject, html, attachmentFileName, base64Attachment, "", "");
+        }
+
+        public static SendResult SendInternalMailSync(string to, string subject, string html, string attachmentFileName, string base64Attachment, string attachmentFolderPath, string fromEmail, bool storeInSentFolder=false)
+        {
+            // Configuration and send errors are logged and null is returned, so callers must check
+            // for null.
+            try {
+                ExchangeConfig config = new ExchangeConfig();
+                SendResult results = new SendResult(false, String.Empty, String.Empty);
+                // The false is hard-coded, so this overload's storeInSentFolder is never passed
+                // on.
+                results = Sender.SendOneInternalSync(config, to, subject, html, attachmentFileName, base64Attachment, attachmentFolderPath, fromEmail, false);
+
+                return results;
+            }
+            catch(Exception ex)
+            {
+                Log.LogError("SendInternalMailSync 2 : " + ex.Message);
+                return null;
+            }
+        }
+
+        public static bool SendMailMessageWithMultipleAttachmentsAndCustomSender(string[] recipients, string subject, string html, AttachType[] attachments, string fromEmail)
+        {
+            ExchangeConfig config = new ExchangeConfig();
+            SendResult results = new SendResult(false, String.Empty, String.Empty);
+            // Recipients are joined with semicolons into one list for a single send; a null array
+            // throws here.
+            string recipientslist = string.Join(";", recipients);
+            results = Sender.SendOneInternalSync(config, recipientslist, subject, html, attachments, fromEmail);
+            return results.Result;
+        }
+
+        public static async Task<SendResult> SendMailMessageWithMultipleAttachmentsAndCustomSenderAsync(string[] recipients, string subject, string html, AttachType[] attachments, string fromEmail)
+        {
+            ExchangeConfig config = new ExchangeConfig();
+            SendResult results = new SendResult(false, String.Empty, String.Empty);
+            string recipientslist = string.Join(";", recipients);
+            results = await Sender.SendOneInternalAsync(config, recipientslist, subject, html, attachments, fromEmail);
+            return results;
+        }
+
+        public static string LogFile()
+        {
+            return Log.LogFile();
+        }
+    }
+}
