@@ -118,7 +118,7 @@ namespace VelnoTix
                 {
                     for (int i = 0; i < parameters.Length; i++)
                     {
-                        command.Parameters.Add(parameters[i]);
+                        command.Parameters.Add(new OracleParameter(parameters[i].ParameterName, parameters[i].Value));
                     }
                 }
                 command.ExecuteNonQuery();
@@ -200,7 +200,7 @@ namespace VelnoTix
                 {
                     for (int i = 0; i < parameters.Length; i++)
                     {
-                        command.Parameters.Add(parameters[i]);
+                        command.Parameters.Add(new OracleParameter(parameters[i].ParameterName, parameters[i].Value) { Direction = parameters[i].Direction, Size = parameters[i].Size });
                     }
                 }
 
@@ -210,7 +210,7 @@ namespace VelnoTix
                 for (int i = 0; i < parameters.Length; i++)
                 {
                     if (parameters[i].Direction == ParameterDirection.Output)
-                        return parameters[i].Value.ToString();
+                        return command.Parameters[i].Value.ToString();
                 }
                 return null;
             }
@@ -246,7 +246,7 @@ namespace VelnoTix
                 {
                     for (int i = 0; i < parameters.Length; i++)
                     {
-                        command.Parameters.Add(parameters[i]);
+                        command.Parameters.Add(new OracleParameter(parameters[i].ParameterName, parameters[i].Value) { Direction = parameters[i].Direction, Size = parameters[i].Size });
                     }
                 }
 
@@ -257,7 +257,7 @@ namespace VelnoTix
                 for (int i = 0; i < parameters.Length; i++)
                 {
                     if (parameters[i].Direction == ParameterDirection.Output)
-                        lstOutputs.Add(parameters[i].Value.ToString());
+                        lstOutputs.Add(command.Parameters[i].Value.ToString());
                 }
                 if(lstOutputs.Count>0)
                     return lstOutputs;
@@ -318,7 +318,7 @@ namespace VelnoTix
                 {
                     for (int i = 0; i < parameters.Length; i++)
                     {
-                        command.Parameters.Add(parameters[i]);
+                        command.Parameters.Add(new OracleParameter(parameters[i].ParameterName, parameters[i].Value));
                     }
                 }
                 // When the connection is opened per call, CloseConnection makes closing the reader
