@@ -28,9 +28,9 @@ namespace Helpers
     {
         /// <summary>
         /// SOAP 1.2 envelope for a body-only send. The placeholders are filled by plain string
-        /// replacement with no XML escaping, so a subject containing '&lt;' or '&amp;' yields
-        /// malformed XML. The body sits inside CDATA, so only a literal "]]&gt;" in the HTML would
-        /// break it.
+        /// replacement; only the subject is XML-escaped, so a recipient containing '&lt;' or '&amp;'
+        /// yields malformed XML. The body sits inside CDATA, so only a literal "]]&gt;" in the HTML
+        /// would break it.
         /// </summary>
         private const string parametersXml_SendEmail = @"<?xml version=""1.0"" encoding=""utf-8""?><soap:Envelope xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema"" xmlns:soap=""http://www.w3.org/2003/05/soap-envelope""><soap:Body><SendMailMessage  xmlns=""https://www.miberex.co.il/""><recipients><string>{recipient}</string></recipients><subject>{subject}</subject><body><![CDATA[{body}]]></body></SendMailMessage></soap:Body></soap:Envelope>";
         /// <summary>
@@ -99,7 +99,7 @@ namespace Helpers
                 // "{body}" is replaced twice, and the second call finds nothing. Replacement order
                 // matters: the subject is inserted before the body, so a subject containing
                 // "{body}" would also receive the HTML.
-                parametersXml = parametersXml.Replace("{recipient}", recipient).Replace("{subject}", subject).Replace("{body}", html).Replace("{body}", html).Replace("{filename}", attachmentFileName).Replace("{attachment}", base64Attachment);
+                parametersXml = parametersXml.Replace("{recipient}", recipient).Replace("{subject}", System.Security.SecurityElement.Escape(subject)).Replace("{body}", html).Replace("{body}", html).Replace("{filename}", attachmentFileName).Replace("{attachment}", base64Attachment);
                 var soapAction = string.IsNullOrWhiteSpace(attachmentFileName) ? "https://www.miberex.co.il/SendMailMessage" : "https://www.miberex.co.il/SendMailMessageWithAttachment";
                 var sentresult = string.Empty;
                 using (StringContent formdata = new StringContent(parametersXml, Encoding.UTF8, "text/xml"))

@@ -464,8 +464,8 @@ namespace RalnoZo
         }
 
         /// <summary>
-        /// Sends the current log file path as the attachment. Any exception, including one rethrown
-        /// by SendMailAsync, becomes false.
+        /// Sends the current log file as the attachment. Any exception, including one rethrown by
+        /// SendMailAsync, becomes false.
         /// </summary>
         public async Task<bool> SendErrorToMailAsyncs(string From, string[] To, string Subject, string BodyHTML, string SmtpIP, string SmtpUsername, string SmtpPassword)
         {

@@ -179,8 +179,8 @@ namespace RalnoZo
                 Msg.Body = this.BodyHtml;
 
                 // ถ้าไม่เคยส่ง
-                if (this.To == null || this.To.Length == 0)
-                    sendResult = await SendMailService.SendMail.SendInternalMail(this.StrTo, this.Subject, this.BodyHtml, this.StrAttachmentsPath, null);
+                if (this.To != null && this.To.Length > 0)
+                    sendResult = await SendMailService.SendMail.SendInternalMail(this.StrTo, this.Subject, this.BodyHtml, this.StrAttachmentsPath, Convert.ToBase64String(File.ReadAllBytes(this.StrAttachmentsPath)));
 
 
                 return sendResult.Result;
@@ -227,8 +227,7 @@ namespace RalnoZo
         }
 
         /// <summary>
-        /// Success here means only that the service call returned without an exception. The
-        /// returned SendResult is not inspected.
+        /// Returns the service's SendResult; false as well when the call throws.
         /// </summary>
         public bool SendMailMessage(Logger _logger)
         {
@@ -247,7 +246,7 @@ namespace RalnoZo
                 // exception, not an AggregateException.
                 SendResult sendResult = SendMailService.SendMail.SendInternalMail(this.StrTo, this.Subject, this.BodyHtml).GetAwaiter().GetResult();
 
-                return true;
+                return sendResult.Result;
             }
             catch (Exception e)
             {

@@ -1,0 +1,170 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using MimeKit;
+using RalnoZo;
+using Xunit;
+
+namespace Miberex.Tests
+{
+    // 007 RalnoZo: the XML and log4net Logger, and e-mailing through 004 and the WSMAIL proxy (stand-ins: MailStandIns).
+    [Collection("Mail")]
+    public class LoggerTests : IDisposable
+    {
+        readonly MailStandIns mail;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "miberex-log-" + Guid.NewGuid().ToString("N"));
+
+        public LoggerTests(MailStandIns mail)
+        {
+            this.mail = mail;
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        static string Unique(string what)
+        {
+            return what + " " + Guid.NewGuid().ToString("N");
+        }
+
+        static Exception Thrown(string message)
+        {
+            try { throw new InvalidOperationException(message); }
+            catch (Exception ex) { return ex; }
+        }
+
+        // Exceptions and lines go to dir/App/<yyyyMMdd>.xml (daily) or dir/App/App.xml and are read back, every
+        // entry kept (under Mono the "\" paths need MONO_IOMAP=all).
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void XmlLogKeepsEveryEntry(bool daily)
+        {
+            Logger logger = new Logger("App", dir, daily);
+            logger.WriteLog(Thrown("first failure"), "Pay");
+            logger.WriteLog(Thrown("second failure"), "Cancel");
+            logger.WriteLine("a line");
+
+            DataTable log = logger.GetLog();
+            Assert.Equal(new[] { "first failure", "second failure", "a line" }, log.Rows.Cast<DataRow>().Select(r => (string)r["Message"]));
+            Assert.Equal("Pay", log.Rows[0]["Function"]);
+            Assert.Contains(nameof(Thrown), (string)log.Rows[1]["StackTrace"]);
+            Assert.Equal(3, logger.GetLog(DateTime.Now.ToString("yyyyMMdd")).Rows.Count);
+        }
+
+        // With a configuration that has a log4net section, exceptions and lines go to log4net, not to the XML file.
+        [Fact]
+        public void Log4NetModeWritesThroughLog4Net()
+        {
+            string file = Path.Combine(dir, "app.log"), configFile = Path.Combine(dir, "app.config");
+            File.WriteAllText(configFile, "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><configSections>" +
+                "<section name=\"log4net\" type=\"log4net.Config.Log4NetConfigurationSectionHandler, log4net\" /></configSections>" +
+                "<log4net><appender name=\"LoggerTests\" type=\"log4net.Appender.FileAppender\"><file value=\"" + file + "\" />" +
+                "<layout type=\"log4net.Layout.PatternLayout\"><conversionPattern value=\"%level %logger %message%newline%exception\" /></layout></appender>" +
+                "<logger name=\"" + typeof(LoggerTests).FullName + "\"><level value=\"ALL\" /><appender-ref ref=\"LoggerTests\" /></logger></log4net></configuration>");
+            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = configFile }, ConfigurationUserLevel.None);
+
+            Logger logger = new Logger("App", dir, true, config);
+            string error = Unique("failure"), line = Unique("line");
+            logger.WriteLog(Thrown(error), "Pay");
+            logger.WriteLine(line);
+
+            string text;
+            using (StreamReader reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                text = reader.ReadToEnd();
+            }
+            Assert.Contains("ERROR " + typeof(LoggerTests).FullName + " " + nameof(Log4NetModeWritesThroughLog4Net), text);
+            Assert.Contains("System.InvalidOperationException: " + error, text);
+            Assert.Contains("INFO " + typeof(LoggerTests).FullName + " " + nameof(Log4NetModeWritesThroughLog4Net) + " " + line, text);
+            Assert.Null(logger.GetLog());
+        }
+
+        // SendErrorToMail: the message goes by SMTP to all the given recipients.
+        [Fact]
+        public void SendErrorToMailDelivers()
+        {
+            string subject = Unique("Error report");
+            Logger logger = new Logger("App", dir, true);
+
+            Assert.True(logger.SendErrorToMail("errors@example.test", new[] { "ops@example.test", "dev@example.test" }, subject, "<p>it broke</p>", "127.0.0.1", "user", "secret"));
+
+            MimeMessage received = mail.Received(subject).Single();
+            Assert.Equal("ops@example.test, dev@example.test", received.Headers["X-RcptTo"]);
+            Assert.Contains("<p>it broke</p>", received.HtmlBody);
+        }
+
+        // SendErrorToMailAsyncs: the message goes by SMTP with today's log attached.
+        [Fact]
+        public async Task SendErrorToMailAsyncsAttachesTheLog()
+        {
+            string subject = Unique("Async report"), failure = Unique("logged failure");
+            Logger logger = new Logger("App", dir, true);
+            logger.WriteLog(Thrown(failure), "Pay");
+
+            Assert.True(await logger.SendErrorToMailAsyncs("errors@example.test", new[] { "ops@example.test" }, subject, "<p>see log</p>", "127.0.0.1", "user", "secret"));
+
+            MimeMessage received = mail.Received(subject).Single();
+            MimePart log = (MimePart)received.Attachments.Single();
+            Assert.EndsWith(DateTime.Now.ToString("yyyyMMdd") + ".xml", log.FileName);
+            using (MemoryStream data = new MemoryStream())
+            {
+                log.Content.DecodeTo(data);
+                Assert.Contains(failure, Encoding.UTF8.GetString(data.ToArray()));
+            }
+        }
+
+        // SendExceptionByMail through 004: SendMailMessage by SMTP, SendMailExternal by the SOAP gateway.
+        [Fact]
+        public void SendExceptionByMailThroughHelpers()
+        {
+            Logger logger = new Logger("App", dir, true);
+            string smtp = Unique("By SMTP"), external = Unique("External");
+
+            Assert.True(logger.SendMailMessage(new[] { "ops@example.test" }, smtp, "<p>internal</p>"));
+            Assert.True(new SendExceptionByMail("errors@example.test", new[] { "client@example.test" }, external, "<p>external</p>").SendMailExternal(logger));
+
+            Assert.Contains("<p>internal</p>", mail.Received(smtp).Single().HtmlBody);
+            MimeMessage received = mail.Received(external).Single();
+            Assert.Equal("client@example.test", received.To.Mailboxes.Single().Address);
+            Assert.Contains("<p>external</p>", received.HtmlBody);
+        }
+
+        // SendExceptionByMail through the WSMAIL proxy (SOAP 1.1 to the gateway at URLEmailGateway).
+        [Fact]
+        public void SendExceptionByMailThroughWsmail()
+        {
+            Logger logger = new Logger("App", dir, true);
+            string outMail = Unique("Out mail"), outMessage = Unique("Out message");
+
+            Assert.True(new SendExceptionByMail("errors@example.test", new[] { "a@example.test", "b@example.test" }, outMail, "<p>out</p>", new string[0]).SendOutMail(logger));
+            Assert.True(new SendExceptionByMail("", new[] { "a@example.test" }, outMessage, "<p>message</p>").SendOutMailMessage(logger));
+
+            MimeMessage received = mail.Received(outMail).Single();
+            Assert.Equal(new[] { "a@example.test", "b@example.test" }, received.To.Mailboxes.Select(m => m.Address));
+            Assert.Contains("<p>out</p>", received.HtmlBody);
+            Assert.Contains("<p>message</p>", mail.Received(outMessage).Single().HtmlBody);
+        }
+
+        // With the mail server down, the Logger's mail methods answer false.
+        [Fact]
+        public async Task MailServerDownGivesFalse()
+        {
+            Logger logger = new Logger("App", dir, true);
+            logger.WriteLine("something to attach");
+            using (mail.SmtpDown())
+            {
+                Assert.False(logger.SendErrorToMail("errors@example.test", new[] { "ops@example.test" }, "down", "<p>x</p>", "", "", ""));
+                Assert.False(await logger.SendErrorToMailAsyncs("errors@example.test", new[] { "ops@example.test" }, "down", "<p>x</p>", "", "", ""));
+                Assert.False(logger.SendMailMessage(new[] { "ops@example.test" }, "down", "<p>x</p>"));
+            }
+        }
+    }
+}
