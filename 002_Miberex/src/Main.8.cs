@@ -518,6 +518,8 @@ namespace Miberex
             string bank = null;
             string branch = null;
             string account = null;
+            string checkType = null;
+            string securityDigit = null;
 
             try
             {
@@ -539,8 +541,8 @@ namespace Miberex
                         // digit "5" and account "678".
                         branch = checkData[1].Split('>')[0].Substring(0, 3);
                         account = checkData[1].Split('>')[1];
-                        _checkType = checkData[1].Split('>')[0].Substring(3, 1);
-                        _securityDigit = checkData[1].Split('>')[0].Substring(4, 1);
+                        checkType = checkData[1].Split('>')[0].Substring(3, 1);
+                        securityDigit = checkData[1].Split('>')[0].Substring(4, 1);
 
                         break;
                     case "Magtek":
@@ -553,8 +555,8 @@ namespace Miberex
                         bank = checkData[1];
                         branch = checkData[2].Substring(0, 3);
                         account = checkData[3];
-                        _checkType = checkData[2].Substring(3, 1);
-                        _securityDigit = checkData[2].Substring(4, 1);
+                        checkType = checkData[2].Substring(3, 1);
+                        securityDigit = checkData[2].Substring(4, 1);
                         break;
                     default:
                         break;
@@ -564,12 +566,15 @@ namespace Miberex
                 // the fields are left untouched and an error is shown.
                 if (!_SerialPortString.Contains("?"))
                 {
-                    // Marks the check details as read from the reader instead of typed in.
-                    _isSwipped = true;
                     txtAccount.Text = account;
                     txtBankNumber.Text = bank;
                     txtBranchNumber.Text = branch;
                     txtCheckNumber.Text = checkNum;
+                    // Marks the check details as read from the reader instead of typed in. This
+                    // comes after the four fields are filled, as their TextChanged handlers reset it.
+                    _isSwipped = true;
+                    _checkType = checkType;
+                    _securityDigit = securityDigit;
                 }
                 else
                 {
