@@ -393,6 +393,7 @@ namespace Miberex
     private bool _saveReciptInFile;
     private bool _narrowPrint;
     private DateTime _CitiesUpdateDate;
+    private string _updateServerUrl;
     GlobalObject _Global = GlobalObject.GetInstance();
 
     #region Properties
@@ -564,6 +565,14 @@ namespace Miberex
         _CitiesUpdateDate = value;
       }
     }
+
+    public string UpdateServerUrl
+    {
+      get
+      {
+        return _updateServerUrl;
+      }
+    }
     #endregion
 
 
@@ -620,6 +629,8 @@ namespace Miberex
             CitiesUpdateDate = new DateTime(2018, 1, 1, 0, 0, 0);
           }
         }
+        // The update server is the production host unless the optional UpdateServerUrl element names another.
+        _updateServerUrl = doc.GetElementsByTagName("UpdateServerUrl").Item(0) != null ? doc.GetElementsByTagName("UpdateServerUrl").Item(0).InnerText : "https://updates.example";
 
 
         // Only "24" (after trimming spaces) selects PROD. Any other value, including the "28"

@@ -690,11 +690,11 @@ namespace Miberex
 
                         if (_Global.Environment != "TEST")//PRODUCTION
                         {
-                            wb.DownloadFile(@"https://updates.example/Miberex_Version_Update\ErnUpdater.zip", FullPath + "\\ErnUpdater.exe");
+                            wb.DownloadFile(lp.UpdateServerUrl + @"/Miberex_Version_Update\ErnUpdater.zip", FullPath + "\\ErnUpdater.exe");
                         }
                         else//TEST
                         {
-                            wb.DownloadFile(@"https://updates.example/Miberex_Version_Update_Test\ErnUpdater.zip", FullPath + "\\ErnUpdater.exe");
+                            wb.DownloadFile(lp.UpdateServerUrl + @"/Miberex_Version_Update_Test\ErnUpdater.zip", FullPath + "\\ErnUpdater.exe");
                         }
 
                         //start the process:

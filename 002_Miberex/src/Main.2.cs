@@ -118,7 +118,7 @@ namespace Miberex
                             // "123" for the comparison inside the updater. The TEST environment
                             // reads a separate update folder so test builds are never offered
                             // production packages.
-                            AU = new AutoUpdate("https://updates.example/Version_Update",
+                            AU = new AutoUpdate(lp.UpdateServerUrl + "/Version_Update",
                                                "ERNServerDataVersions.txt",
                                                 string.Empty,
                                                 files,
@@ -126,7 +126,7 @@ namespace Miberex
                         }
                         else
                         {
-                            AU = new AutoUpdate("https://updates.example/Version_Update_Test",
+                            AU = new AutoUpdate(lp.UpdateServerUrl + "/Version_Update_Test",
                                               "ERNServerDataVersions.txt",
                                               string.Empty,
                                               files,

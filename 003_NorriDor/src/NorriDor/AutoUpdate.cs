@@ -148,11 +148,6 @@ namespace NorriDor
                             ServerVersion = ServerVersion.Insert(3, ".");
                             ServerVersion = ServerVersion.Insert(5, ".");
 
-                            if (IsNewerVersion(ServerVersion, AppVersion))
-                            {
-                                return true;
-                            }
-                            else
                             {
                                 _CheckMinimumVersion = resultados[4];
                                 _HokMinimumVersion = resultados[2];
@@ -181,6 +176,7 @@ namespace NorriDor
                                     }
                                 }
                             }
+                            if (IsNewerVersion(ServerVersion, AppVersion)) return true;
 
                         }
 
