@@ -332,8 +332,9 @@ namespace Miberex
         }
         _endDayFileName = fileName;
         // Example: TransFilesPath "C:\Trans\" and fileName "r.xml" give
-        // "C:\Trans\EndDayReports\r.xml".
-        _endDayFilePath = string.Format(@"{0}EndDayReports\{1}", _ep.TransFilesPath, _endDayFileName);
+        // "C:\Trans\EndDayReports\r.xml". The separator is the system's, so that File.Exists
+        // below finds the file under Mono as well.
+        _endDayFilePath = Path.Combine(_ep.TransFilesPath + "EndDayReports", _endDayFileName);
         // if you don't have a proper base file, create it
         if (!File.Exists(_endDayFilePath))
         {
@@ -360,7 +361,7 @@ namespace Miberex
       {
         _ep = new ErnParameters();
         _endDayFileName = fileName;
-        _endDayFilePath = _ep.TransFilesPath + @"EndDayReports\" + _endDayFileName;
+        _endDayFilePath = Path.Combine(_ep.TransFilesPath + "EndDayReports", _endDayFileName);
         ds.WriteXml(_endDayFilePath, XmlWriteMode.WriteSchema);
         return true;
       }
@@ -584,8 +585,8 @@ namespace Miberex
           // Reading then continues from the freshly loaded defaults.
           WriteToXML();
         }
-        // The URL is not read from the file. It comes from GlobalObject.CurrentURL.
-        _webServiceUrl = _Global.CurrentURL;
+        // The URL is read from the file. When it is empty, Main uses the GlobalObject address.
+        _webServiceUrl = doc.GetElementsByTagName("WebServiceUrl").Item(0).InnerText;
         // Each required element is read via Item(0). A missing one gives a null node and a
         // NullReferenceException, which the catch below reports as an outdated parameter file.
         // Only CheckReaderType and Cities_Update_Date are optional.
@@ -688,6 +689,7 @@ namespace Miberex
           WriteToXML();
         // If the file was just recreated, these assignments overwrite the defaults with the
         // in-memory values, so the current settings still reach disk.
+        doc.GetElementsByTagName("CheckReaderType").Item(0).InnerText = _checkReaderType;
         doc.GetElementsByTagName("Environment").Item(0).InnerText = _environment;
         doc.GetElementsByTagName("Protocol").Item(0).InnerText = _protocol;
         doc.GetElementsByTagName("AutoCompletePayments").Item(0).InnerText = _autoCompletePayments ? "1" : "0";

@@ -87,7 +87,7 @@ namespace Miberex
             }
         }
 
-        private void ShowPanels(bool show,string[] PanelsArgs)
+        private void ShowPanels(bool show,params string[] PanelsArgs)
         {
             try
             {

@@ -17,10 +17,7 @@ namespace Miberex
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraReports.UI;
-    using FenveRo;
     using NorriDor;
-    using ErnATMTransactions;
-    using ErnCallsLogging;
     using RalnoZo;
     using SydaTix;
     using BrabeLia;

@@ -53,6 +53,9 @@ namespace Miberex
                     {
                         _webServiceUrl = _Global.WEBSERVICE_PROXY;
                     }
+                    // A WebServiceUrl set in LocalParams.xml takes the place of either address.
+                    if (!string.IsNullOrEmpty(lp.WebServiceUrl))
+                        _webServiceUrl = lp.WebServiceUrl;
                     _Global.CurrentURL = _webServiceUrl;
 
                     SetDefaultSkin(this);
@@ -133,11 +136,11 @@ namespace Miberex
                                               _version.Replace(".", ""));
 
                         }
-                        // `CheckForUpdateVersion` fills `patchNotes` through `ref`; the dialog
-                        // shows those notes only when it reports a newer version.
+                        // `CheckForUpdateVersion` fills `patchNotes` with the server version through
+                        // `out`; the dialog shows it only when it reports a newer version.
                         string patchNotes = string.Empty;
 
-                        if (AU.CheckForUpdateVersion(ref patchNotes))
+                        if (AU.CheckForUpdateVersion(out patchNotes))
                         {
                             UpdateVersionDemo updateVersion = new UpdateVersionDemo(patchNotes, _version);
                             updateVersion.ShowDialog();

@@ -243,14 +243,14 @@ namespace Miberex
                     cancelTransaction.ClientRequestCode = "111";
                     cancelTransaction.ClientRequestId = "1111";
                     cancelTransaction.ManufacturerId = "RNT";
-                    cancelTransaction.ErnMId = Convert.ToInt32(_ep.RetailerID);
+                    cancelTransaction.WeltezoMId = Convert.ToInt32(_ep.RetailerID);
                     cancelTransaction.ManufacturerVersion = (GetVersionNumberByConnectionType());
 
                     // RequestUniqueId is the retailer id, the cashier number padded to two digits
                     // and the voucher number padded to four; for example retailer 123, cashier 5
                     // and voucher 42 give "123050042". The cancel request's own id is overwritten
                     // with "0000" two lines below, so only t keeps the composed value.
-                    t.RequestUniqueId = cancelTransaction.RequestUniqueId = t.ErnMId.ToString() + lp.CashierNumber.PadLeft(2, '0') + lp.VoucherNumber.PadLeft(4, '0');
+                    t.RequestUniqueId = cancelTransaction.RequestUniqueId = t.WeltezoMId.ToString() + lp.CashierNumber.PadLeft(2, '0') + lp.VoucherNumber.PadLeft(4, '0');
                     cancelTransaction.AuthorizationNumber = txtAuthorizationNumber.Text;
                     // This overwrites the RequestUniqueId assigned just above, so the cancel
                     // request is always sent with "0000" whatever the cashier and voucher numbers
@@ -307,14 +307,14 @@ namespace Miberex
                     t.TransactionType = "03";
                 }
 
-                t.ErnMId = Convert.ToInt32(_ep.RetailerID);
+                t.WeltezoMId = Convert.ToInt32(_ep.RetailerID);
                 // An empty guarantor field is sent as 0, so Convert.ToInt32 does not throw.
                 t.GuarantorId = Convert.ToInt32(txtGuarentyID.Text == "" ? "0" : txtGuarentyID.Text);
                 t.J5Type = "0";
                 t.ManufacturerId = "RNT";
                 t.ManufacturerVersion = (GetVersionNumberByConnectionType());
 
-                t.RequestUniqueId = t.ErnMId.ToString() + lp.CashierNumber.PadLeft(2, '0') + lp.VoucherNumber.PadLeft(4, '0');
+                t.RequestUniqueId = t.WeltezoMId.ToString() + lp.CashierNumber.PadLeft(2, '0') + lp.VoucherNumber.PadLeft(4, '0');
                 t.PaymentNumber = 1;
 
                 if (PurchaseType == "HokClearing")

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Miberex.Localization;
 using SydaTix;
 using BrabeLia;
 using RalnoZo;
@@ -107,7 +106,7 @@ namespace Miberex
             {
                 // Runs on the background thread from UpdateParameters. Results go through
                 // updateResult and are handled on the UI thread by UpdateParametersInvoker.
-                t.ErnMId = Convert.ToInt32(_ep.RetailerID);
+                t.WeltezoMId = Convert.ToInt32(_ep.RetailerID);
                 t.ManufacturerId = "RNT";
                 t.ManufacturerVersion = GetVersionNumberByConnectionType();
                 updateResult = t.UpdateFileTransactionXML();
@@ -137,7 +136,7 @@ namespace Miberex
                 }
 
                 ErnParameters ep = new ErnParameters();
-                ep.RetailerID = updateResult.ErnMId;
+                ep.RetailerID = updateResult.WeltezoMId;
                 ep.Parameters = updateResult.Message;
                 ep.RetailerParametersXml = updateResult.RetailerParameters;
 

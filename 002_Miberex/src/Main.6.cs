@@ -15,25 +15,12 @@ using DevExpress.XtraPrinting;
 using System.IO.Ports;
 using DevExpress.XtraEditors.Controls;
 using System.Text.RegularExpressions;
-using Miberex.UserControls;
 using System.Xml.Schema;
 using DevExpress.LookAndFeel;
-using Miberex.Entities;
-using Miberex.DevicePelecard;
-using Miberex.DeviceElectraPoint;
-using Miberex.DeviceFox;
-using Miberex.DeviceIsracardRavtagSpire;
-using Miberex.DeviceYashir;
 using BrabeLia;
-using Miberex.HostConnectionService;
-using Miberex.UserControls.KadimaControl;
-using Miberex.DeviceDaniel;
 using DevExpress.XtraBars;
-using Miberex.DeviceMPOS;
 
 
-using Miberex.Forms;
-using Miberex.DeviceAlphaDent;
 using NorriDor;
 
 namespace Miberex
@@ -667,7 +654,7 @@ namespace Miberex
                 last["TotalAmount"] = t.TotalSum;
                 last["FirstCheckAmount"] = t.CheckSum;
                 last["NumberOfPayments"] = t.NumberOfPayments;
-                last["RetailerID"] = t.ErnMId;
+                last["RetailerID"] = t.WeltezoMId;
                 last["TransResult"] = tr.Message;
                 last["AuthorizationNumber"] = tr.AuthorizationNumber;
                 last["TransactionDate"] = System.DateTime.Now.ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
@@ -738,7 +725,7 @@ namespace Miberex
                 last["TransactionType"] = t.TransactionType;
                 last["TotalAmount"] = t.TotalSum;
                 last["NumberOfPayments"] = t.NumberOfPayments;
-                last["RetailerID"] = t.ErnMId;
+                last["RetailerID"] = t.WeltezoMId;
                 last["TransResult"] = tr.Message;
                 last["AuthorizationNumber"] = tr.AuthorizationNumber;
                 last["TransactionDate"] = System.DateTime.Now.ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
@@ -793,7 +780,7 @@ namespace Miberex
                         cancelTransaction.TransactionType = last1["TransactionType"].ToString();
                         cancelTransaction.TotalSum = Convert.ToDecimal(last1["TotalAmount"].ToString());
                         cancelTransaction.NumberOfPayments = Convert.ToInt32(last1["NumberOfPayments"].ToString());
-                        cancelTransaction.ErnMId = Convert.ToInt32(last1["RetailerID"].ToString());
+                        cancelTransaction.WeltezoMId = Convert.ToInt32(last1["RetailerID"].ToString());
                     }
                 }
 
@@ -805,7 +792,7 @@ namespace Miberex
                 last["TransactionType"] = cancelTransaction.TransactionType;
                 last["TotalAmount"] = cancelTransaction.TotalSum;
                 last["NumberOfPayments"] = cancelTransaction.NumberOfPayments;
-                last["RetailerID"] = cancelTransaction.ErnMId;
+                last["RetailerID"] = cancelTransaction.WeltezoMId;
                 last["TransResult"] = CancelResult.Message;
                 last["AuthorizationNumber"] = CancelResult.AuthorizationNumber;
                 last["TransactionDate"] = System.DateTime.Now.ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);

@@ -17,7 +17,6 @@ using DevExpress.XtraEditors;
 using DevExpress.LookAndFeel;
 using SydaTix;
 using DevExpress.XtraReports.UI;
-using Miberex.StringResources;
 using System.Net;
 using DevExpress.XtraSplashScreen;
 using System.Diagnostics.Contracts;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using BrabeLia;
-using ErnDatabase;
 using SydaTix;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
@@ -45,12 +44,27 @@ namespace Miberex
         /// </summary>
         enum TransactionType 
         {
-            StandardHok = 0,
-            FreeHok,
-            CancelHok,
-            PurchaseCustomer,
-            CancelPurchaseCustomer
+            PurchaseTransaction = 0,
+            CancelTransaction,
+            ConfirmationNumberTransaction
         };
+
+        /// <summary>
+        /// The kind of text shown in the system messages box.
+        /// </summary>
+        public enum MessageTypes
+        {
+            None,
+            Failed,
+            Success,
+            System
+        };
+
+        private delegate void MessageDlg(MessageTypes messageType, string Message);
+
+        private static Main MainInstance;
+        private static bool _isFirstTimeLoading = true;
+        private bool _isSwipped;
 
         private TransactionType _transactionType;
         private string lastPurchaseType { get; set; }

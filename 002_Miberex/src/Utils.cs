@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraLayout;
 
 using SydaTix;
-using SydaTix.Misc;
 using BrabeLia;
 
 namespace Miberex

@@ -7,7 +7,7 @@ using System.Xml.Linq;
 
 namespace SydaTix
 {
-    class Utils
+    public class Utils
     {
         public static string CreateTransactionString(
                                                 string _BusinessNum,

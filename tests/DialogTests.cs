@@ -1,0 +1,350 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace Miberex.Tests
+{
+    /// <summary>
+    /// The dialogs Main opens, each reached through Main's own handler. Every test builds Main on
+    /// its own STA thread in a fresh working folder holding the shipped settings files (with the
+    /// transaction files folder written with '/', as a Linux install sets it).
+    /// </summary>
+    [Collection("Working folder")]
+    public class DialogTests
+    {
+        static string ExeFolder => Path.GetDirectoryName(typeof(Miberex.Main).Assembly.Location);
+
+        static readonly string Day = DateTime.Today.ToString("ddMMyyyy", CultureInfo.InvariantCulture);
+
+        [Fact]
+        public void LastReportPreviewShowsTheChequePurchase()
+        {
+            OnUiThread(main =>
+            {
+                LastTransaction lt = new LastTransaction(true);
+                lt.SaveDataToFile(Purchase("10964000011", 1500, false, "1001", "1002"));
+
+                Call(main, "barLastReport_ItemClick", null, null);
+
+                Form preview = Application.OpenForms.Cast<Form>().Last(f => f.Text == "Print Preview");
+                try
+                {
+                    Assert.Equal("10964000011", Texts(preview, "xrTableCell17").Single());
+                    Assert.Equal(new[] { "1001", "1002" }, Texts(preview, "xrTableCell34"));
+                    Assert.Contains("1,500.00", Texts(preview, "xrTableCell38").Single());
+                }
+                finally
+                {
+                    preview.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void F7ShowsTheLastAuthorizationNumber()
+        {
+            OnUiThread(main =>
+            {
+                string shown = null;
+                SetField(main, "_lastTransactionAutorizationNumber", "10964000011");
+                WhileModal(() => Call(main, "Main_KeyDown", main, new KeyEventArgs(Keys.F7)), "LastAUTHNumber",
+                    f => shown = f.Controls.Find("txtAuthorizationNumber", true).Single().Text);
+                Assert.Equal("10964000011", shown);
+            });
+        }
+
+        /// <summary>
+        /// The file of the chosen day (yesterday, not the default today) is totalled: two
+        /// purchases, one cancel (ServiceType 09).
+        /// </summary>
+        [Fact]
+        public void EndDayDialogPreviewsTheChosenDaysFile()
+        {
+            OnUiThread(main =>
+            {
+                DateTime day = DateTime.Today.AddDays(-1);
+                string fileName = day.ToString("ddMMyyyy", CultureInfo.InvariantCulture) + ".xml";
+                LastTransaction lt = new LastTransaction();
+                DataSet ds = lt.LoadEndDayReportFile(fileName);
+                ds.Tables["EndDayReport"].Rows.Add("12", "345", "678901", "3", "01", 1000.0, "2", "123456", "01", "0001", "OK", "10964000011", "");
+                ds.Tables["EndDayReport"].Rows.Add("12", "345", "678902", "3", "01", 500.0, "1", "123456", "01", "0002", "OK", "10964000012", "");
+                ds.Tables["EndDayReport"].Rows.Add("12", "345", "678901", "09", "01", 200.0, "1", "123456", "01", "0003", "OK", "10964000013", "");
+                Assert.True(lt.SaveDataToEndDayReportFile(ds, fileName));
+
+                var totals = new Dictionary<string, string>();
+                WhileModal(() => Call(main, "barEndDayReport_ItemClick", null, null), "EndDayReport", f =>
+                {
+                    ((DateTimePicker)f.Controls.Find("dtpDate", true).Single()).Value = day;
+                    Call(f, "btnShow_Click", null, EventArgs.Empty);
+                    Form preview = Application.OpenForms.Cast<Form>().Last(p => p.Text == "Print Preview");
+                    foreach (string name in new[] { "lblDebit", "lblSumDebit", "lblCredit", "lblSumCredit" })
+                        totals[name] = Texts(preview, name).Single();
+                    preview.Close();
+                });
+                Assert.Contains("1,500.00", totals["lblDebit"]);
+                Assert.Equal("2", totals["lblSumDebit"]);
+                Assert.Contains("200.00", totals["lblCredit"]);
+                Assert.Equal("1", totals["lblSumCredit"]);
+            });
+        }
+
+        [Fact]
+        public void HistoryListsTheDaysSavedPurchases()
+        {
+            OnUiThread(main =>
+            {
+                // As SaveTransactionToHistory does: the day folder, then one numbered file per purchase.
+                Directory.CreateDirectory(Path.Combine("TransFiles", "Transactions_History", Day));
+                LastTransaction lt = new LastTransaction(true);
+                Assert.True(lt.SaveDataToTransactionsHistory(Purchase("10964000011", 1500, false, "1001"), "Transactions_History\\" + Day + "\\00001_" + Day + ".xml"));
+                Assert.True(lt.SaveDataToTransactionsHistory(Purchase("10964000012", 300, true, "2001"), "Transactions_History\\" + Day + "\\00002_" + Day + ".xml"));
+
+                List<string[]> rows = null;
+                WhileModal(() => Call(main, "barReportDialog_ItemClick", null, null), "TransactionsHistory", f =>
+                {
+                    DataGridView grid = (DataGridView)f.Controls.Find("gridPurchases", true).Single();
+                    rows = grid.Rows.Cast<DataGridViewRow>()
+                        .Select(r => new[] { r.Cells["AuthorizationNumber"].Value.ToString(), r.Cells["IsCanceled"].Value.ToString() }).ToList();
+                });
+                Assert.Equal(new[] { "10964000011", "False" }, rows[0]);
+                Assert.Equal(new[] { "10964000012", "True" }, rows[1]);
+                Assert.Equal(2, rows.Count);
+            });
+        }
+
+        /// <summary>
+        /// The password is the retailer's security password: 123456 doubled plus the last digit of
+        /// its digit sum (42), "1234561234562". A wrong one keeps the settings hidden; the right
+        /// one opens them, and Save writes LocalParams.xml and reloads Main's copy.
+        /// </summary>
+        [Fact]
+        public void LoginRefusesAWrongPasswordAndSavesTheSettingsBehindTheRightOne()
+        {
+            OnUiThread(main =>
+            {
+                bool openedByWrong = true, openedByRight = false;
+                string refusal = null;
+                WhileModal(() => Call(main, "configParameters_ItemClick", null, null), "Login", f =>
+                {
+                    Control settings = f.Controls.Find("pnlSettings", true).Single();
+                    f.Controls.Find("txtPassword", true).Single().Text = "1234561234561";
+                    Call(f, "btnLogin_Click", null, EventArgs.Empty);
+                    openedByWrong = settings.Visible;
+                    refusal = f.Controls.Find("lblError", true).Single().Text;
+                    f.Controls.Find("txtPassword", true).Single().Text = "1234561234562";
+                    Call(f, "btnLogin_Click", null, EventArgs.Empty);
+                    openedByRight = settings.Visible;
+                    f.Controls.Find("txtVoucherNumber", true).Single().Text = "0042";
+                    f.Controls.Find("txtCashierNumber", true).Single().Text = "07";
+                    ((CheckBox)f.Controls.Find("chkSaveReciptInFile", true).Single()).Checked = true;
+                    f.Controls.Find("cmbCheckReaderType", true).Single().Text = "Magtek";
+                    Call(f, "btnSave_Click", null, EventArgs.Empty);
+                });
+                Assert.False(openedByWrong);
+                Assert.False(string.IsNullOrEmpty(refusal));
+                Assert.True(openedByRight);
+                LocalParams saved = new LocalParams();
+                Assert.Equal("0042", saved.VoucherNumber);
+                Assert.Equal("07", saved.CashierNumber);
+                Assert.True(saved.SaveReciptInFile);
+                Assert.Equal("Magtek", saved.CheckReaderType);
+                Assert.Equal("0042", GetField<LocalParams>(main, "lp").VoucherNumber);
+            });
+        }
+
+        [Fact]
+        public void AboutShowsVersionAndRetailerDetails()
+        {
+            OnUiThread(main =>
+            {
+                string text = null;
+                WhileModal(() => Call(main, "about_ItemClick", null, null), "About",
+                    f => text = string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text)));
+                Assert.Contains(typeof(Miberex.Main).Assembly.GetName().Version.ToString(), text);
+                Assert.Contains("123456", text);
+                Assert.Contains("חנות בדיקה", text);
+                Assert.Contains("03-5550000", text);
+            });
+        }
+
+        /// <summary>
+        /// J13: choosing English saves it in LocalParams.xml and re-translates the ribbon; J21:
+        /// clear screen empties the purchase fields.
+        /// </summary>
+        [Fact]
+        public void LanguageChoiceRetranslatesAndClearScreenEmptiesTheFields()
+        {
+            OnUiThread(main =>
+            {
+                try
+                {
+                    Call(main, "barLanguage_ListItemClick", null, new DevExpress.XtraBars.ListItemClickEventArgs(1));
+                    Assert.Equal("en-GB", new LocalParams().Language);
+                    Assert.Equal("About", GetField<DevExpress.XtraBars.BarButtonItem>(main, "barAbout").Caption);
+                }
+                finally
+                {
+                    Call(main, "barLanguage_ListItemClick", null, new DevExpress.XtraBars.ListItemClickEventArgs(0));
+                }
+
+                Control purchaseSum = main.Controls.Find("txtPurchaseSum", true).Single();
+                purchaseSum.Text = "1500";
+                Call(main, "barClearScreen_ItemClick", null, null);
+                Assert.Equal(string.Empty, purchaseSum.Text);
+            });
+        }
+
+        #region Helpers
+
+        /// <summary>
+        /// A last-transaction data set (the LastTransaction file's schema) of one cheque purchase
+        /// of the given total, split evenly over the given cheque numbers.
+        /// </summary>
+        static DataSet Purchase(string authorizationNumber, double total, bool canceled, params string[] checkNumbers)
+        {
+            DataSet ds = new LastTransaction(true).LoadFile();
+            ds.Tables["LastTransaction"].Clear();
+            ds.Tables["Checks"].Clear();
+            DataRow last = ds.Tables["LastTransaction"].NewRow();
+            last["BankNumber"] = "12";
+            last["BranchNumber"] = "345";
+            last["AccountNumber"] = "678901";
+            last["ServiceType"] = "3";
+            last["TransactionType"] = "01";
+            last["TotalAmount"] = total;
+            last["FirstCheckAmount"] = total / checkNumbers.Length;
+            last["NumberOfPayments"] = checkNumbers.Length.ToString();
+            last["RetailerID"] = "123456";
+            last["TransResult"] = "OK";
+            last["AuthorizationNumber"] = authorizationNumber;
+            last["TransactionDate"] = DateTime.Now.ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
+            last["IsAUTHTypedManually"] = false;
+            last["IsCanceled"] = canceled;
+            last["IdentityNumber"] = "123456782";
+            last["PurchaseType"] = "Check";
+            ds.Tables["LastTransaction"].Rows.Add(last);
+            for (int i = 0; i < checkNumbers.Length; i++)
+                ds.Tables["Checks"].Rows.Add((i + 1).ToString(), DateTime.Today.AddMonths(i), checkNumbers[i], total / checkNumbers.Length, "1111");
+            return ds;
+        }
+
+        /// <summary>
+        /// Runs body with a freshly built Main on an STA thread whose working folder holds copies
+        /// of the shipped LocalParams.xml and ErnParameters.xml. The modal intro is closed when it
+        /// shows.
+        /// </summary>
+        static void OnUiThread(Action<Miberex.Main> body)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "miberex-dialogs-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(ExeFolder, "LocalParams.xml"), Path.Combine(folder, "LocalParams.xml"));
+            XmlDocument parameters = new XmlDocument();
+            parameters.Load(Path.Combine(ExeFolder, "ErnParameters.xml"));
+            parameters.DocumentElement["TransFilesPath"].InnerText = "TransFiles/";
+            parameters.Save(Path.Combine(folder, "ErnParameters.xml"));
+            string before = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                Exception error = null;
+                Thread ui = new Thread(() =>
+                {
+                    Miberex.Main main = null;
+                    try
+                    {
+                        var closer = new System.Windows.Forms.Timer { Interval = 200 };
+                        closer.Tick += (s, e) =>
+                        {
+                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Name == "Intro").ToList())
+                                f.Close();
+                        };
+                        closer.Start();
+                        main = new Miberex.Main();
+                        closer.Stop();
+                        body(main);
+                    }
+                    catch (Exception ex) { error = ex; }
+                    finally
+                    {
+                        if (main != null) main.Hide();
+                    }
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                Assert.True(ui.Join(TimeSpan.FromMinutes(2)), "the test did not finish");
+                if (error != null)
+                    throw new Exception(error.Message, error);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = before;
+            }
+        }
+
+        /// <summary>
+        /// Runs open, which shows the modal form named formName; act gets the form while it is
+        /// shown, and the form is closed afterwards unless act closed it.
+        /// </summary>
+        static void WhileModal(Action open, string formName, Action<Form> act)
+        {
+            bool shown = false;
+            Exception error = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == formName && f.Visible);
+                if (form == null)
+                    return;
+                timer.Stop();
+                shown = true;
+                try { act(form); }
+                catch (Exception ex) { error = ex; }
+                if (form.Visible)
+                    form.Close();
+            };
+            timer.Start();
+            open();
+            timer.Stop();
+            if (error != null)
+                throw new Exception(error.Message, error);
+            Assert.True(shown, formName + " was not shown");
+        }
+
+        static IEnumerable<string> Texts(Form form, string name)
+        {
+            return form.Controls.Find(name, true).Select(c => c.Text).ToList();
+        }
+
+        static void Call(object target, string method, params object[] args)
+        {
+            try
+            {
+                target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        static T GetField<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+        }
+
+        #endregion
+    }
+}
