@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
+using static Miberex.Tests.MainHarness;
 
 namespace Miberex.Tests
 {
@@ -20,8 +21,6 @@ namespace Miberex.Tests
     [Collection("Working folder")]
     public class DialogTests
     {
-        static string ExeFolder => Path.GetDirectoryName(typeof(Miberex.Main).Assembly.Location);
-
         static readonly string Day = DateTime.Today.ToString("ddMMyyyy", CultureInfo.InvariantCulture);
 
         [Fact]
@@ -234,115 +233,6 @@ namespace Miberex.Tests
             for (int i = 0; i < checkNumbers.Length; i++)
                 ds.Tables["Checks"].Rows.Add((i + 1).ToString(), DateTime.Today.AddMonths(i), checkNumbers[i], total / checkNumbers.Length, "1111");
             return ds;
-        }
-
-        /// <summary>
-        /// Runs body with a freshly built Main on an STA thread whose working folder holds copies
-        /// of the shipped LocalParams.xml and ErnParameters.xml. The modal intro is closed when it
-        /// shows.
-        /// </summary>
-        static void OnUiThread(Action<Miberex.Main> body)
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "miberex-dialogs-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(ExeFolder, "LocalParams.xml"), Path.Combine(folder, "LocalParams.xml"));
-            XmlDocument parameters = new XmlDocument();
-            parameters.Load(Path.Combine(ExeFolder, "ErnParameters.xml"));
-            parameters.DocumentElement["TransFilesPath"].InnerText = "TransFiles/";
-            parameters.Save(Path.Combine(folder, "ErnParameters.xml"));
-            string before = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = folder;
-            try
-            {
-                Exception error = null;
-                Thread ui = new Thread(() =>
-                {
-                    Miberex.Main main = null;
-                    try
-                    {
-                        var closer = new System.Windows.Forms.Timer { Interval = 200 };
-                        closer.Tick += (s, e) =>
-                        {
-                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Name == "Intro").ToList())
-                                f.Close();
-                        };
-                        closer.Start();
-                        main = new Miberex.Main();
-                        closer.Stop();
-                        body(main);
-                    }
-                    catch (Exception ex) { error = ex; }
-                    finally
-                    {
-                        if (main != null) main.Hide();
-                    }
-                });
-                ui.SetApartmentState(ApartmentState.STA);
-                ui.Start();
-                Assert.True(ui.Join(TimeSpan.FromMinutes(2)), "the test did not finish");
-                if (error != null)
-                    throw new Exception(error.Message, error);
-            }
-            finally
-            {
-                Environment.CurrentDirectory = before;
-            }
-        }
-
-        /// <summary>
-        /// Runs open, which shows the modal form named formName; act gets the form while it is
-        /// shown, and the form is closed afterwards unless act closed it.
-        /// </summary>
-        static void WhileModal(Action open, string formName, Action<Form> act)
-        {
-            bool shown = false;
-            Exception error = null;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == formName && f.Visible);
-                if (form == null)
-                    return;
-                timer.Stop();
-                shown = true;
-                try { act(form); }
-                catch (Exception ex) { error = ex; }
-                if (form.Visible)
-                    form.Close();
-            };
-            timer.Start();
-            open();
-            timer.Stop();
-            if (error != null)
-                throw new Exception(error.Message, error);
-            Assert.True(shown, formName + " was not shown");
-        }
-
-        static IEnumerable<string> Texts(Form form, string name)
-        {
-            return form.Controls.Find(name, true).Select(c => c.Text).ToList();
-        }
-
-        static void Call(object target, string method, params object[] args)
-        {
-            try
-            {
-                target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-            }
-            catch (TargetInvocationException ex)
-            {
-                throw ex.InnerException;
-            }
-        }
-
-        static T GetField<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        static void SetField(object target, string name, object value)
-        {
-            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
         }
 
         #endregion
