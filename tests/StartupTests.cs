@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using System.Windows.Forms;
 using Xunit;
 
 namespace Miberex.Tests
@@ -48,44 +46,13 @@ namespace Miberex.Tests
         [Fact]
         public void MainOpensWithPurchaseFieldsAndHebrewTexts()
         {
-            InWorkingFolder(() =>
+            MainHarness.OnUiThread(main =>
             {
-                bool enabled = false;
-                string title = null, retailer = null, purchaseSumCaption = null;
-                Control purchaseSum = null;
-                Exception error = null;
-                Thread ui = new Thread(() =>
-                {
-                    try
-                    {
-                        var closer = new System.Windows.Forms.Timer { Interval = 200 };
-                        closer.Tick += (s, e) =>
-                        {
-                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Name == "Intro").ToList())
-                                f.Close();
-                        };
-                        closer.Start();
-                        Miberex.Main main = new Miberex.Main();
-                        closer.Stop();
-                        enabled = main.Enabled;
-                        title = main.Text;
-                        retailer = main.Controls.Find("lblRetailerID", true).Single().Text;
-                        purchaseSumCaption = main.Controls.Find("lblPurchaseSum", true).Single().Text;
-                        purchaseSum = main.Controls.Find("txtPurchaseSum", true).SingleOrDefault();
-                        main.Hide();
-                    }
-                    catch (Exception ex) { error = ex; }
-                });
-                ui.SetApartmentState(ApartmentState.STA);
-                ui.Start();
-                Assert.True(ui.Join(TimeSpan.FromMinutes(2)), "the main window did not finish building");
-                Assert.Null(error);
-
-                Assert.True(enabled);
-                Assert.Equal("Miberex - 2.1", title);
-                Assert.Equal("123456", retailer);
-                Assert.Equal("סכום עסקה", purchaseSumCaption);
-                Assert.NotNull(purchaseSum);
+                Assert.True(main.Enabled);
+                Assert.Equal("Miberex - 2.1", main.Text);
+                Assert.Equal("123456", main.Controls.Find("lblRetailerID", true).Single().Text);
+                Assert.Equal("סכום עסקה", main.Controls.Find("lblPurchaseSum", true).Single().Text);
+                Assert.NotNull(main.Controls.Find("txtPurchaseSum", true).SingleOrDefault());
             });
         }
 
