@@ -201,6 +201,110 @@ namespace Miberex.Tests
             });
         }
 
+        /// <summary>
+        /// J11: with AllowedCheckChanges 3 the ribbon's update button opens ChangePaymentDetails,
+        /// which fetches the payments of a purchase made against the transaction stand-in. A due
+        /// date earlier than the payment's is refused with the server's reason; a cheque number typed
+        /// in the grid and a later due date are kept on the server.
+        /// </summary>
+        [Fact]
+        public void UpdatePurchaseChangesChequeNumberAndDueDateOnTheServer()
+        {
+            OnUiThread(main =>
+            {
+                DateTime first = DateTime.Today.AddDays(10), second = first.AddMonths(1);
+                string result = new SydaTix.proxy.Service { Url = ServiceUrl }.ProcessTransactionXml("1234561234562",
+                    "<ProcessCheck><ErnMId>123456</ErnMId><BankNumber>12</BankNumber><BranchNumber>345</BranchNumber>"
+                    + "<AccountNumber>678901</AccountNumber><ServiceId>3</ServiceId><TransactionType>01</TransactionType>"
+                    + "<TotalSum>30000</TotalSum><NumberOfPayments>2</NumberOfPayments><CheckNumber>1001</CheckNumber>"
+                    + "<DueDate>" + first.ToString("ddMMyyyy", CultureInfo.InvariantCulture) + "</DueDate><CheckSum>15000</CheckSum><Payments><Payment>"
+                    + "<PaymentNumber>2</PaymentNumber><CheckNumber>1002</CheckNumber><DueDate>" + second.ToString("ddMMyyyy", CultureInfo.InvariantCulture)
+                    + "</DueDate><CheckSum>15000</CheckSum></Payment></Payments></ProcessCheck>");
+                XmlDocument answer = new XmlDocument();
+                answer.LoadXml(result);
+                Assert.Equal("AUTH", answer.SelectSingleNode("//ResponseCode").InnerText);
+                string number = answer.SelectSingleNode("//AuthorizationNumber").InnerText;
+
+                Assert.True(GetField<DevExpress.XtraBars.BarButtonItem>(main, "btnUpdatePurchase").Enabled);
+                int shown = 0;
+                string refusal = null, done = null;
+                WhileModal(() => Call(main, "btnUpdatePurchase_ItemClick", null, null), "ChangePaymentDetails", f =>
+                {
+                    f.Controls.Find("txtAuthorizationNumber", true).Single().Text = number;
+                    Call(f, "btnGetDetails_Click", null, EventArgs.Empty);
+                    DataGridView grid = (DataGridView)f.Controls.Find("gridPayments", true).Single();
+                    shown = grid.Rows.Count;
+                    DataRow payment = GetField<DataTable>(f, "_payments").Rows[1];
+                    Assert.Equal(1002, Convert.ToInt32(payment["Check_Number"]));
+                    payment["Due_Date"] = second.AddDays(-1);
+                    Call(f, "btnUpdate_Click", null, EventArgs.Empty);
+                    refusal = f.Controls.Find("lblMessage", true).Single().Text;
+                    grid.CurrentCell = grid.Rows[1].Cells["Check_Number"];
+                    Assert.True(grid.BeginEdit(true));
+                    grid.EditingControl.Text = "2002";
+                    payment["Due_Date"] = second.AddDays(5);
+                    Call(f, "btnUpdate_Click", null, EventArgs.Empty);
+                    done = f.Controls.Find("lblMessage", true).Single().Text;
+                });
+                Assert.Equal(2, shown);
+                Assert.Contains("2: new due date is earlier", refusal);
+                Assert.Equal(new Language("he-IL").GetString("updatedetailsOK"), done);
+                string state = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(ServiceUrl.Replace("service.asmx", "admin/state"));
+                Assert.Contains("{\"number\": 1, \"cheque\": 1001, \"due\": \"" + first.ToString("ddMMyyyy", CultureInfo.InvariantCulture) + "\"", state);
+                Assert.Contains("{\"number\": 2, \"cheque\": 2002, \"due\": \"" + second.AddDays(5).ToString("ddMMyyyy", CultureInfo.InvariantCulture) + "\"", state);
+            }, prepare: folder =>
+            {
+                XmlDocument ep = new XmlDocument();
+                ep.Load(Path.Combine(folder, "ErnParameters.xml"));
+                ep.DocumentElement["AllowedCheckChanges"].InnerText = "3";
+                ep.Save(Path.Combine(folder, "ErnParameters.xml"));
+            }, withService: true);
+        }
+
+        /// <summary>
+        /// J14: the (hidden) skin menu saves the chosen name in LocalParams.xml, but LocalParams fixes
+        /// the skin to FenveRo on every load (GlobalObject.cs, the skin menu hidden in Main.11.cs), so
+        /// the reload the handler runs, as a restart would, applies FenveRo again.
+        /// </summary>
+        [Fact]
+        public void SkinChoiceIsSavedButTheSkinStaysFenveRo()
+        {
+            OnUiThread(main =>
+            {
+                DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle("Office 2007 Black");
+                Call(main, "barUIDesigner_ListItemClick", null, new DevExpress.XtraBars.ListItemClickEventArgs(4));
+                XmlDocument file = new XmlDocument();
+                file.Load("LocalParams.xml");
+                Assert.Equal("Coffee", file.DocumentElement["SkinName"].InnerText);
+                Assert.Equal("FenveRo", new LocalParams().SkinName);
+                Assert.Equal("FenveRo", DevExpress.LookAndFeel.UserLookAndFeel.Default.SkinName);
+            });
+        }
+
+        /// <summary>
+        /// J20: with standing orders not allowed, clicking the standing-order toggle shows the
+        /// CommercialInfoPopUp telling how to join, and the cheque purchase stays.
+        /// </summary>
+        [Fact]
+        public void SwitchingToANotAllowedPurchaseTypeShowsTheCommercialInfo()
+        {
+            OnUiThread(main =>
+            {
+                DevExpress.XtraEditors.CheckButton hok = GetField<DevExpress.XtraEditors.CheckButton>(main, "ckbHokPurchaseType");
+                string info = null;
+                WhileModal(() => Call(hok, "OnClick", EventArgs.Empty), "CommercialInfoPopUp",
+                    f => info = f.Controls.Find("lblInfo", true).Single().Text);
+                Assert.Equal(new Language("he-IL").GetString("CommercialInfoHok"), info);
+                Assert.Equal("Check", main.PurchaseType);
+            }, prepare: folder =>
+            {
+                XmlDocument ep = new XmlDocument();
+                ep.Load(Path.Combine(folder, "ErnParameters.xml"));
+                ep.DocumentElement["AllowedHokTransaction"].InnerText = "0";
+                ep.Save(Path.Combine(folder, "ErnParameters.xml"));
+            });
+        }
+
         #region Helpers
 
         /// <summary>

@@ -34,9 +34,10 @@ Rules (ProcessTransactionXml, ProcessTestTransaction; codes go in AuthorizationN
         Branch_Number, Account_Number, Is_Canceled).  Set_Update_Number_CheckList[_S|_SE]
         (Change_Payment_Detail: Retailer_ID, Authorization_Code, Payment_Number, Check_Number) and
         Set_Update_Due_Date_Posponed_Purchase_List[_S] (Due_Date_Postponed_Purchase: Retailer_ID,
-        Authorization_Code, Due_Date) change them and answer one Result_Update_Check each
-        (Authorization_Code, Payment_Number, Result_Code: 0 done, 1 not found, 2 purchase cancelled,
-        3 cheque stolen, 4 date earlier than the current one; Result_Message).
+        Authorization_Code, Payment_Number, Due_Date) change them and answer one Result_Update_Check
+        each (Payment_Number, Result_Code: 0 done, 1 not found, 2 purchase cancelled, 3 cheque
+        stolen, 4 date earlier than the payment's current one; Result_Message). These members and
+        their types follow 008 SydaTix proxy/Service.PaymentDetailsTypes.cs.
 Admin:  POST /admin/sign?customer=ID[&retailer=&bank=&branch=&account=] signs the matching requests
         (200, or 404 when none); GET /admin/state returns the state as JSON.
 """
@@ -280,7 +281,7 @@ class Service:
         purchase = self.find(text(p, retailer_name), text(p, number_name))
         rows = [] if purchase is None else [
             [("Authorization_Code", "long", str(text(p, number_name)).zfill(11)), ("Payment_Number", "int", x["number"]),
-             ("Check_Number", "long", x["cheque"]), ("Due_Date", "dateTime", datetime.strptime(x["due"], "%d%m%Y").isoformat()),
+             ("Check_Number", "int", x["cheque"]), ("Due_Date", "dateTime", datetime.strptime(x["due"], "%d%m%Y").isoformat()),
              ("Check_Sum", "decimal", "%.2f" % (x["sum"] / 100.0)), ("Bank_Number", "int", purchase["bank"]),
              ("Branch_Number", "int", purchase["branch"]), ("Account_Number", "long", purchase["account"]),
              ("Is_Canceled", "boolean", "true" if purchase["cancelled"] else "false")] for x in purchase["payments"]]
@@ -289,7 +290,7 @@ class Service:
     @staticmethod
     def data_xml(rows, table_only):
         """A DataTable/DataSet named NewDataSet/Payments the way XmlSerializer carries them: schema + diffgram."""
-        columns = ["Authorization_Code:long", "Payment_Number:int", "Check_Number:long", "Due_Date:dateTime",
+        columns = ["Authorization_Code:long", "Payment_Number:int", "Check_Number:int", "Due_Date:dateTime",
                    "Check_Sum:decimal", "Bank_Number:int", "Branch_Number:int", "Account_Number:long", "Is_Canceled:boolean"]
         cols = "".join('<xs:element name="%s" type="xs:%s" minOccurs="0" />' % tuple(c.split(":")) for c in columns)
         main = ' msdata:MainDataTable="Payments"' if table_only else ""
@@ -334,15 +335,18 @@ class Service:
             else:
                 code, message = change(purchase, item)
             codes.append(code)
-            out.append("<Result_Update_Check><Authorization_Code>%s</Authorization_Code><Payment_Number>%s</Payment_Number>"
+            out.append("<Result_Update_Check><Payment_Number>%s</Payment_Number>"
                        "<Result_Code>%d</Result_Code><Result_Message>%s</Result_Message></Result_Update_Check>"
-                       % (escape(text(item, "Authorization_Code", "0")), escape(text(item, "Payment_Number", "1")),
-                          code, escape(message)))
+                       % (escape(text(item, "Payment_Number", "0")), code, escape(message)))
         self.s.save()
         return "".join(out), ("0" if not any(codes) else "1")
 
+    @staticmethod
+    def payment(purchase, item):
+        return next((x for x in purchase["payments"] if str(x["number"]) == text(item, "Payment_Number")), None)
+
     def change_cheque(self, purchase, item):
-        payment = next((x for x in purchase["payments"] if str(x["number"]) == text(item, "Payment_Number")), None)
+        payment = self.payment(purchase, item)
         if payment is None:
             return 1, "payment not found"
         cheque = int(text(item, "Check_Number", "0") or 0)
@@ -352,11 +356,13 @@ class Service:
         return 0, "updated"
 
     def postpone(self, purchase, item):
+        payment = self.payment(purchase, item)
+        if payment is None:
+            return 1, "payment not found"
         due = datetime.strptime(text(item, "Due_Date")[:10], "%Y-%m-%d")
-        first = purchase["payments"][0]
-        if due < datetime.strptime(first["due"], "%d%m%Y"):
+        if due < datetime.strptime(payment["due"], "%d%m%Y"):
             return 4, "new due date is earlier than the current one"
-        first["due"] = due.strftime("%d%m%Y")
+        payment["due"] = due.strftime("%d%m%Y")
         return 0, "updated"
 
     def Set_Update_Number_CheckList(self, p):
