@@ -5,13 +5,17 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
 using Microsoft.CSharp;
 using NorriDor;
 using Xunit;
 
 namespace Miberex.Tests
 {
+    [Collection("Working folder")]
     public class UpdateTests
     {
         // Starts stubs/UpdateServer on a free 127.0.0.1 port; the returned process is the http.server.
@@ -64,6 +68,53 @@ namespace Miberex.Tests
             }
             finally
             {
+                server.Kill();
+            }
+        }
+
+        // J15 through Main: a newer served version (Check minimum due in the past) shows
+        // UpdateVersionDemo, then the must-update box, answered No; the same version shows nothing.
+        [Theory]
+        [InlineData("2101", true)]
+        [InlineData("2100", false)]
+        public void MainOffersANewerServedVersionAtStart(string served, bool newer)
+        {
+            string url;
+            Process server = StartUpdateServer("20240101;" + served + ";" + served + ";;" + served + ";20200101", typeof(UpdateTests).Assembly.Location, "", out url);
+            var shown = new List<string>();
+            var answered = new HashSet<Form>();
+            var answerer = new System.Threading.Timer(_ =>
+            {
+                try
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.Visible && (f.Name == "UpdateVersionDemo" || f.GetType().Name == "MessageBoxForm") && answered.Add(f))
+                        {
+                            // Mono's message box keeps its text in msgbox_text.
+                            string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f);
+                            shown.Add(text ?? f.Name);
+                            f.BeginInvoke((Action)(() => { if (text == null) f.Close(); else f.DialogResult = DialogResult.No; }));
+                        }
+                }
+                catch (InvalidOperationException) { }
+            }, null, 200, 200);
+            try
+            {
+                bool mustUpdate = !newer;
+                MainHarness.OnUiThread(main => mustUpdate = Miberex.Main.AU.MustUpdateCheckVersion, folder =>
+                {
+                    XmlDocument localParams = new XmlDocument();
+                    localParams.Load(Path.Combine(folder, "LocalParams.xml"));
+                    localParams.DocumentElement["UpdateServerUrl"].InnerText = url;
+                    localParams.Save(Path.Combine(folder, "LocalParams.xml"));
+                });
+                Language lang = GlobalObject.GetInstance().lang;
+                Assert.Equal(newer ? new[] { "UpdateVersionDemo", string.Format(lang.GetString("MustUpdateVersion"), lang.GetString("CheckPlus")) } : new string[0], shown);
+                Assert.Equal(newer, mustUpdate);
+            }
+            finally
+            {
+                answerer.Dispose();
                 server.Kill();
             }
         }
