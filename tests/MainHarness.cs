@@ -28,7 +28,8 @@ namespace Miberex.Tests
         /// <summary>
         /// Runs body with a freshly built Main on an STA thread whose working folder holds copies
         /// of the shipped settings files. prepare may change the folder's files before Main is
-        /// built; withService starts the transaction stand-in and points WebServiceUrl at it. The
+        /// built (and write the stand-in's service/rules.json); withService then starts the
+        /// transaction stand-in on the folder's service data and points WebServiceUrl at it. The
         /// modal intro is closed when it shows.
         /// </summary>
         public static void OnUiThread(Action<Miberex.Main> body, Action<string> prepare = null, bool withService = false)
@@ -36,19 +37,20 @@ namespace Miberex.Tests
             string folder = Path.Combine(Path.GetTempPath(), "miberex-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Process service = null;
-            XmlDocument localParams = new XmlDocument();
-            localParams.Load(Path.Combine(ExeFolder, "LocalParams.xml"));
+            File.Copy(Path.Combine(ExeFolder, "LocalParams.xml"), Path.Combine(folder, "LocalParams.xml"));
+            File.Copy(Path.Combine(ExeFolder, "ErnParameters.xml"), Path.Combine(folder, "ErnParameters.xml"));
+            if (prepare != null)
+                prepare(folder);
             if (withService)
             {
                 service = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(RepoFolder, "stubs/TransactionService/service.py") + "\" --port 0 --data \"" + Path.Combine(folder, "service") + "\"")
                 { UseShellExecute = false, RedirectStandardOutput = true });
                 ServiceUrl = service.StandardOutput.ReadLine().Split(' ').Last();
+                XmlDocument localParams = new XmlDocument();
+                localParams.Load(Path.Combine(folder, "LocalParams.xml"));
                 localParams.DocumentElement["WebServiceUrl"].InnerText = ServiceUrl;
+                localParams.Save(Path.Combine(folder, "LocalParams.xml"));
             }
-            localParams.Save(Path.Combine(folder, "LocalParams.xml"));
-            File.Copy(Path.Combine(ExeFolder, "ErnParameters.xml"), Path.Combine(folder, "ErnParameters.xml"));
-            if (prepare != null)
-                prepare(folder);
             string before = Environment.CurrentDirectory;
             Environment.CurrentDirectory = folder;
             try
@@ -136,6 +138,26 @@ namespace Miberex.Tests
             if (error != null)
                 throw new Exception(error.Message, error);
             Assert.True(shown, formName + " was not shown");
+        }
+
+        /// <summary>
+        /// Writes the stand-in's rules into folder/service (for a prepare step): its default rules
+        /// with the retailer's blocks changed by the JSON object changes, e.g.
+        /// {"Parameters": {"AllowedHokClearing": true}, "RetailerParameters": {"HokMaxPayments": "6"}}.
+        /// </summary>
+        public static void ServiceRetailer(string folder, string changes)
+        {
+            string script = "import json, os, sys; sys.path.insert(0, sys.argv[1]); import service; r = service.DEFAULT_RULES; "
+                + "[r['retailers']['123456'][k].update(v) for k, v in json.loads(sys.argv[3]).items()]; os.makedirs(sys.argv[2], exist_ok=True); "
+                + "json.dump(r, open(os.path.join(sys.argv[2], 'rules.json'), 'w', encoding='utf-8'), ensure_ascii=False)";
+            var info = new ProcessStartInfo("python3") { UseShellExecute = false };
+            info.Arguments = "-c \"" + script + "\" \"" + Path.Combine(RepoFolder, "stubs/TransactionService") + "\" \""
+                + Path.Combine(folder, "service") + "\" \"" + changes.Replace("\"", "\\\"") + "\"";
+            using (Process p = Process.Start(info))
+            {
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+            }
         }
 
         public static IEnumerable<string> Texts(Form form, string name)

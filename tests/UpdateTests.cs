@@ -15,7 +15,7 @@ namespace Miberex.Tests
     public class UpdateTests
     {
         // Starts stubs/UpdateServer on a free 127.0.0.1 port; the returned process is the http.server.
-        static Process StartUpdateServer(string versions, string miberex, string remove, out string url)
+        internal static Process StartUpdateServer(string versions, string miberex, string remove, out string url)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

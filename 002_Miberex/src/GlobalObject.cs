@@ -714,11 +714,10 @@ namespace Miberex
 
         if (doc.GetElementsByTagName("Cities_Update_Date").Item(0) == null)
         {
-          // The element goes under the same parent as Language, the root. The in-memory date is
-          // reset to the default at the same time, so a date set before the first save of an older
-          // file is replaced.
+          // The element goes under the same parent as Language, the root. A date never set takes
+          // the default; one set before the first save of an older file is kept.
           doc.GetElementsByTagName("Language").Item(0).ParentNode.AppendChild(doc.CreateElement("Cities_Update_Date"));
-          _CitiesUpdateDate = new DateTime(2018, 1, 1, 0, 0, 0);
+          if (_CitiesUpdateDate == DateTime.MinValue) _CitiesUpdateDate = new DateTime(2018, 1, 1, 0, 0, 0);
         }
         // Written in the exact format the constructor parses.
         doc.GetElementsByTagName("Cities_Update_Date").Item(0).InnerText = _CitiesUpdateDate.ToString("dd/MM/yyyy HH:mm:ss");

@@ -105,7 +105,10 @@ namespace Miberex
             try
             {
                 // Runs on the background thread from UpdateParameters. Results go through
-                // updateResult and are handled on the UI thread by UpdateParametersInvoker.
+                // updateResult and are handled on the UI thread by UpdateParametersInvoker. The
+                // request is built on one Transaction, as the UI thread replaces t meanwhile
+                // (ClearScreen, LoadDefaultParameters).
+                SydaTix.Transaction t = this.t;
                 t.WeltezoMId = Convert.ToInt32(_ep.RetailerID);
                 t.ManufacturerId = "RNT";
                 t.ManufacturerVersion = GetVersionNumberByConnectionType();
