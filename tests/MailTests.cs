@@ -92,7 +92,7 @@ namespace Miberex.Tests
 
         void StartSmtp()
         {
-            smtp = Process.Start(new ProcessStartInfo("/usr/bin/python3", string.Format("-m aiosmtpd -n -l 127.0.0.1:{0} -c aiosmtpd.handlers.Mailbox \"{1}\"", SmtpPort, Path.Combine(dir, "mail"))) { UseShellExecute = false });
+            smtp = Process.Start(new ProcessStartInfo("/usr/bin/python3", string.Format("-m aiosmtpd -n -l 127.0.0.1:{0} -c aiosmtpd.handlers.Mailbox \"{1}\"", SmtpPort, Path.Combine(dir, "mail"))) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             for (int i = 0; i < 100; i++)
             {
                 try { new TcpClient("127.0.0.1", SmtpPort).Close(); return; }

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -155,8 +156,8 @@ namespace Miberex.Tests
                     string url;
                     updateServer = UpdateTests.StartUpdateServer("20240101;2100;2100;;2100;", typeof(Main).Assembly.Location, "", out url);
                     string file = Path.Combine(folder, "LocalParams.xml");
-                    File.WriteAllText(file, File.ReadAllText(file).Replace("</LocalParams>", "<UpdateServerUrl>" + url + "</UpdateServerUrl>"
-                        + (updated == null ? "" : "<Cities_Update_Date>" + updated + "</Cities_Update_Date>") + "</LocalParams>"));
+                    File.WriteAllText(file, Regex.Replace(File.ReadAllText(file), "<UpdateServerUrl>.*</UpdateServerUrl>", "<UpdateServerUrl>" + url + "</UpdateServerUrl>"
+                        + (updated == null ? "" : "<Cities_Update_Date>" + updated + "</Cities_Update_Date>")));
                 }, withService: true);
             }
             finally
