@@ -530,6 +530,8 @@ namespace Miberex
                         if (_transactionType != TransactionType.CancelTransaction)
                         {
                             SaveLastTransactionToFile();
+                            SaveLastTransactionToEndDayReport();
+                            SaveTransactionToHistory(lt.LoadFile());
                         }
 
                         // Receipts are only written for purchases and never for cancels.
@@ -711,9 +713,9 @@ namespace Miberex
                 if (Convert.ToInt32(lp.CheckReader) > 0)
                     InitSerialPort();
 
-                // A response code other than DECL, CALL or AUTH matches no case. The screen then
-                // keeps its state and no message is shown.
-                switch (CancelResult.ResponseCode)
+                // No answer, or a response code other than DECL, CALL or AUTH, shows a
+                // communication error.
+                switch (CancelResult == null ? null : CancelResult.ResponseCode)
                 {
                     case ("DECL"):
                         SetMessage(MessageTypes.Failed, CancelResult.Message);
@@ -736,9 +738,15 @@ namespace Miberex
                             // number is marked as cancelled, because the method returns right
                             // after writing it.
                             UpdateLastTransactionFileToCanceledPurchase(CancelResult.AuthorizationNumber);
+                            SaveCancelTransactionToEndDayReport();
+                            UpdateCancelTransactionToEndDayReport(CancelResult.AuthorizationNumber);
                             ResetCancelTransactionObjects();
                             break;
                         }
+                    default:
+                        SetMessage(MessageTypes.Failed, _Global.lang.GetString("communicationerror"));
+                        ResetCancelTransactionObjects();
+                        break;
                 }
                }
             catch (Exception ex)

@@ -71,13 +71,13 @@ namespace Miberex
         #region Update LastTransaction.xml To "Cancel" File
 
         /// <summary>
-        /// Flags LastTransaction.xml as cancelled when its authorisation matches. Exceptions here
+        /// Flags the user's LastTransaction file as cancelled when its authorisation matches. Exceptions here
         /// reach the caller, because this method has no try/catch.
         /// </summary>
         private void UpdateLastTransactionToCancel(string AuthorizationNumber)
         {
             _ep = new ErnParameters();
-            string strFilePath = _ep.TransFilesPath + "LastTransaction.xml";
+            string strFilePath = new LastTransaction(true).FilePath;
 
             if (System.IO.File.Exists(strFilePath))
             {
@@ -225,8 +225,7 @@ namespace Miberex
                 tw.WriteLine(string.Format("{0}={1}", "מספר סניף", t.BranchNumber));
                 tw.WriteLine(string.Format("{0}={1}", "מספר חשבון", t.AccountNumber));
                 tw.WriteLine(string.Format("{0}={1}", "סוג שירות", t.ServiceId));
-                // This assignment also sets t.TransactionType to "03" before the value is written.
-                tw.WriteLine(string.Format("{0}={1}", "סוג תנועה", t.TransactionType = "03"));
+                tw.WriteLine(string.Format("{0}={1}", "סוג תנועה", t.TransactionType));
                 tw.WriteLine(string.Format("{0}={1}", "סכום כולל", t.TotalSum));
                 tw.WriteLine(string.Format("{0}={1}", "מספר תשלומים", t.NumberOfPayments));
                 tw.WriteLine(string.Format("{0}={1}", "מספר קופה", lp.CashierNumber));

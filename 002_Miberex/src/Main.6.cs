@@ -577,7 +577,7 @@ namespace Miberex
                 DateTime TransactionDate = DateTime.Now;
                 today = TransactionDate.ToString("ddMMyyyy", System.Globalization.CultureInfo.InvariantCulture);
                 path = _ep.TransFilesPath + "Transactions_History\\";
-                thisDayTransacitionPath = path + today + "\\";
+                thisDayTransacitionPath = Path.Combine(_ep.TransFilesPath, "Transactions_History", today);
 
                 if (!Directory.Exists(path))
                     Directory.CreateDirectory(path);
@@ -763,7 +763,7 @@ namespace Miberex
         {
             try
             {
-                lt = new LastTransaction();
+                LastTransaction lt = new LastTransaction();
                 DataRow last;
                 DataSet ds = lt.LoadEndDayReportFile(System.DateTime.Now.ToString("ddMMyyyy") + ".xml");
 

@@ -32,7 +32,7 @@ namespace Miberex
                 // check if today folder is exists, If not exists, then create it.
                 if (!System.IO.Directory.Exists(_ep.TransFilesPath + "Transactions_History" + "\\" + strCurrDate))
                 {
-                    System.IO.Directory.CreateDirectory(_ep.TransFilesPath + "Transactions_History" + "\\" + strCurrDate);
+                    System.IO.Directory.CreateDirectory(System.IO.Path.Combine(_ep.TransFilesPath + "Transactions_History", strCurrDate));
                 }
 
                 int iTodayTransactions = 0;
