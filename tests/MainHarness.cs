@@ -80,6 +80,7 @@ namespace Miberex.Tests
                     }
                 });
                 ui.SetApartmentState(ApartmentState.STA);
+                ui.IsBackground = true;
                 ui.Start();
                 Assert.True(ui.Join(TimeSpan.FromMinutes(3)), "the test did not finish");
                 if (error != null)
