@@ -15,18 +15,6 @@ namespace Miberex.Tests
     [Collection("Working folder")]
     public class HokTests
     {
-        internal static string Lang(string key) { return GlobalObject.GetInstance().lang.GetString(key); }
-
-        internal static string State() { return new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(ServiceUrl.Replace("service.asmx", "admin/state")); }
-
-        /// <summary>Waits for the parameter update Main starts with, then returns its message.</summary>
-        internal static string Started(Main main)
-        {
-            Control message = GetField<Control>(main, "lblMessage");
-            WaitFor(() => message.Text == Lang("updatefileOK") || message.Text == Lang("errorupdatefile"), "the start-up parameter update");
-            return message.Text;
-        }
-
         /// <summary>Types into the named fields as a clerk does: focus, text, then Tab on.</summary>
         internal static void Type(Main main, params string[] nameAndText)
         {
@@ -96,7 +84,7 @@ namespace Miberex.Tests
                 Press(main);
                 WaitFor(reported, "the approval");
 
-                string state = State();
+                string state = ServiceState();
                 Assert.Contains("\"serviceId\": \"5\"", state);
                 Assert.Contains("\"cheque\": 777777701", state);
                 var last = new XmlDocument();
@@ -117,14 +105,14 @@ namespace Miberex.Tests
             OnUiThread(main =>
             {
                 RequestSignature(main);
-                string state = State();
+                string state = ServiceState();
                 foreach (string field in new[] { "\"Customer_ID\": \"123456782\"", "\"Last_Name\": \"ישראלי\"", "\"City_ID\": \"4000\"", "\"Street_ID\": \"5\"", "\"Phone_Number\": \"501234567\"", "\"Total_Sum\": \"120000\"" })
                     Assert.Contains(field, state);
                 Assert.Equal(Lang("PurchaseHokTransactionNow"), GetField<Control>(main, "btnSendTransaction").Text);
 
                 Press(main);
                 Assert.Equal(Lang("NoCustomerSignatureFound"), GetField<Control>(main, "lblMessage").Text);
-                Assert.Contains("\"purchases\": {}", State());
+                Assert.Contains("\"purchases\": {}", ServiceState());
             }, withService: true);
         }
 
@@ -139,7 +127,7 @@ namespace Miberex.Tests
                 Press(main);
                 WaitFor(reported, "the approval");
 
-                string state = State();
+                string state = ServiceState();
                 Assert.Contains("\"serviceId\": \"2\"", state);
                 var last = new XmlDocument();
                 last.Load("TransFiles/LastTransaction_root.xml");

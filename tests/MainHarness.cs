@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -110,6 +111,18 @@ namespace Miberex.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        public static string Lang(string key) { return GlobalObject.GetInstance().lang.GetString(key); }
+
+        public static string ServiceState() { return new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(ServiceUrl.Replace("service.asmx", "admin/state")); }
+
+        /// <summary>Waits for the parameter update Main starts with, then returns its message.</summary>
+        public static string Started(Miberex.Main main)
+        {
+            Control message = GetField<Control>(main, "lblMessage");
+            WaitFor(() => message.Text == Lang("updatefileOK") || message.Text == Lang("errorupdatefile"), "the start-up parameter update");
+            return message.Text;
         }
 
         /// <summary>

@@ -221,12 +221,6 @@ namespace Miberex.Tests
 
         static string Message(Miberex.Main main) => Field(main, "lblMessage").Text;
 
-        /// <summary>Waits for the parameters update Main asks the server for when it starts.</summary>
-        static void Started(Miberex.Main main)
-        {
-            WaitFor(() => Message(main) == Lang.GetString("updatefileOK"), "the parameters update");
-        }
-
         /// <summary>A single cheque dated today, as typed into the purchase fields.</summary>
         static void TypeCheque(Miberex.Main main, string sum)
         {
@@ -282,12 +276,6 @@ namespace Miberex.Tests
             DataSet ds = new DataSet();
             ds.ReadXml(Directory.GetFiles(Path.Combine("TransFiles", "Transactions_History", Day)).Single(), XmlReadMode.ReadSchema);
             return ds;
-        }
-
-        static string ServiceState()
-        {
-            using (var client = new WebClient())
-                return client.DownloadString(ServiceUrl.Replace("service.asmx", "admin/state"));
         }
 
         static void SetLocalParam(string folder, string name, string value)
