@@ -6,6 +6,8 @@
 #   UPDATE_VERSIONS="20240101;2101;2101;;2101;" ./start.sh
 # (cities date;version;Hok minimum;Hok due;Check minimum;Check due, see update_server.py), and
 # gives Mono a registry holding the .NET 4.8 release value the update path checks for.
+# After an update, ErnUpdater replaces Miberex.exe and starts it again: start.sh keeps its stand-ins
+# (and its Xvfb) running until that Miberex has ended too, or until start.sh is stopped.
 # Cheque reader: set <CheckReader>3</CheckReader> (and <CheckReaderType>) in
 # 002_Miberex/bin/Debug/net48/LocalParams.xml, then run
 #   python3 stubs/ChequeReader/reader.py 002_Miberex/bin/Debug/net48 3     (in another terminal)
@@ -14,6 +16,7 @@
 # and type e.g. "verifone 1234567 12 01245 123456789" into reader.py. Mono 6.8 opens the port but
 # never raises SerialPort.DataReceived, so the program does not see the swipe (the tests raise it).
 set -euo pipefail
+[ -n "${DISPLAY:-}" ] || exec xvfb-run -a -s "-screen 0 1280x1024x24" "$0" "$@"
 cd "$(dirname "$0")"
 dotnet build 002_Miberex/Miberex.csproj -nologo -v q -clp:ErrorsOnly
 dotnet build 001_NorriDor/ErnUpdater.csproj -nologo -v q -clp:ErrorsOnly
@@ -33,8 +36,5 @@ mkdir -p "$k"
 printf '<values>\n<value name="Release" type="int">528040</value>\n</values>\n' > "$k/values.xml"
 export MONO_REGISTRY_PATH="$reg"
 cd 002_Miberex/bin/Debug/net48
-if [ -n "${DISPLAY:-}" ]; then
-    mono Miberex.exe
-else
-    xvfb-run -a -s "-screen 0 1280x1024x24" mono Miberex.exe
-fi
+mono Miberex.exe
+while pgrep -f "$PWD/(ErnUpdater|Miberex)\.exe" >/dev/null; do sleep 1; done

@@ -135,5 +135,28 @@ namespace Miberex.Tests
                 Assert.Contains("\"" + last.SelectSingleNode("//LastTransaction/AuthorizationNumber").InnerText + "\"", state);
             }, withService: true);
         }
+
+        /// <summary>
+        /// After a signature request, Clear screen and the cheques tab: a good cheque purchase is
+        /// sent and approved (the hidden, empty street box no longer fails validation).
+        /// </summary>
+        [Fact]
+        public void ChequePurchaseAfterASignatureRequestIsApproved()
+        {
+            OnUiThread(main =>
+            {
+                RequestSignature(main);
+                GetField<DevExpress.XtraBars.BarButtonItem>(main, "barClearScreen").PerformClick();
+                CheckBox cheque = GetField<CheckBox>(main, "ckbCheckPurchaseType");
+                cheque.Checked = !cheque.Checked;
+                Assert.Equal("Check", main.PurchaseType);
+                Type(main, Customer);
+                Type(main, "txtCheckNumber", "1001", "txtPhoneNumber", "0501234567");
+                Func<bool> reported = DeclineReport();
+                Press(main);
+                WaitFor(reported, "the approval");
+                Assert.Contains("\"serviceId\": \"3\"", ServiceState());
+            }, withService: true);
+        }
     }
 }

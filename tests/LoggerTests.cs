@@ -59,6 +59,26 @@ namespace Miberex.Tests
             Assert.Equal(3, logger.GetLog(DateTime.Now.ToString("yyyyMMdd")).Rows.Count);
         }
 
+        // DeleteAllLog empties dir/App, where the log files are written.
+        [Fact]
+        public void DeleteAllLogRemovesTheWrittenLog()
+        {
+            Logger logger = new Logger("App", dir, true);
+            logger.WriteLine("a line");
+            logger.DeleteAllLog();
+            Assert.Null(logger.GetLog());
+        }
+
+        // 003's own logger, daily mode: an exception and a line go to the one file that GetLog reads.
+        [Fact]
+        public void NorriDorDailyLogKeepsExceptionsAndLines()
+        {
+            RalviRo.Logger logger = new RalviRo.Logger("App", dir, true);
+            logger.WriteLog(Thrown("update failed"), "Update");
+            logger.WriteLine("a line");
+            Assert.Equal(new[] { "update failed", "a line" }, logger.GetLog().Rows.Cast<DataRow>().Select(r => (string)r["Message"]));
+        }
+
         // With a configuration that has a log4net section, exceptions and lines go to log4net, not to the XML file.
         [Fact]
         public void Log4NetModeWritesThroughLog4Net()

@@ -214,6 +214,7 @@ namespace Miberex
                     this.dxValidationProvider1.SetValidationRule(this.txtHouseNumber, null);
                     this.dxValidationProvider1.SetValidationRule(this.cmbDateShadow, null);
                     this.dxValidationProvider1.SetValidationRule(this.lkpCities, null); 
+                    this.dxValidationProvider1.SetValidationRule(this.lkpStreets, null);
                 }
 
                 #region Order Number and Customer Number

@@ -156,9 +156,8 @@ namespace RalnoZo
         }
 
         /// <summary>
-        /// Deletes only the files placed directly in LogDirectory, not subfolders such as
-        /// LogDirectory\ApplicationName. Errors are swallowed, so deletion stops silently at the
-        /// first file that fails.
+        /// Deletes the log files in LogDirectory\ApplicationName, where they are written. Errors
+        /// are swallowed, so deletion stops silently at the first file that fails.
         /// </summary>
         public void DeleteAllLog()
         {
@@ -170,7 +169,7 @@ namespace RalnoZo
                 string oldPath = string.Empty;
 
                 #region ====== Delete all log ======
-                string[] filePaths = Directory.GetFiles(_logDirectory);
+                string[] filePaths = Directory.GetFiles(Path.Combine(_logDirectory, _applicationName));
                 foreach (string filePath in filePaths)
                 {
                     File.Delete(filePath);
@@ -291,11 +290,13 @@ namespace RalnoZo
             string DetailJson = JsonConvert.SerializeObject(details, Newtonsoft.Json.Formatting.Indented);
             string ExceptionJson = JsonConvert.SerializeObject(ex, Newtonsoft.Json.Formatting.Indented);
 
-            // Layout is "MethodName => name", then "Details => json", then "Exception => json",
-            // each on its own line.
+            // Layout is "MethodName => name", then "Message => text", then "Details => json",
+            // then "Exception => json", each on its own line.
             StringBuilder messageBuilder = new StringBuilder();
             messageBuilder.Append("MethodName => ");
             messageBuilder.AppendLine(callingMethodName);
+            messageBuilder.Append("Message => ");
+            messageBuilder.AppendLine(LogMessage);
             messageBuilder.Append("Details => ");
             messageBuilder.AppendLine(DetailJson);
             messageBuilder.Append("Exception => ");

@@ -127,7 +127,7 @@ namespace RalnoZo
                 dTable.TableName = "Log";
                 string fileName = string.Empty; ;
 
-                string[] filenames = Directory.GetFiles(_logDirectory);
+                string[] filenames = Directory.GetFiles(Path.Combine(_logDirectory, _applicationName));
                 foreach (var name in filenames)
                 {
                     File.Delete(name);

@@ -34,7 +34,7 @@ namespace RalviRo
 
                 if (_UseDailyLog)
                 {
-                    path = Path.Combine(_logDirectory, _applicationName) + "\\" + _applicationName + "_" + DateTime.Now.ToString("yyyyMMdd") + ".xml";
+                    path = Path.Combine(_logDirectory, _applicationName) + "\\" + DateTime.Now.ToString("yyyyMMdd") + ".xml";
                 }
                 else
                 {
@@ -133,7 +133,7 @@ namespace RalviRo
                 dataTableLog.TableName = "Log";
                 String path = String.Empty;
 
-                foreach (String item in Directory.GetFiles(_logDirectory))
+                foreach (String item in Directory.GetFiles(Path.Combine(_logDirectory, _applicationName)))
                 {
                     File.Delete(item);
                 }
