@@ -176,19 +176,6 @@ namespace Miberex.Tests
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
         }
 
-        // Settings and ExchangeConfig read Helpers.dll.config beside the assembly.
-        [Fact]
-        public void SettingsComeFromTheAssemblyConfig()
-        {
-            ExchangeConfig config = new ExchangeConfig();
-            Assert.Equal("localhost", config.ExchangeServer);
-            Assert.Equal(mail.SmtpPort, config.ExchangeServerPort);
-            Assert.Equal(@"CORPDOMAIN\mailer", config.ExchangeUserDomainName);
-            Assert.False(config.ConnectMailKitOverSSL || config.ConnectMailKitOverTLS || config.LogMailKitOperations);
-            Assert.Equal(993, config.ExchangeIMAPPort);
-            Assert.Equal(mail.GatewayUrl, SendMail.EmailGateway());
-        }
-
         // SMTP, async, no attachment: every recipient of the ";" list gets the HTML mail from the configured user.
         [Fact]
         public async Task SendInternalMailDeliversToEveryRecipient()

@@ -35,66 +35,84 @@ namespace Miberex.Tests
         /// </summary>
         public static void OnUiThread(Action<Miberex.Main> body, Action<string> prepare = null, bool withService = false)
         {
+            InWorkingFolder(folder =>
+            {
+                Process service = null;
+                if (prepare != null)
+                    prepare(folder);
+                if (withService)
+                {
+                    service = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(RepoFolder, "stubs/TransactionService/service.py") + "\" --port 0 --data \"" + Path.Combine(folder, "service") + "\"")
+                    { UseShellExecute = false, RedirectStandardOutput = true });
+                    ServiceUrl = service.StandardOutput.ReadLine().Split(' ').Last();
+                    XmlDocument localParams = new XmlDocument();
+                    localParams.Load(Path.Combine(folder, "LocalParams.xml"));
+                    localParams.DocumentElement["WebServiceUrl"].InnerText = ServiceUrl;
+                    localParams.Save(Path.Combine(folder, "LocalParams.xml"));
+                }
+                try
+                {
+                    typeof(Miberex.Main).GetField("_isFirstTimeLoading", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+                    Exception error = null;
+                    Thread ui = new Thread(() =>
+                    {
+                        Miberex.Main main = null;
+                        try
+                        {
+                            var closer = new System.Windows.Forms.Timer { Interval = 200 };
+                            closer.Tick += (s, e) =>
+                            {
+                                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Name == "Intro").ToList())
+                                    f.Close();
+                            };
+                            closer.Start();
+                            main = new Miberex.Main();
+                            closer.Stop();
+                            body(main);
+                        }
+                        catch (Exception ex) { error = ex; }
+                        finally
+                        {
+                            if (main != null) main.Hide();
+                        }
+                    });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.IsBackground = true;
+                    ui.Start();
+                    Assert.True(ui.Join(TimeSpan.FromMinutes(3)), "the test did not finish");
+                    if (error != null)
+                        throw new Exception(error.Message, error);
+                }
+                finally
+                {
+                    if (service != null)
+                    {
+                        service.Kill();
+                        service.WaitForExit();
+                    }
+                }
+            });
+        }
+
+        /// <summary>
+        /// Runs body with a fresh working folder (its argument) holding copies of the shipped
+        /// settings files.
+        /// </summary>
+        public static void InWorkingFolder(Action<string> body)
+        {
             string folder = Path.Combine(Path.GetTempPath(), "miberex-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            Process service = null;
             File.Copy(Path.Combine(ExeFolder, "LocalParams.xml"), Path.Combine(folder, "LocalParams.xml"));
             File.Copy(Path.Combine(ExeFolder, "ErnParameters.xml"), Path.Combine(folder, "ErnParameters.xml"));
-            if (prepare != null)
-                prepare(folder);
-            if (withService)
-            {
-                service = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(RepoFolder, "stubs/TransactionService/service.py") + "\" --port 0 --data \"" + Path.Combine(folder, "service") + "\"")
-                { UseShellExecute = false, RedirectStandardOutput = true });
-                ServiceUrl = service.StandardOutput.ReadLine().Split(' ').Last();
-                XmlDocument localParams = new XmlDocument();
-                localParams.Load(Path.Combine(folder, "LocalParams.xml"));
-                localParams.DocumentElement["WebServiceUrl"].InnerText = ServiceUrl;
-                localParams.Save(Path.Combine(folder, "LocalParams.xml"));
-            }
             string before = Environment.CurrentDirectory;
             Environment.CurrentDirectory = folder;
             try
             {
-                typeof(Miberex.Main).GetField("_isFirstTimeLoading", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
-                Exception error = null;
-                Thread ui = new Thread(() =>
-                {
-                    Miberex.Main main = null;
-                    try
-                    {
-                        var closer = new System.Windows.Forms.Timer { Interval = 200 };
-                        closer.Tick += (s, e) =>
-                        {
-                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Name == "Intro").ToList())
-                                f.Close();
-                        };
-                        closer.Start();
-                        main = new Miberex.Main();
-                        closer.Stop();
-                        body(main);
-                    }
-                    catch (Exception ex) { error = ex; }
-                    finally
-                    {
-                        if (main != null) main.Hide();
-                    }
-                });
-                ui.SetApartmentState(ApartmentState.STA);
-                ui.IsBackground = true;
-                ui.Start();
-                Assert.True(ui.Join(TimeSpan.FromMinutes(3)), "the test did not finish");
-                if (error != null)
-                    throw new Exception(error.Message, error);
+                body(folder);
             }
             finally
             {
                 Environment.CurrentDirectory = before;
-                if (service != null)
-                {
-                    service.Kill();
-                    service.WaitForExit();
-                }
             }
         }
 

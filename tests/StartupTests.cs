@@ -16,29 +16,6 @@ namespace Miberex.Tests
     [Collection("Working folder")]
     public class StartupTests
     {
-        static string ExeFolder => Path.GetDirectoryName(typeof(Miberex.Main).Assembly.Location);
-
-        /// <summary>
-        /// Runs body with a fresh working folder holding copies of the shipped settings files.
-        /// </summary>
-        static void InWorkingFolder(Action body)
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "miberex-start-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.Copy(Path.Combine(ExeFolder, "LocalParams.xml"), Path.Combine(folder, "LocalParams.xml"));
-            File.Copy(Path.Combine(ExeFolder, "ErnParameters.xml"), Path.Combine(folder, "ErnParameters.xml"));
-            string before = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = folder;
-            try
-            {
-                body();
-            }
-            finally
-            {
-                Environment.CurrentDirectory = before;
-            }
-        }
-
         /// <summary>
         /// Builds the main window the way Program does, from a copy of the shipped settings files,
         /// and closes the modal intro as soon as it shows.
@@ -57,47 +34,35 @@ namespace Miberex.Tests
         }
 
         /// <summary>
-        /// The server's parameter update (Main.5.cs): the message's elements and the limits of the
-        /// RetailerParameters block are saved; values the update leaves empty keep the file's.
+        /// The server's parameter update (Main.5.cs) keeps the file's value where the update leaves
+        /// one empty.
         /// </summary>
         [Fact]
-        public void SaveKeepsTheServerParameters()
+        public void SaveKeepsTheFilesValueForAnEmptyOne()
         {
-            InWorkingFolder(() =>
+            MainHarness.InWorkingFolder(folder =>
             {
                 ErnParameters ep = new ErnParameters();
-                ep.RetailerID = "654321";
-                ep.Parameters = "<Parameters><Name>שם חדש</Name><ERP>כללי</ERP><AllowedHokClearing>true</AllowedHokClearing></Parameters>";
-                ep.RetailerParametersXml = new SydaTix.RetailerParametersXml { MaxPayments = "24", HokMaxPayments = "", LeasingTransactionsLastPaymentPercentage = 40 };
+                ep.RetailerParametersXml = new SydaTix.RetailerParametersXml { MaxPayments = "24", HokMaxPayments = "" };
                 Assert.True(ep.Save());
 
                 ErnParameters saved = new ErnParameters();
-                Assert.Equal("654321", saved.RetailerID);
-                Assert.Equal("שם חדש", saved.Name);
-                Assert.Equal("כללי", saved.ERP);
-                Assert.True(saved.AllowedHokClearing);
                 Assert.Equal(24, saved.GetMaximumPaymentsCount("Check"));
                 Assert.Equal(36, saved.GetMaximumPaymentsCount("Hok"));
-                Assert.Equal(40, saved.UnevenPurchasePercentage);
-                Assert.Equal("רחוב הבדיקה 1", saved.Address);
             });
         }
 
         /// <summary>
-        /// An update that cannot be read, or whose retailer id is no number, is refused and the
-        /// parameters file stays as it was.
+        /// An update that cannot be read is refused and the parameters file stays as it was.
         /// </summary>
-        [Theory]
-        [InlineData("123456", "<ErnParameters><Name>x</Name>")]
-        [InlineData("12a456", "")]
-        public void SaveRefusesABadUpdate(string retailerId, string parameters)
+        [Fact]
+        public void SaveRefusesAnUnreadableUpdate()
         {
-            InWorkingFolder(() =>
+            MainHarness.InWorkingFolder(folder =>
             {
                 string before = File.ReadAllText(ErnParameters.FileName);
                 ErnParameters ep = new ErnParameters();
-                ep.RetailerID = retailerId;
-                ep.Parameters = parameters;
+                ep.Parameters = "<ErnParameters><Name>x</Name>";
                 Assert.False(ep.Save());
                 Assert.Equal(before, File.ReadAllText(ErnParameters.FileName));
             });

@@ -120,8 +120,7 @@ namespace Miberex
 
         /// <summary>
         /// Applies Parameters and RetailerParametersXml and writes the file. Returns false, leaving
-        /// the file as it was, when the parameters cannot be read or RetailerID is not a number
-        /// (every purchase sends it as one).
+        /// the file as it was, when the parameters cannot be read.
         /// </summary>
         public bool Save()
         {
@@ -137,7 +136,6 @@ namespace Miberex
                 {
                     SetValues(RetailerParametersXml);
                 }
-                Convert.ToInt32(RetailerID);
                 WriteToFile();
                 return true;
             }

@@ -598,7 +598,7 @@ namespace Miberex
         _webServiceUrl = doc.GetElementsByTagName("WebServiceUrl").Item(0).InnerText;
         // Each required element is read via Item(0). A missing one gives a null node and a
         // NullReferenceException, which the catch below reports as an outdated parameter file.
-        // Only CheckReaderType and Cities_Update_Date are optional.
+        // Only CheckReaderType, Cities_Update_Date and UpdateServerUrl are optional.
         _checkReader = doc.GetElementsByTagName("CheckReader").Item(0).InnerText;
         _checkReaderType = GetCheckReaderType();
 

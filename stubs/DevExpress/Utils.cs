@@ -8,14 +8,14 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
-    public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum GroupElementLocation { Default, BeforeText, AfterText }
+    public enum DefaultBoolean { True, False }
+    public enum FormatType { None, Numeric, Custom }
+    public enum GroupElementLocation { Default, AfterText }
     public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
-    public enum Locations { Default, Top, Bottom, Left, Right }
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
-    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum VertAlignment { Default, Top }
+    public enum Locations { Default, Top, Right }
+    public enum Trimming { Default, EllipsisCharacter }
+    public enum WordWrap { Default, NoWrap }
 
     public class AppearanceOptions
     {
@@ -90,14 +90,6 @@ namespace DevExpress.Utils
         public string FormatString { get; set; }
         public FormatType FormatType { get; set; }
         public IFormatProvider Format { get; set; }
-
-        internal string GetDisplayText(object value)
-        {
-            if (value == null || value == DBNull.Value) return string.Empty;
-            if (string.IsNullOrEmpty(FormatString) || FormatType == FormatType.None) return Convert.ToString(value);
-            string f = FormatString.Contains("{0") ? FormatString : "{0:" + FormatString + "}";
-            return string.Format(Format, f, value);
-        }
     }
 
     public class KeyShortcut

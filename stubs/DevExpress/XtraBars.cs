@@ -13,8 +13,8 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemLinkAlignment { Default, Left, Right }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarItemLinkAlignment { Default, Right }
+    public enum BarItemVisibility { Always, Never }
 
     public class ItemClickEventArgs : EventArgs { }
 
@@ -135,9 +135,9 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum RibbonControlStyle { Default, Office2007, Office2010, Office2013, MacOffice, TabletOffice }
-    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
-    public enum ShowPageHeadersMode { Default, Show, ShowOnMultiplePages, Hide }
+    public enum RibbonControlStyle { Default, Office2013 }
+    public enum RibbonQuickAccessToolbarLocation { Default, Hidden }
+    public enum ShowPageHeadersMode { Default, ShowOnMultiplePages }
 
     public class RibbonBarItems : List<BarItem> { }
 

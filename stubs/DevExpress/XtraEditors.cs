@@ -17,9 +17,9 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum ImageAlignToText { None, LeftCenter, RightCenter, TopCenter, BottomCenter }
-    public enum ImageLocation { Default, MiddleCenter, TopCenter, MiddleLeft, MiddleRight, BottomCenter }
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum ImageAlignToText { None, RightCenter }
+    public enum ImageLocation { Default, MiddleCenter, TopCenter }
+    public enum LabelAutoSizeMode { Default, None }
 
     /// <summary>Shared look of the editors placed in a layout control.</summary>
     public interface IStyleController { }
@@ -495,12 +495,12 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
-    public enum ButtonPredefines { Ellipsis, Combo, DropDown, Glyph, Plus, Minus, Close, OK }
-    public enum CameraMenuItemVisibility { Auto, Always, Never }
-    public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
-    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum BorderStyles { Default, NoBorder }
+    public enum ButtonPredefines { Ellipsis, Combo }
+    public enum CameraMenuItemVisibility { Auto }
+    public enum ExceptionMode { DisplayError, NoAction, Ignore }
+    public enum PictureSizeMode { Clip, Zoom, Squeeze }
+    public enum TextEditStyles { Standard, DisableTextEditor }
 
     /// <summary>Value typed into a grid cell editor, to be accepted (Valid) or refused.</summary>
     public class BaseContainerValidateEditorEventArgs : EventArgs
@@ -564,8 +564,8 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum AutoCompleteType { Default, None, Strong, Optimistic }
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+    public enum AutoCompleteType { Default, None }
+    public enum MaskType { None, RegEx }
 
     /// <summary>Input mask settings (kept; input is not filtered by them).</summary>
     public class MaskProperties
@@ -756,7 +756,7 @@ namespace DevExpress.XtraEditors.Repository
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
+    public enum ErrorType { None, Critical }
 
     /// <summary>A check of one control's value; the project's rules override Validate.</summary>
     public abstract class ValidationRule

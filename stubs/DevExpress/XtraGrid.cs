@@ -129,7 +129,7 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum GridAnimationType { Default, AnimateAllContent, AnimateFocusedItem, NeverAnimate }
+    public enum GridAnimationType { Default, AnimateFocusedItem }
 
     public class BaseView : Component, ISupportInitialize
     {

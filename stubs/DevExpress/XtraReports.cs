@@ -18,9 +18,9 @@ using DevExpress.XtraPrinting.Drawing;
 namespace DevExpress.XtraPrinting
 {
     [Flags]
-    public enum BorderSide { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8, All = 15 }
+    public enum BorderSide { None = 0, All = 15 }
 
-    public enum TextAlignment { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+    public enum TextAlignment { TopLeft, TopCenter, MiddleLeft, MiddleCenter, MiddleRight }
 
     /// <summary>Inner spacing of a report element (kept; the renderer does not indent).</summary>
     public struct PaddingInfo
@@ -31,7 +31,7 @@ namespace DevExpress.XtraPrinting
 
 namespace DevExpress.XtraPrinting.Drawing
 {
-    public enum DirectionMode { Horizontal, ForwardDiagonal, BackwardDiagonal, Vertical }
+    public enum DirectionMode { Horizontal, ForwardDiagonal }
 }
 
 namespace DevExpress.XtraReports.UI

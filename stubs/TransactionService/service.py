@@ -16,7 +16,7 @@ Data:   DIR (default: <tmp>/TransactionService) holds
                       RetailerParameters}}, cities [[City_ID, City_Name]], streets
                       [[Street_ID, Street_Name, City_ID]]
         state.json  - purchases, signature requests and the number sequence, rewritten on change.
-Rules (ProcessTransactionXml, ProcessTestTransaction; codes go in AuthorizationNumber):
+Rules (ProcessTransactionXml; codes go in AuthorizationNumber):
         unknown retailer or wrong SecurityPassword (id+id+digit sum mod 10) -> DECL 6
         fields not numeric -> CALL 4;  HokClearing (ServiceId 2) without a signed request -> DECL 6
         blocked account -> DECL 1;  stolen cheque (ServiceId 3, any payment) -> DECL 2
@@ -29,11 +29,11 @@ Rules (ProcessTransactionXml, ProcessTestTransaction; codes go in AuthorizationN
         </Key>...</Parameters> in Message) and its RetailerParameters block.
         Hok_Customer_Details_Trans records a signature request (0; 2 if one exists; 1 if a field is
         missing); Hok_Customer_Client_Is_Signed returns 1 once signed.
-        Get_Purchase_Payments_Details[_S|_SE|_SE_S] return the kept payments (table Payments:
+        Get_Purchase_Payments_Details_SE returns the kept payments (table Payments:
         Authorization_Code, Payment_Number, Check_Number, Due_Date, Check_Sum in shekels, Bank_Number,
-        Branch_Number, Account_Number, Is_Canceled).  Set_Update_Number_CheckList[_S|_SE]
+        Branch_Number, Account_Number, Is_Canceled).  Set_Update_Number_CheckList_SE
         (Change_Payment_Detail: Retailer_ID, Authorization_Code, Payment_Number, Check_Number) and
-        Set_Update_Due_Date_Posponed_Purchase_List[_S] (Due_Date_Postponed_Purchase: Retailer_ID,
+        Set_Update_Due_Date_Posponed_Purchase_List (Due_Date_Postponed_Purchase: Retailer_ID,
         Authorization_Code, Payment_Number, Due_Date) change them and answer one Result_Update_Check
         each (Payment_Number, Result_Code: 0 done, 1 not found, 2 purchase cancelled, 3 cheque
         stolen, 4 date earlier than the payment's current one; Result_Message). These members and
@@ -150,11 +150,11 @@ class Service:
     def check_retailer(self, mid, password):
         return mid in self.s.rules["retailers"] and password == security_password(mid)
 
-    def decide(self, req, password=None):
+    def decide(self, req, password):
         """Rules for a purchase request; returns (code, number, message) and keeps an approval."""
         rules, st = self.s.rules, self.s.state
         mid = req["mid"]
-        if mid not in rules["retailers"] or (password is not None and password != security_password(mid)):
+        if not self.check_retailer(mid, password):
             return "DECL", "6", "unknown retailer or wrong security password"
         try:
             bank, branch, account = int(req["bank"]), int(req["branch"]), int(req["account"])
@@ -162,7 +162,7 @@ class Service:
             cheque, service = int(req["cheque"] or 0), req["service"].lstrip("0")
             voice = req["voice"].lstrip("0")
             payments = [{"number": int(p["number"]), "cheque": int(p["cheque"]), "due": p["due"],
-                         "sum": int(float(p["sum"] or 0))} for p in (req["payments"] or [])]
+                         "sum": int(float(p["sum"] or 0))} for p in req["payments"]]
             cust = int(req["cust"] or 0)
             for due in [req["due"]] + [x["due"] for x in payments]:
                 datetime.strptime(due, "%d%m%Y")
@@ -178,7 +178,7 @@ class Service:
             return "DECL", "2", "cheque is reported stolen"
         if total <= 0 or n <= 0:
             return "CALL", "12", "sum or number of payments is zero"
-        if req["payments"] is not None and n > 1 and len(payments) != n - 1:
+        if n > 1 and len(payments) != n - 1:
             return "CALL", "5", "payments do not match the number of payments"
         if voice:
             number = voice.zfill(11)
@@ -260,27 +260,15 @@ class Service:
         return [("Result", self.reply(pc, "AUTH", "0", "<Parameters>%s</Parameters>" % params, mid,
                                       "<RetailerParameters>%s</RetailerParameters>" % block))]
 
-    def ProcessTestTransaction(self, p):
-        s = text(p, "transactionString")
-        if len(s) < 165:
-            code, number = "CALL", "4"
-        else:
-            req = {"mid": strip_id(s[0:6]), "cheque": s[6:15], "bank": s[15:17], "branch": s[17:20], "account": s[22:32],
-                   "service": s[32:33], "type": s[33:35], "checksum": s[35:44], "total": s[44:53],
-                   "payments_count": s[53:55], "due": s[57:65], "cust": s[74:83], "voice": s[97:108],
-                   "uid": s[121:133], "payments": None}
-            code, number, _ = self.decide(req)
-        return [("Result", "0" * 34 + code + number.rjust(11, "0") + self.update_flag(s[118:121]) + "0" * 10)]
-
     # ---- payment details ------------------------------------------------------------------------
     def find(self, retailer, number):
         purchase = self.s.state["purchases"].get(str(number).zfill(11))
         return purchase if purchase is not None and purchase["retailer"] == strip_id(retailer) else None
 
-    def payments_table(self, p, retailer_name, number_name):
-        purchase = self.find(text(p, retailer_name), text(p, number_name))
+    def payments_table(self, p):
+        purchase = self.find(text(p, "Retailer"), text(p, "Authorization_Code"))
         rows = [] if purchase is None else [
-            [("Authorization_Code", "long", str(text(p, number_name)).zfill(11)), ("Payment_Number", "int", x["number"]),
+            [("Authorization_Code", "long", str(text(p, "Authorization_Code")).zfill(11)), ("Payment_Number", "int", x["number"]),
              ("Check_Number", "int", x["cheque"]), ("Due_Date", "dateTime", datetime.strptime(x["due"], "%d%m%Y").isoformat()),
              ("Check_Sum", "decimal", "%.2f" % (x["sum"] / 100.0)), ("Bank_Number", "int", purchase["bank"]),
              ("Branch_Number", "int", purchase["branch"]), ("Account_Number", "long", purchase["account"]),
@@ -288,58 +276,42 @@ class Service:
         return purchase, rows
 
     @staticmethod
-    def data_xml(rows, table_only):
-        """A DataTable/DataSet named NewDataSet/Payments the way XmlSerializer carries them: schema + diffgram."""
+    def data_xml(rows):
+        """A DataSet named NewDataSet/Payments the way XmlSerializer carries it: schema + diffgram."""
         columns = ["Authorization_Code:long", "Payment_Number:int", "Check_Number:int", "Due_Date:dateTime",
                    "Check_Sum:decimal", "Bank_Number:int", "Branch_Number:int", "Account_Number:long", "Is_Canceled:boolean"]
         cols = "".join('<xs:element name="%s" type="xs:%s" minOccurs="0" />' % tuple(c.split(":")) for c in columns)
-        main = ' msdata:MainDataTable="Payments"' if table_only else ""
         schema = ('<xs:schema id="NewDataSet" xmlns="" xmlns:xs="http://www.w3.org/2001/XMLSchema" '
                   'xmlns:msdata="urn:schemas-microsoft-com:xml-msdata"><xs:element name="NewDataSet" msdata:IsDataSet="true"'
-                  '%s msdata:UseCurrentLocale="true"><xs:complexType><xs:choice minOccurs="0" maxOccurs="unbounded">'
+                  ' msdata:UseCurrentLocale="true"><xs:complexType><xs:choice minOccurs="0" maxOccurs="unbounded">'
                   '<xs:element name="Payments"><xs:complexType><xs:sequence>%s</xs:sequence></xs:complexType></xs:element>'
-                  '</xs:choice></xs:complexType></xs:element></xs:schema>') % (main, cols)
+                  '</xs:choice></xs:complexType></xs:element></xs:schema>') % cols
         body = "".join('<Payments diffgr:id="Payments%d" msdata:rowOrder="%d">%s</Payments>' % (
             i + 1, i, "".join("<%s>%s</%s>" % (n, v, n) for n, _, v in row)) for i, row in enumerate(rows))
-        root = "DocumentElement" if table_only else "NewDataSet"
         return schema + ('<diffgr:diffgram xmlns:msdata="urn:schemas-microsoft-com:xml-msdata" '
-                         'xmlns:diffgr="urn:schemas-microsoft-com:xml-diffgram-v1"><%s xmlns="">%s</%s></diffgr:diffgram>'
-                         % (root, body, root))
-
-    def Get_Purchase_Payments_Details(self, p):
-        return [("Result", self.data_xml(self.payments_table(p, "Retailer", "Authorization_Code")[1], True), "raw")]
-
-    def Get_Purchase_Payments_Details_S(self, p):
-        purchase, rows = self.payments_table(p, "Retailer", "Authorization_Code")
-        return [("Result", self.data_xml(rows, True), "raw"), ("ResultCode", "0" if purchase else "1")]
+                         'xmlns:diffgr="urn:schemas-microsoft-com:xml-diffgram-v1"><NewDataSet xmlns="">%s</NewDataSet>'
+                         '</diffgr:diffgram>' % body)
 
     def Get_Purchase_Payments_Details_SE(self, p):
-        purchase, rows = self.payments_table(p, "Retailer", "Authorization_Code")
-        return [("Result", self.data_xml(rows, False), "raw"), ("Message_Output", "" if purchase else "purchase not found")]
+        purchase, rows = self.payments_table(p)
+        return [("Result", self.data_xml(rows), "raw"), ("Message_Output", "" if purchase else "purchase not found")]
 
-    def Get_Purchase_Payments_Details_SE_S(self, p):
-        purchase, rows = self.payments_table(p, "RetailerId", "AuthorizationCode")
-        return [("Result", self.data_xml(rows, False), "raw"),
-                ("Message_Output", "" if purchase else "purchase not found"), ("ResultCode", "0" if purchase else "1")]
-
-    def update_payments(self, p, list_name, change):
+    def update_payments(self, p, change):
         """Applies change(purchase, item) to each item; returns Result_Update_Check elements."""
-        out, codes = [], []
-        for item in map(child_map, p.get(list_name, [])):
-            retailer = text(item, "Retailer_ID") or text(p, "RetailerId")
-            purchase = self.find(retailer, text(item, "Authorization_Code", "0"))
+        out = []
+        for item in map(child_map, p.get("paymentsDetails", [])):
+            purchase = self.find(text(item, "Retailer_ID"), text(item, "Authorization_Code", "0"))
             if purchase is None:
                 code, message = 1, "purchase not found"
             elif purchase["cancelled"]:
                 code, message = 2, "purchase is cancelled"
             else:
                 code, message = change(purchase, item)
-            codes.append(code)
             out.append("<Result_Update_Check><Payment_Number>%s</Payment_Number>"
                        "<Result_Code>%d</Result_Code><Result_Message>%s</Result_Message></Result_Update_Check>"
                        % (escape(text(item, "Payment_Number", "0")), code, escape(message)))
         self.s.save()
-        return "".join(out), ("0" if not any(codes) else "1")
+        return "".join(out)
 
     @staticmethod
     def payment(purchase, item):
@@ -365,20 +337,11 @@ class Service:
         payment["due"] = due.strftime("%d%m%Y")
         return 0, "updated"
 
-    def Set_Update_Number_CheckList(self, p):
-        return [("Result", self.update_payments(p, "paymentsDetails", self.change_cheque)[0], "raw")]
-    Set_Update_Number_CheckList_SE = Set_Update_Number_CheckList
-
-    def Set_Update_Number_CheckList_S(self, p):
-        body, code = self.update_payments(p, "PaymentsDetails", self.change_cheque)
-        return [("Result", body, "raw"), ("ResultCode", code)]
+    def Set_Update_Number_CheckList_SE(self, p):
+        return [("Result", self.update_payments(p, self.change_cheque), "raw")]
 
     def Set_Update_Due_Date_Posponed_Purchase_List(self, p):
-        return [("Result", self.update_payments(p, "paymentsDetails", self.postpone)[0], "raw")]
-
-    def Set_Update_Due_Date_Posponed_Purchase_List_S(self, p):
-        body, code = self.update_payments(p, "PaymentsDetails", self.postpone)
-        return [("Result", body, "raw"), ("ResultCode", code)]
+        return [("Result", self.update_payments(p, self.postpone), "raw")]
 
     # ---- standing-order signatures, cities and streets ------------------------------------------
     @staticmethod
@@ -422,15 +385,10 @@ class Service:
                           if not city or str(s[2]) == city)
         return [("Result", "<NewDataSet>%s%s%s</NewDataSet>" % (schema, cities, streets)), ("Message_Output", "")]
 
-    METHODS = {NS_TRANS: {"ProcessTransactionXml", "CancelTransactionXml", "ProcessFileUpdateXml", "ProcessTestTransaction",
-                          "Get_Purchase_Payments_Details", "Get_Purchase_Payments_Details_S",
-                          "Get_Purchase_Payments_Details_SE", "Get_Purchase_Payments_Details_SE_S",
-                          "Set_Update_Number_CheckList", "Set_Update_Number_CheckList_S", "Set_Update_Number_CheckList_SE",
-                          "Set_Update_Due_Date_Posponed_Purchase_List", "Set_Update_Due_Date_Posponed_Purchase_List_S",
-                          "Get_Cities_Streets", "Hok_Customer_Details_Trans", "Hok_Customer_Client_Is_Signed"},
-               NS_WELTEZO: {"Get_Purchase_Payments_Details", "Get_Purchase_Payments_Details_SE", "Set_Update_Number_CheckList",
-                            "Set_Update_Number_CheckList_SE", "Set_Update_Due_Date_Posponed_Purchase_List",
-                            "Get_Cities_Streets", "Hok_Customer_Details_Trans", "Hok_Customer_Client_Is_Signed"}}
+    METHODS = {NS_TRANS: {"ProcessTransactionXml", "CancelTransactionXml", "ProcessFileUpdateXml",
+                          "Get_Purchase_Payments_Details_SE", "Set_Update_Number_CheckList_SE",
+                          "Set_Update_Due_Date_Posponed_Purchase_List"},
+               NS_WELTEZO: {"Get_Cities_Streets", "Hok_Customer_Details_Trans", "Hok_Customer_Client_Is_Signed"}}
 
     def call(self, body, action):
         envelope = ET.fromstring(body)

@@ -102,12 +102,6 @@ namespace Miberex
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // Main converts the voucher, cashier and reader numbers with Convert.ToInt32.
-            if (!IsNumber(txtVoucherNumber.Text.Trim()) || !IsNumber(txtCashierNumber.Text.Trim()) || !IsNumber(txtCheckReader.Text.Trim()))
-            {
-                lblError.Text = _Global.lang.GetString("errorsettings");
-                return;
-            }
             try
             {
                 lp.VoucherNumber = txtVoucherNumber.Text.Trim();
@@ -138,11 +132,6 @@ namespace Miberex
                 _Global.logger.WriteLog(ex, "", "btnSave_Click");
                 lblError.Text = ex.Message;
             }
-        }
-
-        private bool IsNumber(string value)
-        {
-            return value.Length > 0 && _Global.validation.Global.IsNumeric(value);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

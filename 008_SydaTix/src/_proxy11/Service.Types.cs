@@ -8,18 +8,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessTransactionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessTransactionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -31,18 +22,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessTransaction_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessTransaction_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -54,18 +36,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessLoanTransactionXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessLoanTransactionXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -77,18 +50,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessTransactionXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessTransactionXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -100,18 +64,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessTransactionXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessTransactionXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -123,18 +78,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CancelTransactionXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal CancelTransactionXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -146,18 +92,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CancelTransactionXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal CancelTransactionXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -169,18 +106,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessFileUpdateXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessFileUpdateXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -192,18 +120,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessFileUpdateXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessFileUpdateXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -215,18 +134,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessTestTransactionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessTestTransactionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -238,18 +148,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessTestTransaction_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessTestTransaction_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -261,18 +162,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessTestTransactionXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessTestTransactionXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -284,18 +176,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessTestTransactionXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessTestTransactionXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -307,18 +190,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CancelTestTransactionXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal CancelTestTransactionXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -330,18 +204,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CancelTestTransactionXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal CancelTestTransactionXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -353,18 +218,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessTestFileUpdateXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessTestFileUpdateXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -376,18 +232,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ProcessTestFileUpdateXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal ProcessTestFileUpdateXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -399,18 +246,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Get_Purchase_Payments_DetailsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal Get_Purchase_Payments_DetailsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -422,25 +260,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Get_Purchase_Payments_Details_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal Get_Purchase_Payments_Details_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public System.Data.DataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
-
-        public string Message_Output {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -452,18 +274,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Set_Update_Number_CheckListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal Set_Update_Number_CheckListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public Result_Update_Check[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((Result_Update_Check[])(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -475,18 +288,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Set_Update_Number_CheckList_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal Set_Update_Number_CheckList_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public Result_Update_Check[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((Result_Update_Check[])(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -498,18 +302,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class IsCheck_Stolen_or_ExistCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal IsCheck_Stolen_or_ExistCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -521,18 +316,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class IsCheck_Stolen_or_Exist_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal IsCheck_Stolen_or_Exist_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -544,25 +330,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class IsCheck_Stolen_or_Exist_61CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal IsCheck_Stolen_or_Exist_61CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-
-        public Check_Stolen_or_Exist_61[] Params {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((Check_Stolen_or_Exist_61[])(this.results[1]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -574,18 +344,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Set_Update_Due_Date_Posponed_Purchase_ListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal Set_Update_Due_Date_Posponed_Purchase_ListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public Result_Update_Check[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((Result_Update_Check[])(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -597,18 +358,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Get_Current_TimeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal Get_Current_TimeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public System.Nullable<System.DateTime> Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Nullable<System.DateTime>)(this.results[0]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -620,25 +372,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Get_Cities_StreetsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal Get_Cities_StreetsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-
-        public string Message_Output {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -650,25 +386,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Hok_Customer_Details_TransCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal Hok_Customer_Details_TransCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-
-        public string Message_Output {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 
@@ -680,25 +400,9 @@ namespace SydaTix._proxy11 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Hok_Customer_Client_Is_SignedCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
 
-        private object[] results;
-
         internal Hok_Customer_Client_Is_SignedCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-
-        public string Message_Output {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
+                base(exception, cancelled, userState)
+        {
         }
     }
 

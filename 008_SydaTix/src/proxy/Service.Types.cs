@@ -10,21 +10,9 @@ namespace SydaTix.proxy
     public partial class ProcessTransactionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessTransactionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -37,21 +25,9 @@ namespace SydaTix.proxy
     public partial class ProcessTransaction_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessTransaction_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -64,21 +40,9 @@ namespace SydaTix.proxy
     public partial class ProcessLoanTransactionXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessLoanTransactionXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -91,21 +55,9 @@ namespace SydaTix.proxy
     public partial class ProcessLoanTransactionXml_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessLoanTransactionXml_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -118,21 +70,9 @@ namespace SydaTix.proxy
     public partial class ProcessTransactionXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessTransactionXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -145,21 +85,9 @@ namespace SydaTix.proxy
     public partial class ProcessTransactionXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessTransactionXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -172,21 +100,9 @@ namespace SydaTix.proxy
     public partial class ProcessTransactionXml_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessTransactionXml_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -199,21 +115,9 @@ namespace SydaTix.proxy
     public partial class CancelTransactionXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal CancelTransactionXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -226,21 +130,9 @@ namespace SydaTix.proxy
     public partial class CancelTransactionXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal CancelTransactionXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -253,21 +145,9 @@ namespace SydaTix.proxy
     public partial class CancelTransactionXml_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal CancelTransactionXml_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -280,21 +160,9 @@ namespace SydaTix.proxy
     public partial class ProcessFileUpdateXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessFileUpdateXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -307,21 +175,9 @@ namespace SydaTix.proxy
     public partial class ProcessFileUpdateXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessFileUpdateXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -334,21 +190,9 @@ namespace SydaTix.proxy
     public partial class ProcessFileUpdateXml_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessFileUpdateXml_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -361,21 +205,9 @@ namespace SydaTix.proxy
     public partial class ProcessTestTransactionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessTestTransactionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -388,21 +220,9 @@ namespace SydaTix.proxy
     public partial class ProcessTestTransaction_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessTestTransaction_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -415,21 +235,9 @@ namespace SydaTix.proxy
     public partial class ProcessTestTransactionXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessTestTransactionXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -442,21 +250,9 @@ namespace SydaTix.proxy
     public partial class ProcessTestTransactionXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessTestTransactionXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -469,21 +265,9 @@ namespace SydaTix.proxy
     public partial class CancelTestTransactionXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal CancelTestTransactionXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -496,21 +280,9 @@ namespace SydaTix.proxy
     public partial class CancelTestTransactionXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal CancelTestTransactionXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -523,21 +295,9 @@ namespace SydaTix.proxy
     public partial class ProcessTestFileUpdateXmlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessTestFileUpdateXmlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -550,21 +310,9 @@ namespace SydaTix.proxy
     public partial class ProcessTestFileUpdateXml_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal ProcessTestFileUpdateXml_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 
@@ -577,21 +325,9 @@ namespace SydaTix.proxy
     public partial class Get_Purchase_Payments_DetailsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Get_Purchase_Payments_DetailsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public System.Data.DataTable Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
         }
     }
 
@@ -604,30 +340,9 @@ namespace SydaTix.proxy
     public partial class Get_Purchase_Payments_Details_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Get_Purchase_Payments_Details_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public System.Data.DataTable Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
-        }
-
-        public int ResultCode
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[1]));
-            }
         }
     }
 
@@ -640,30 +355,9 @@ namespace SydaTix.proxy
     public partial class Get_Purchase_Payments_Details_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Get_Purchase_Payments_Details_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public System.Data.DataSet Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
         }
     }
 
@@ -676,39 +370,9 @@ namespace SydaTix.proxy
     public partial class Get_Purchase_Payments_Details_SE_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Get_Purchase_Payments_Details_SE_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public System.Data.DataSet Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
-        }
-
-        public int ResultCode
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[2]));
-            }
         }
     }
 
@@ -721,21 +385,9 @@ namespace SydaTix.proxy
     public partial class Set_Update_Number_CheckListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Set_Update_Number_CheckListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public Result_Update_Check[] Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((Result_Update_Check[])(this.results[0]));
-            }
         }
     }
 
@@ -748,30 +400,9 @@ namespace SydaTix.proxy
     public partial class Set_Update_Number_CheckList_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Set_Update_Number_CheckList_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public Result_Update_Check[] Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((Result_Update_Check[])(this.results[0]));
-            }
-        }
-
-        public int ResultCode
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[1]));
-            }
         }
     }
 
@@ -784,21 +415,9 @@ namespace SydaTix.proxy
     public partial class Set_Update_Number_CheckList_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Set_Update_Number_CheckList_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public Result_Update_Check[] Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((Result_Update_Check[])(this.results[0]));
-            }
         }
     }
 
@@ -811,21 +430,9 @@ namespace SydaTix.proxy
     public partial class IsCheck_Stolen_or_ExistCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal IsCheck_Stolen_or_ExistCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public int Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
     }
 
@@ -838,21 +445,9 @@ namespace SydaTix.proxy
     public partial class IsCheck_Stolen_or_Exist_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal IsCheck_Stolen_or_Exist_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public int Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
     }
 
@@ -865,21 +460,9 @@ namespace SydaTix.proxy
     public partial class IsCheck_Stolen_or_Exist_SECompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal IsCheck_Stolen_or_Exist_SECompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public int Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
     }
 
@@ -892,30 +475,9 @@ namespace SydaTix.proxy
     public partial class IsCheck_Stolen_or_Exist_61CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal IsCheck_Stolen_or_Exist_61CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public int Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-
-        public Check_Stolen_or_Exist_61[] Params
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((Check_Stolen_or_Exist_61[])(this.results[1]));
-            }
         }
     }
 
@@ -928,30 +490,9 @@ namespace SydaTix.proxy
     public partial class IsCheck_Stolen_or_Exist_61_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal IsCheck_Stolen_or_Exist_61_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public int Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-
-        public Check_Stolen_or_Exist_61[] Params
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((Check_Stolen_or_Exist_61[])(this.results[1]));
-            }
         }
     }
 
@@ -964,21 +505,9 @@ namespace SydaTix.proxy
     public partial class Set_Update_Due_Date_Posponed_Purchase_ListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Set_Update_Due_Date_Posponed_Purchase_ListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public Result_Update_Check[] Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((Result_Update_Check[])(this.results[0]));
-            }
         }
     }
 
@@ -991,30 +520,9 @@ namespace SydaTix.proxy
     public partial class Set_Update_Due_Date_Posponed_Purchase_List_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Set_Update_Due_Date_Posponed_Purchase_List_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public Result_Update_Check[] Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((Result_Update_Check[])(this.results[0]));
-            }
-        }
-
-        public int ResultCode
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[1]));
-            }
         }
     }
 
@@ -1027,21 +535,9 @@ namespace SydaTix.proxy
     public partial class Get_Current_TimeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Get_Current_TimeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public System.Nullable<System.DateTime> Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Nullable<System.DateTime>)(this.results[0]));
-            }
         }
     }
 
@@ -1054,30 +550,9 @@ namespace SydaTix.proxy
     public partial class Get_Current_Time_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Get_Current_Time_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public System.Nullable<System.DateTime> Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Nullable<System.DateTime>)(this.results[0]));
-            }
-        }
-
-        public int ResultCode
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[1]));
-            }
         }
     }
 
@@ -1090,30 +565,9 @@ namespace SydaTix.proxy
     public partial class Get_Cities_StreetsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Get_Cities_StreetsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
         }
     }
 
@@ -1126,30 +580,9 @@ namespace SydaTix.proxy
     public partial class Get_Cities_Streets_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Get_Cities_Streets_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
         }
     }
 
@@ -1162,30 +595,9 @@ namespace SydaTix.proxy
     public partial class Hok_Customer_Details_TransCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Hok_Customer_Details_TransCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public int Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
         }
     }
 
@@ -1198,30 +610,9 @@ namespace SydaTix.proxy
     public partial class Hok_Customer_Details_Trans_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Hok_Customer_Details_Trans_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public int Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
         }
     }
 
@@ -1234,30 +625,9 @@ namespace SydaTix.proxy
     public partial class Hok_Customer_Client_Is_SignedCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Hok_Customer_Client_Is_SignedCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public int Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
         }
     }
 
@@ -1270,30 +640,9 @@ namespace SydaTix.proxy
     public partial class Hok_Customer_Client_Is_Signed_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Hok_Customer_Client_Is_Signed_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public int Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
         }
     }
 
@@ -1306,30 +655,9 @@ namespace SydaTix.proxy
     public partial class Pos_Id_Insert_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Pos_Id_Insert_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public PosRegistrationExtended Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((PosRegistrationExtended)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
         }
     }
 
@@ -1342,39 +670,9 @@ namespace SydaTix.proxy
     public partial class Miberex_Password_RecoveryCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Miberex_Password_RecoveryCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public bool Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
-        }
-
-        public int ResultCode
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[2]));
-            }
         }
     }
 
@@ -1387,39 +685,9 @@ namespace SydaTix.proxy
     public partial class Miberex_Change_Password_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Miberex_Change_Password_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public bool Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
-        }
-
-        public int ResultCode
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[2]));
-            }
         }
     }
 
@@ -1432,39 +700,9 @@ namespace SydaTix.proxy
     public partial class Get_Purchase_Details_SCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Get_Purchase_Details_SCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public PurchaseExtended Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((PurchaseExtended)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
-        }
-
-        public int ResultCode
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[2]));
-            }
         }
     }
 
@@ -1477,30 +715,9 @@ namespace SydaTix.proxy
     public partial class Start_Hok_Face_Recognition_ProcessCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Start_Hok_Face_Recognition_ProcessCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public int Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-
-        public string Message_Output
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
         }
     }
 
@@ -1513,21 +730,9 @@ namespace SydaTix.proxy
     public partial class Get_Purchase_Details_By_Retailer_ID_And_Reference_NumberCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
 
-        private object[] results;
-
         internal Get_Purchase_Details_By_Retailer_ID_And_Reference_NumberCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public WeltezoTransactionDetails Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((WeltezoTransactionDetails)(this.results[0]));
-            }
         }
     }
 
@@ -1592,300 +797,6 @@ namespace SydaTix.proxy
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ws.checkguard.example/TransWS")]
     public partial class Customer_Details
     {
-
-        private long account_NumberField;
-
-        private int bank_NumberField;
-
-        private int branch_NumberField;
-
-        private string city_NameField;
-
-        private string company_NameField;
-
-        private int customer_IDField;
-
-        private string first_NameField;
-
-        private int guarantor_IDField;
-
-        private int house_NumberField;
-
-        private string last_NameField;
-
-        private int phone_NumberField;
-
-        private int retailer_IDField;
-
-        private string street_NameField;
-
-        private string total_SumField;
-
-        private string number_Of_PaymentsField;
-
-        private string first_Debit_DateField;
-
-        private string vehicle_NumberField;
-
-        private string manufacture_YearField;
-
-        private int street_IDField;
-
-        private int city_IDField;
-
-        private int is_CompanyField;
-
-        public long Account_Number
-        {
-            get
-            {
-                return this.account_NumberField;
-            }
-            set
-            {
-                this.account_NumberField = value;
-            }
-        }
-
-        public int Bank_Number
-        {
-            get
-            {
-                return this.bank_NumberField;
-            }
-            set
-            {
-                this.bank_NumberField = value;
-            }
-        }
-
-        public int Branch_Number
-        {
-            get
-            {
-                return this.branch_NumberField;
-            }
-            set
-            {
-                this.branch_NumberField = value;
-            }
-        }
-
-        public string City_Name
-        {
-            get
-            {
-                return this.city_NameField;
-            }
-            set
-            {
-                this.city_NameField = value;
-            }
-        }
-
-        public string Company_Name
-        {
-            get
-            {
-                return this.company_NameField;
-            }
-            set
-            {
-                this.company_NameField = value;
-            }
-        }
-
-        public int Customer_ID
-        {
-            get
-            {
-                return this.customer_IDField;
-            }
-            set
-            {
-                this.customer_IDField = value;
-            }
-        }
-
-        public string First_Name
-        {
-            get
-            {
-                return this.first_NameField;
-            }
-            set
-            {
-                this.first_NameField = value;
-            }
-        }
-
-        public int Guarantor_ID
-        {
-            get
-            {
-                return this.guarantor_IDField;
-            }
-            set
-            {
-                this.guarantor_IDField = value;
-            }
-        }
-
-        public int House_Number
-        {
-            get
-            {
-                return this.house_NumberField;
-            }
-            set
-            {
-                this.house_NumberField = value;
-            }
-        }
-
-        public string Last_Name
-        {
-            get
-            {
-                return this.last_NameField;
-            }
-            set
-            {
-                this.last_NameField = value;
-            }
-        }
-
-        public int Phone_Number
-        {
-            get
-            {
-                return this.phone_NumberField;
-            }
-            set
-            {
-                this.phone_NumberField = value;
-            }
-        }
-
-        public int Retailer_ID
-        {
-            get
-            {
-                return this.retailer_IDField;
-            }
-            set
-            {
-                this.retailer_IDField = value;
-            }
-        }
-
-        public string Street_Name
-        {
-            get
-            {
-                return this.street_NameField;
-            }
-            set
-            {
-                this.street_NameField = value;
-            }
-        }
-
-        public string Total_Sum
-        {
-            get
-            {
-                return this.total_SumField;
-            }
-            set
-            {
-                this.total_SumField = value;
-            }
-        }
-
-        public string Number_Of_Payments
-        {
-            get
-            {
-                return this.number_Of_PaymentsField;
-            }
-            set
-            {
-                this.number_Of_PaymentsField = value;
-            }
-        }
-
-        public string First_Debit_Date
-        {
-            get
-            {
-                return this.first_Debit_DateField;
-            }
-            set
-            {
-                this.first_Debit_DateField = value;
-            }
-        }
-
-        public string Vehicle_Number
-        {
-            get
-            {
-                return this.vehicle_NumberField;
-            }
-            set
-            {
-                this.vehicle_NumberField = value;
-            }
-        }
-
-        public string Manufacture_Year
-        {
-            get
-            {
-                return this.manufacture_YearField;
-            }
-            set
-            {
-                this.manufacture_YearField = value;
-            }
-        }
-
-        public int Street_ID
-        {
-            get
-            {
-                return this.street_IDField;
-            }
-            set
-            {
-                this.street_IDField = value;
-            }
-        }
-
-        public int City_ID
-        {
-            get
-            {
-                return this.city_IDField;
-            }
-            set
-            {
-                this.city_IDField = value;
-            }
-        }
-
-        public int Is_Company
-        {
-            get
-            {
-                return this.is_CompanyField;
-            }
-            set
-            {
-                this.is_CompanyField = value;
-            }
-        }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3190.0")]
