@@ -1,3 +1,4 @@
+extern alias ErnUpdater;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -65,6 +66,36 @@ namespace Miberex.Tests
                 UpdaterAutoUpdate updater = new UpdaterAutoUpdate(url + "/Version_Update", "ERNServerDataVersions.txt", string.Empty,
                     new List<UpdaterFileListObject> { new UpdaterFileListObject("Miberex.zip", "Miberex.exe", true) }, "1000");
                 Assert.Equal(newer, updater.CheckForUpdateVersion(out serverVersion));
+            }
+            finally
+            {
+                server.Kill();
+            }
+        }
+
+        // 003 installs a forced file that is not there yet; 001's directory update saves a file under its
+        // NameToSave, leaving the one named as on the server, and keeps a local file whose download fails.
+        [Fact]
+        public void UpdateInstallsNewFilesAndKeepsThoseNotDownloaded()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + "\\";
+            Directory.CreateDirectory(dir + "Version_Update");
+            File.WriteAllText(dir + "Version_Update\\Miberex.zip", "other");
+            File.WriteAllText(dir + "Version_Update\\Kept.txt", "kept");
+            string url;
+            Process server = StartUpdateServer("20240101;1001;1001;;1001;", typeof(UpdateTests).Assembly.Location, "", out url);
+            try
+            {
+                new AutoUpdate(url + "/Version_Update", "ERNServerDataVersions.txt", dir,
+                    new List<FileListObject> { new FileListObject("Miberex.zip", "Miberex.exe", true) }, "1000").UpdateFiles();
+                new UpdaterAutoUpdate(url + "/", "ERNServerDataVersions.txt", dir, new List<ErnUpdater::NorriDor.DirectoryListObject> {
+                    new ErnUpdater::NorriDor.DirectoryListObject("Version_Update", "Miberex.zip", "Miberex.exe", true),
+                    new ErnUpdater::NorriDor.DirectoryListObject("Version_Update", "Missing.zip", "Kept.txt", true) }, "1000").UpdateDirectoyFiles();
+
+                byte[] served = File.ReadAllBytes(typeof(UpdateTests).Assembly.Location);
+                Assert.Equal(served, File.ReadAllBytes(dir + "Miberex.exe"));
+                Assert.Equal(served, File.ReadAllBytes(dir + "Version_Update\\Miberex.exe"));
+                Assert.Equal(new[] { "other", "kept" }, new[] { File.ReadAllText(dir + "Version_Update\\Miberex.zip"), File.ReadAllText(dir + "Version_Update\\Kept.txt") });
             }
             finally
             {

@@ -235,8 +235,9 @@ namespace NorriDor
                                 Directory.CreateDirectory(_projectPath  + fileListObject.DirectoryName);
                             }
 
-                              File.Delete(_projectPath + fileListObject.DirectoryName + "\\" + fileListObject.Name);
-                            _webClient.DownloadFile(_serverUrl + "\\" + fileListObject.DirectoryName  + "\\"  + fileListObject.Name, _projectPath + fileListObject.DirectoryName + "\\" + fileListObject.NameToSave); ;
+                            _webClient.DownloadFile(_serverUrl + "\\" + fileListObject.DirectoryName  + "\\"  + fileListObject.Name, _projectPath + fileListObject.DirectoryName + "\\" + fileListObject.NameToSave + "_new"); ;
+                            File.Delete(_projectPath + fileListObject.DirectoryName + "\\" + fileListObject.NameToSave);
+                            File.Move(_projectPath + fileListObject.DirectoryName + "\\" + fileListObject.NameToSave + "_new", _projectPath + fileListObject.DirectoryName + "\\" + fileListObject.NameToSave);
                         }
                     }
                     catch (Exception ex)

@@ -98,7 +98,7 @@ namespace NorriDor
                             if (IsNewerVersion(_CheckMinimumVersion, AppVersion))
                             {
                                 UpdateCheckNeeded = true;
-                                if (DateTime.Now > _CheckMinimumVersionDueDate)
+                                if (DateTime.Now > _CheckMinimumVersionDueDate && _CheckMinimumVersionDueDate != DateTime.MinValue)
                                 {
                                     MustUpdateCheckVersion = true;
                                 }
@@ -106,7 +106,7 @@ namespace NorriDor
                             if (IsNewerVersion(_HokMinimumVersion, AppVersion))
                             {
                                 UpdateHokNeeded = true;
-                                if (DateTime.Now > _HokMinimumVersionDueDate)
+                                if (DateTime.Now > _HokMinimumVersionDueDate && _HokMinimumVersionDueDate != DateTime.MinValue)
                                 {
                                     MustUpdateHokVersion = true;
                                 }
@@ -214,7 +214,10 @@ namespace NorriDor
                                 _logger.WriteLog(ex);
                             }
 
-                            System.IO.File.Move(_projectPath + item.NameToSave, _projectPath + item.NameToSave + "_old");
+                            if (System.IO.File.Exists(_projectPath + item.NameToSave))
+                            {
+                                System.IO.File.Move(_projectPath + item.NameToSave, _projectPath + item.NameToSave + "_old");
+                            }
                             Thread.Sleep(500);
                             _webClient.DownloadFile(_serverUrl + "\\" + item.Name, _projectPath + item.NameToSave);
                             if (System.IO.File.Exists(_projectPath + item.NameToSave + "_old"))
@@ -260,8 +263,9 @@ namespace NorriDor
                                 System.IO.Directory.CreateDirectory(_projectPath + item.DirectoryName);
                             }
 
-                            System.IO.File.Delete(_projectPath + item.DirectoryName + "\\" + item.Name);
-                            _webClient.DownloadFile(_serverUrl + "\\" + item.DirectoryName + "\\" + item.Name, _projectPath + item.DirectoryName + "\\" + item.NameToSave);
+                            _webClient.DownloadFile(_serverUrl + "\\" + item.DirectoryName + "\\" + item.Name, _projectPath + item.DirectoryName + "\\" + item.NameToSave + "_new");
+                            System.IO.File.Delete(_projectPath + item.DirectoryName + "\\" + item.NameToSave);
+                            System.IO.File.Move(_projectPath + item.DirectoryName + "\\" + item.NameToSave + "_new", _projectPath + item.DirectoryName + "\\" + item.NameToSave);
                         }
 
                     }
