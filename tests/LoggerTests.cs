@@ -79,6 +79,16 @@ namespace Miberex.Tests
             Assert.Equal(new[] { "update failed", "a line" }, logger.GetLog().Rows.Cast<DataRow>().Select(r => (string)r["Message"]));
         }
 
+        // 003's logger keeps every line that two threads write to the same file at once.
+        [Fact]
+        public void NorriDorLogKeepsLinesFromTwoThreads()
+        {
+            RalviRo.Logger logger = new RalviRo.Logger("App", dir, true);
+            Action write = () => { for (int i = 0; i < 50; i++) logger.WriteLine("a line"); };
+            Task.WaitAll(Task.Run(write), Task.Run(write));
+            Assert.Equal(100, logger.GetLog().Rows.Count);
+        }
+
         // With a configuration that has a log4net section, exceptions and lines go to log4net, not to the XML file.
         [Fact]
         public void Log4NetModeWritesThroughLog4Net()

@@ -11,6 +11,7 @@ namespace RalnoZo
         private string _applicationName = string.Empty;
         private string _logDirectory = string.Empty;
         private bool _UseDailyLog;
+        private static readonly object _logLock = new object();
         
         public UpdaterLogger(string ApplicationName, string LogDirectory, bool UseDailyLog)
         {
@@ -38,7 +39,7 @@ namespace RalnoZo
                     fileName = Path.Combine(_logDirectory , _applicationName) + "\\" + _applicationName + ".xml";
 
 
-                lock (fileName)
+                lock (_logLock)
                 {
                     if (File.Exists(fileName))
                     {
@@ -98,7 +99,7 @@ namespace RalnoZo
 
                     DataRow newRow = dTable.NewRow();
                     
-                    newRow["Date"] = DateTime.Now.ToLongTimeString();
+                    newRow["Date"] = DateTime.Now;
                     newRow["User"] = Environment.UserName;
                     newRow["Function"] = functionName;
                     newRow["Message"] = ex.Message;
@@ -217,7 +218,7 @@ namespace RalnoZo
                     else
                         fileName = Path.Combine(_logDirectory, _applicationName) + "\\" + _applicationName + ".xml";
 
-                    lock (fileName)
+                    lock (_logLock)
                     {
                         if (File.Exists(fileName))
                         {
@@ -242,7 +243,7 @@ namespace RalnoZo
 
                         DataRow newRow = dTable.NewRow();
 
-                        newRow["Date"] = DateTime.Now.ToLongTimeString();
+                        newRow["Date"] = DateTime.Now;
                         newRow["Message"] = LogMessage;
                         dTable.Rows.Add(newRow);
                         dTable.WriteXml(fileName, XmlWriteMode.WriteSchema);
@@ -273,7 +274,7 @@ namespace RalnoZo
                 else
                     fileName = Path.Combine(_logDirectory, _applicationName) + "\\" + _applicationName + ".xml";
 
-                lock (fileName)
+                lock (_logLock)
                 {
                     if (File.Exists(fileName))
                     {
@@ -303,7 +304,7 @@ namespace RalnoZo
 
                     DataRow newRow = dTable.NewRow();
 
-                    newRow["Date"] = DateTime.Now.ToLongTimeString();
+                    newRow["Date"] = DateTime.Now;
                     newRow["TransactionString"] = TransactionString;
                     newRow["ResponseString"] = ResponseString;
 

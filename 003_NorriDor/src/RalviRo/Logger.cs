@@ -10,6 +10,7 @@ namespace RalviRo
         private string _applicationName;
         private string _logDirectory;
         private bool _UseDailyLog;
+        private static readonly object _logLock = new object();
 
         public Logger(string ApplicationName, string LogDirectory, bool UseDailyLog)
         {
@@ -40,7 +41,7 @@ namespace RalviRo
                 {
                     path = Path.Combine(_logDirectory, _applicationName) + "\\" + _applicationName + ".xml";
                 }
-                System.Threading.Monitor.Enter(path);
+                System.Threading.Monitor.Enter(_logLock);
                 try
                 {
                     if (File.Exists(path))
@@ -93,7 +94,7 @@ namespace RalviRo
                     }
 
                     DataRow dataRow = dataTableLog.NewRow();
-                    dataRow["Date"] = DateTime.Now.ToLongTimeString();
+                    dataRow["Date"] = DateTime.Now;
                     dataRow["User"] = Environment.UserName;
                     dataRow["Function"] = functionName;
                     dataRow["Message"] = ex.Message;
@@ -107,7 +108,7 @@ namespace RalviRo
                 }
                 finally
                 {
-                    System.Threading.Monitor.Exit(path);
+                    System.Threading.Monitor.Exit(_logLock);
                 }
             }
             catch
@@ -234,7 +235,7 @@ namespace RalviRo
                         path = Path.Combine(_logDirectory, _applicationName) + "\\" + _applicationName + ".xml";
                     }
 
-                    System.Threading.Monitor.Enter(path);
+                    System.Threading.Monitor.Enter(_logLock);
                     try
                     {
                         if (File.Exists(path))
@@ -256,7 +257,7 @@ namespace RalviRo
                         }
 
                         DataRow dataRow = dataTableLog.NewRow();
-                        dataRow["Date"] = DateTime.Now.ToLongTimeString();
+                        dataRow["Date"] = DateTime.Now;
                         dataRow["Message"] = LogMessage;
 
                         dataTableLog.Rows.Add(dataRow);
@@ -264,7 +265,7 @@ namespace RalviRo
                     }
                     finally
                     {
-                        System.Threading.Monitor.Exit(path);
+                        System.Threading.Monitor.Exit(_logLock);
                     }
                 }
             }
@@ -304,7 +305,7 @@ namespace RalviRo
                     path = Path.Combine(_logDirectory, _applicationName) + "\\" + _applicationName + ".xml";
                 }
 
-                System.Threading.Monitor.Enter(path);
+                System.Threading.Monitor.Enter(_logLock);
 
                 try
                 {
@@ -334,7 +335,7 @@ namespace RalviRo
                     }
 
                     DataRow dataRow = dataTableLog.NewRow();
-                    dataRow["Date"] = DateTime.Now.ToLongTimeString();
+                    dataRow["Date"] = DateTime.Now;
                     dataRow["TransactionString"] = TransactionString;
                     dataRow["ResponseString"] = ResponseString;
 
@@ -343,7 +344,7 @@ namespace RalviRo
                 }
                 finally
                 {
-                    System.Threading.Monitor.Exit(path);
+                    System.Threading.Monitor.Exit(_logLock);
                 }
             }
             catch
