@@ -614,9 +614,7 @@ namespace SydaTix
                         oTransactionResult.WeltezoMId = WeltezoMId.ToString();
                         oTransactionResult.ManufacturerId = ManufacturerId;
                         oTransactionResult.ManufacturerVersion = ManufacturerVersion;
-                        // The message is looked up by the authorisation number, not by the
-                        // response code.
-                        oTransactionResult.Message = Utils.GetMessageByResponseCode(sAuthorizationNumber);
+                        oTransactionResult.Message = Utils.GetMessageByResponseCode(sResponseCode);
                         oTransactionResult.RequestUniqueId = RequestUniqueId;
                         oTransactionResult.ResponseCode = sResponseCode;
                         //determine if there are newer Miberex files to be downloaded
@@ -643,7 +641,7 @@ namespace SydaTix
                         oTransactionResult.WeltezoMId = "";
                         oTransactionResult.ManufacturerId = "";
                         oTransactionResult.ManufacturerVersion = "";
-                        oTransactionResult.Message = Utils.GetMessageByResponseCode(sAuthorizationNumber);
+                        oTransactionResult.Message = Utils.GetMessageByResponseCode(sResponseCode);
                         oTransactionResult.RequestUniqueId = "";
                         oTransactionResult.ResponseCode = sResponseCode;
                         //determine if there are newer Miberex files to be downloaded

@@ -90,7 +90,8 @@ namespace SydaTix
 
         /// <summary>
         /// Builds the cheque approval request by string concatenation, so values go into the XML
-        /// exactly as passed. Every string parameter except _LastPaymentSum must be non-null,
+        /// exactly as passed, except the customer number and ERP id, whose markup characters are
+        /// escaped. Every string parameter except _LastPaymentSum must be non-null,
         /// because PadLeft and Trim are called on them directly.
         /// </summary>
         public static string CreateTransactionXML(
@@ -175,7 +176,7 @@ namespace SydaTix
             // The car number is 7 wide here, one less than in the fixed-width record.
             sbTransactionString.Append("<CarNumber>" + _CarNumber.PadLeft(7, '0') + "</CarNumber>");
             // When both values are blank, they are sent as all-zero fields of 20 and 19
-            // characters. Otherwise both are sent unpadded and untrimmed. If only one is filled,
+            // characters. Otherwise both are sent unpadded, untrimmed and escaped. If only one is filled,
             // the blank one goes out as-is, possibly empty.
             if (_CustomerNumber.Trim().Length == 0 && _ERPID.Trim().Length == 0)//Compatible with old version
             {
@@ -184,8 +185,8 @@ namespace SydaTix
             }
             else
             {
-                sbTransactionString.Append("<CustomerNumber>" + _CustomerNumber + "</CustomerNumber>");
-                sbTransactionString.Append("<ERPID>" + _ERPID + "</ERPID>");
+                sbTransactionString.Append("<CustomerNumber>" + System.Security.SecurityElement.Escape(_CustomerNumber) + "</CustomerNumber>");
+                sbTransactionString.Append("<ERPID>" + System.Security.SecurityElement.Escape(_ERPID) + "</ERPID>");
             }
             sbTransactionString.Append("<Payments>"); // opening, tag
 
