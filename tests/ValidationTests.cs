@@ -9,6 +9,14 @@ namespace Miberex.Tests
         private readonly Customers _customers = new Validation().Customers;
 
         [Theory]
+        [InlineData("123456", true)]
+        [InlineData("12345a", false)]
+        public void RetailerId(string id, bool valid)
+        {
+            Assert.Equal(valid, new Validation().Retailers.ValidRetailerID(id));
+        }
+
+        [Theory]
         [InlineData("123456782", true)]
         [InlineData("123456789", false)]   // wrong check digit
         [InlineData("18", true)]           // the one short id that is let through

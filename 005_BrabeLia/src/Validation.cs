@@ -46,6 +46,8 @@ namespace BrabeLia
 					return false;
 
 			} 			
+			else
+				return false;
 			
 			return true;
 		}
