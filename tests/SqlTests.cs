@@ -141,6 +141,19 @@ namespace Miberex.Tests
         }
 
         [Fact]
+        public void Per_call_connection_is_closed_after_the_reader_the_scalar_and_the_output_table()
+        {
+            sql.RunStoredProcReader("usp_List", new[] { new SqlParameter("@id", 5) }).Close();
+            Assert.Equal(ConnectionState.Closed, sql.Conn.State);
+            Assert.Throws<Exception>(() => sql.RunStoredProcReader("usp_List", new[] { new SqlParameter("@msg", SqlDbType.NVarChar) { Direction = ParameterDirection.Output } }));
+            Assert.Equal(ConnectionState.Closed, sql.Conn.State);
+            sql.RunStoredProcScalar("usp_Get", new[] { new SqlParameter("@code", "A-1") });
+            Assert.Equal(ConnectionState.Closed, sql.Conn.State);
+            sql.ExecuteStoredProcedureWithParamsOutputAndTadatable("usp_Find", new[] { new SqlParameter("@id", 5), Out("@msg", SqlDbType.NVarChar) }, "@msg");
+            Assert.Equal(ConnectionState.Closed, sql.Conn.State);
+        }
+
+        [Fact]
         public void Kept_open_connection_serves_every_call_until_CloseConnection()
         {
             var kept = new SQL(server, "sa", "secret", "Miberex", ConnectionType.SQLAuthentication, true);

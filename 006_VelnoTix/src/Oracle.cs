@@ -207,7 +207,7 @@ namespace VelnoTix
                 OracleDataAdapter adapter = new OracleDataAdapter(command);
                 DataSet ds = new DataSet();
                 command.ExecuteNonQuery();
-                for (int i = 0; i < parameters.Length; i++)
+                for (int i = 0; parameters != null && i < parameters.Length; i++)
                 {
                     if (parameters[i].Direction == ParameterDirection.Output)
                         return command.Parameters[i].Value.ToString();
@@ -254,7 +254,7 @@ namespace VelnoTix
                 DataSet ds = new DataSet();
                 command.ExecuteNonQuery();
                 lstOutputs = new List<string>();
-                for (int i = 0; i < parameters.Length; i++)
+                for (int i = 0; parameters != null && i < parameters.Length; i++)
                 {
                     if (parameters[i].Direction == ParameterDirection.Output)
                         lstOutputs.Add(command.Parameters[i].Value.ToString());

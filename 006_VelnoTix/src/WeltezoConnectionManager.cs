@@ -293,7 +293,7 @@ namespace VelnoTix
                 // Output values are set on the parameter objects only after the command has run,
                 // so they are read after this call.
                 command.ExecuteNonQuery();
-                for (int i = 0; i < parameters.Length; i++)
+                for (int i = 0; parameters != null && i < parameters.Length; i++)
                 {
                     if (parameters[i].Direction == ParameterDirection.Output)
                         return parameters[i].Value.ToString();
@@ -339,7 +339,7 @@ namespace VelnoTix
                 DataSet ds = new DataSet();
                 command.ExecuteNonQuery();
                 lstOutputs = new List<string>();
-                for (int i = 0; i < parameters.Length; i++)
+                for (int i = 0; parameters != null && i < parameters.Length; i++)
                 {
                     if (parameters[i].Direction == ParameterDirection.Output)
                         lstOutputs.Add(parameters[i].Value.ToString());
@@ -388,8 +388,8 @@ namespace VelnoTix
             }
         }
         /// <summary>
-        /// The connection is not closed here. Closing the returned reader does not close it either,
-        /// so the caller must end the reader before the next call replaces Conn.
+        /// When the connection is opened per call, closing the returned reader closes it too, so
+        /// the caller must end the reader before the next call replaces Conn.
         /// </summary>
         public override DbDataReader RunStoredProcReader(string procName, SqlParameter[] parameters)
         {
@@ -410,18 +410,20 @@ namespace VelnoTix
                         command.Parameters.Add(parameters[i]);
                     }
                 }
-                SqlDataReader reader = command.ExecuteReader();
+                SqlDataReader reader = command.ExecuteReader(isConnectionAllwaysOpen ? CommandBehavior.Default : CommandBehavior.CloseConnection);
                 return reader;
             }
             catch (Exception ex)
             {
+                if (!isConnectionAllwaysOpen)
+                    Conn.Close();
                 throw new Exception(ex.Message);
 
             }
         }
         /// <summary>
         /// Returns the first column of the first row: null when there are no rows and DBNull when
-        /// that value is null. The connection is left open when it is opened per call.
+        /// that value is null.
         /// </summary>
         public object RunStoredProcScalar(string procName, SqlParameter[] parameters)
         {
@@ -451,6 +453,11 @@ namespace VelnoTix
             catch (Exception ex)
             {
                 throw new Exception(ex.Message);
+            }
+            finally
+            {
+                if (!isConnectionAllwaysOpen)
+                    Conn.Close();
             }
         }
         /// <summary>
@@ -500,7 +507,7 @@ namespace VelnoTix
                 result.Result = dtResults;
                 // Only the first Output parameter is copied, so Output holds either that value or
                 // an error message.
-                for (int i = 0; i < parameters.Length; i++)
+                for (int i = 0; parameters != null && i < parameters.Length; i++)
                 {
                     if (parameters[i].Direction == ParameterDirection.Output)
                     {
@@ -515,10 +522,15 @@ namespace VelnoTix
                 result.Output = ex.Message;
                 return result;
             }
+            finally
+            {
+                if (!isConnectionAllwaysOpen)
+                    Conn.Close();
+            }
         }
         /// <summary>
-        /// Any failure returns false, as does a null or non-bool result. Callers cannot tell a real
-        /// false from an error.
+        /// A null or non-bool result returns false; a failure of the connection or the procedure is
+        /// thrown, like the other methods do.
         /// </summary>
         public bool RunStoredProcBoolOutput(string procName, SqlParameter[] parameters)
         {
@@ -541,6 +553,10 @@ namespace VelnoTix
                     }
                 }
                 return (bool)command.ExecuteScalar();
+            }
+            catch (SqlException ex)
+            {
+                throw new Exception(ex.Message);
             }
             catch (Exception)
             {
