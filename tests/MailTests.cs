@@ -246,6 +246,15 @@ namespace Miberex.Tests
             Assert.Equal("attached", Text(attachment));
         }
 
+        // The gateway, several recipients: a failed entry is reported even when the last recipient's mail goes out.
+        [Fact]
+        public async Task GatewayReportsAnEarlierRecipientsFailure()
+        {
+            string subject = Unique("Gateway partial");
+            Assert.False((await SendMail.Send("one@example.test; ;two@example.test", subject, "<p>x</p>")).Result);
+            Assert.Equal(2, mail.Received(subject, 2).Count);
+        }
+
         // The Exchange REST API: send-and-save through SendInternalMailSync (with an attachment) and
         // SendAndSaveAsync, then both are listed among the sent items.
         [Fact]
@@ -289,6 +298,26 @@ namespace Miberex.Tests
         {
             string subject = Unique("Bad attachment");
             Assert.False(SendMail.SendInternalMailSync("ops@example.test", subject, "<p>x</p>", "bad.txt", "not base64!").Result);
+            Assert.Empty(mail.Received(subject));
+        }
+
+        // With ConnectMailKitOverTLS set, a server that offers no STARTTLS fails the SMTP send (sync and async)
+        // instead of getting the mail in plain text.
+        [Fact]
+        public async Task TlsSettingNeedsStartTls()
+        {
+            string subject = Unique("No STARTTLS");
+            System.Configuration.KeyValueConfigurationElement tls = ((System.Configuration.Configuration)typeof(Settings).GetField("config", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).AppSettings.Settings["ConnectMailKitOverTLS"];
+            tls.Value = "1";
+            try
+            {
+                Assert.False(SendMail.SendInternalMailSync("ops@example.test", subject, "<p>x</p>").Result);
+                Assert.False((await SendMail.SendInternalMail("ops@example.test", subject, "<p>x</p>")).Result);
+            }
+            finally
+            {
+                tls.Value = "0";
+            }
             Assert.Empty(mail.Received(subject));
         }
 

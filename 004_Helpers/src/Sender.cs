@@ -190,16 +190,16 @@ namespace Helpers
                     };
                     client.CheckCertificateRevocation = false;
 
-                    // The SSL flag overrides the TLS flag. StartTlsWhenAvailable falls back to
-                    // plain text if the server does not offer STARTTLS. The bare overload lets
-                    // MailKit choose from the port.
+                    // The SSL flag overrides the TLS flag. StartTls fails the connect when the
+                    // server does not offer STARTTLS, rather than going on in plain text. The bare
+                    // overload lets MailKit choose from the port.
                     if (exchangeConfig.ConnectMailKitOverSSL==true)
                     {
                         await client.ConnectAsync(exchangeConfig.ExchangeServer, exchangeConfig.ExchangeServerPort, true /*useSSL*/).ConfigureAwait(false);
                     }
                     else if (exchangeConfig.ConnectMailKitOverTLS == true)
                     {
-                        await client.ConnectAsync(exchangeConfig.ExchangeServer, exchangeConfig.ExchangeServerPort, SecureSocketOptions.StartTlsWhenAvailable).ConfigureAwait(false);
+                        await client.ConnectAsync(exchangeConfig.ExchangeServer, exchangeConfig.ExchangeServerPort, SecureSocketOptions.StartTls).ConfigureAwait(false);
                     }
                     else
                     {
@@ -273,7 +273,7 @@ namespace Helpers
                     }
                     else if (exchangeConfig.ConnectMailKitOverTLS == true)
                     {
-                        client.Connect(exchangeConfig.ExchangeServer, exchangeConfig.ExchangeServerPort, SecureSocketOptions.StartTlsWhenAvailable);
+                        client.Connect(exchangeConfig.ExchangeServer, exchangeConfig.ExchangeServerPort, SecureSocketOptions.StartTls);
                     }
                     else
                     {
@@ -343,7 +343,7 @@ namespace Helpers
                     }
                     else if (exchangeConfig.ConnectMailKitOverTLS == true)
                     {
-                        client.Connect(exchangeConfig.ExchangeServer, exchangeConfig.ExchangeServerPort, SecureSocketOptions.StartTlsWhenAvailable);
+                        client.Connect(exchangeConfig.ExchangeServer, exchangeConfig.ExchangeServerPort, SecureSocketOptions.StartTls);
                     }
                     else
                     {
@@ -411,7 +411,7 @@ namespace Helpers
                     }
                     else if (exchangeConfig.ConnectMailKitOverTLS == true)
                     {
-                        await client.ConnectAsync(exchangeConfig.ExchangeServer, exchangeConfig.ExchangeServerPort, SecureSocketOptions.StartTlsWhenAvailable).ConfigureAwait(false);
+                        await client.ConnectAsync(exchangeConfig.ExchangeServer, exchangeConfig.ExchangeServerPort, SecureSocketOptions.StartTls).ConfigureAwait(false);
                     }
                     else
                     {

@@ -32,28 +32,30 @@ namespace SendMailService
         public static async Task<SendResult> Send(string to, string subject, string html)
         {
             string urlEmailGateway = EmailGateway();
-            SendResult results = new SendResult(false, String.Empty, String.Empty);
-            // Recipients are sent in sequence and each result overwrites the last, so only the
-            // final recipient's outcome is returned.
+            SendResult results = null;
+            // Recipients are sent in sequence; a result replaces the kept one only while every
+            // earlier recipient succeeded, so the first failure is the one returned.
             foreach (var recipient in SenderExtensions.ToRecipientList(to))
             {
-                results = await Sender.SendOne(urlEmailGateway, recipient.Trim(), subject, html);
+                SendResult one = await Sender.SendOne(urlEmailGateway, recipient.Trim(), subject, html);
+                if (results == null || results.Result) results = one;
             }
 
             // With no recipients the default failed result is returned.
-            return results;
+            return results ?? new SendResult(false, String.Empty, String.Empty);
         }
 
         public static async Task<SendResult> Send(string to, string subject, string html, string attachmentFileName, string base64Attachment)
         {
             string urlEmailGateway = EmailGateway();
-            SendResult results = new SendResult(false, String.Empty, String.Empty);
+            SendResult results = null;
             foreach (var recipient in SenderExtensions.ToRecipientList(to))
             {
-                results = await Sender.SendOne(urlEmailGateway, recipient.Trim(), subject, html, attachmentFileName, base64Attachment);
+                SendResult one = await Sender.SendOne(urlEmailGateway, recipient.Trim(), subject, html, attachmentFileName, base64Attachment);
+                if (results == null || results.Result) results = one;
             }
 
-            return results;
+            return results ?? new SendResult(false, String.Empty, String.Empty);
         }
 
         public static async Task<SendResult> SendInternalMail(string to, string subject, string html)
