@@ -59,6 +59,31 @@ namespace Miberex.Tests
             Assert.Equal(3, logger.GetLog(DateTime.Now.ToString("yyyyMMdd")).Rows.Count);
         }
 
+        // Exceptions, lines and transactions logged at once from several threads all land in the one file.
+        [Fact]
+        public void ConcurrentWritesKeepEveryRow()
+        {
+            Logger logger = new Logger("App", dir, false);
+            Parallel.For(0, 30, i =>
+            {
+                if (i % 3 == 0) logger.WriteLog(Thrown("failure " + i), "Pay");
+                else if (i % 3 == 1) logger.WriteLine("line " + i);
+                else logger.WriteTransactionLog("request " + i, "answer " + i);
+            });
+            Assert.Equal(30, logger.GetLog().Rows.Count);
+        }
+
+        // WriteLine with details that refer back to themselves logs the message instead of throwing.
+        [Fact]
+        public void DetailsWithAReferenceLoopAreLogged()
+        {
+            Logger logger = new Logger("App", dir, false);
+            System.Collections.Generic.List<object> details = new System.Collections.Generic.List<object>();
+            details.Add(details);
+            logger.WriteLine(details, "looped details", null);
+            Assert.Contains("Message => looped details", (string)logger.GetLog().Rows[0]["Message"]);
+        }
+
         // DeleteAllLog empties dir/App, where the log files are written.
         [Fact]
         public void DeleteAllLogRemovesTheWrittenLog()
@@ -173,6 +198,23 @@ namespace Miberex.Tests
             Assert.Contains("<p>message</p>", mail.Received(outMessage).Single().HtmlBody);
         }
 
+        // SendOutMail sends an existing attachment file through the gateway.
+        [Fact]
+        public void SendOutMailCarriesTheAttachment()
+        {
+            string subject = Unique("Out file"), file = Path.Combine(dir, "report.pdf");
+            File.WriteAllText(file, "report text");
+            Assert.True(new SendExceptionByMail("errors@example.test", new[] { "a@example.test" }, subject, "<p>file</p>", new[] { file }).SendOutMail(new Logger("App", dir, true)));
+
+            MimePart attachment = (MimePart)mail.Received(subject).Single().Attachments.Single();
+            Assert.Equal("report.pdf", attachment.FileName);
+            using (MemoryStream data = new MemoryStream())
+            {
+                attachment.Content.DecodeTo(data);
+                Assert.Equal("report text", Encoding.UTF8.GetString(data.ToArray()));
+            }
+        }
+
         // With the mail server down, the Logger's mail methods answer false.
         [Fact]
         public async Task MailServerDownGivesFalse()
@@ -184,6 +226,7 @@ namespace Miberex.Tests
                 Assert.False(logger.SendErrorToMail("errors@example.test", new[] { "ops@example.test" }, "down", "<p>x</p>", "", "", ""));
                 Assert.False(await logger.SendErrorToMailAsyncs("errors@example.test", new[] { "ops@example.test" }, "down", "<p>x</p>", "", "", ""));
                 Assert.False(logger.SendMailMessage(new[] { "ops@example.test" }, "down", "<p>x</p>"));
+                Assert.False(new SendExceptionByMail("", new[] { "ops@example.test" }, "down", "<p>x</p>").SendOutMailMessage(logger));
             }
         }
     }

@@ -30,6 +30,10 @@ namespace RalnoZo
         /// which sends every write to the XML files.
         /// </summary>
         private readonly bool _useLog4Net = false;
+        /// <summary>
+        /// Serializes the read-modify-write of the XML log files across all instances.
+        /// </summary>
+        private static readonly object _fileLock = new object();
 
         public Logger(string ApplicationName, string LogDirectory, bool UseDailyLog)
         {
@@ -88,7 +92,7 @@ namespace RalnoZo
                     else
                         oldPath = Path.Combine(_logDirectory, _applicationName) + "\\" + _applicationName + ".xml";
 
-                    lock (oldPath)
+                    lock (_fileLock)
                     {
                         if (File.Exists(oldPath))
                         {
@@ -286,8 +290,9 @@ namespace RalnoZo
                               [CallerMemberName] string callingMethodName = "")
         {
             // Both values are serialized before the mode check, so log4net and XML receive the
-            // same text. A null details or ex becomes the text "null".
-            string DetailJson = JsonConvert.SerializeObject(details, Newtonsoft.Json.Formatting.Indented);
+            // same text. A null details or ex becomes the text "null"; a reference loop in details
+            // is left out rather than thrown.
+            string DetailJson = JsonConvert.SerializeObject(details, Newtonsoft.Json.Formatting.Indented, new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore });
             string ExceptionJson = JsonConvert.SerializeObject(ex, Newtonsoft.Json.Formatting.Indented);
 
             // Layout is "MethodName => name", then "Message => text", then "Details => json",
@@ -367,7 +372,7 @@ namespace RalnoZo
                         else
                             oldPath = Path.Combine(this._logDirectory, this._applicationName) + "\\" + this._applicationName + ".xml";
 
-                        lock (oldPath)
+                        lock (_fileLock)
                         {
                             if (File.Exists(oldPath))
                             {
@@ -425,7 +430,7 @@ namespace RalnoZo
                 else
                     oldPath = Path.Combine(this._logDirectory, this._applicationName) + "\\" + this._applicationName + ".xml";
 
-                lock (oldPath)
+                lock (_fileLock)
                 {
                     // Columns missing from a shared file are added as strings before the row is
                     // filled.

@@ -93,8 +93,8 @@ namespace RalnoZo
             get
             {
                 // Rebuilt on every read from To joined with ";", so a value set through the setter
-                // is overwritten. String.Join throws ArgumentNullException when To is null.
-                _strTo = string.Join(";", _to);
+                // is overwritten, unless To is null or empty; then the set value, if any, is kept.
+                if (_to != null && _to.Length > 0) _strTo = string.Join(";", _to);
                 return _strTo;
             }
             set { _strTo = value; }
@@ -291,13 +291,19 @@ namespace RalnoZo
                     }
                 }
 
-                // The using block disposes the web service proxy even if the call throws.
+                // The using block disposes the web service proxy even if the call throws. The
+                // gateway takes one attachment per mail, so each attached file goes in its own mail.
+                bool sent = true;
                 using (MailGateway ws = new MailGateway())
                 {
-                    ws.SendMailMessage(To, this.Subject, BodyHtml);
+                    if (Msg.Attachments.Count == 0)
+                        sent = ws.SendMailMessage(To, this.Subject, BodyHtml);
+                    foreach (Attachment attachment in Msg.Attachments)
+                        sent &= ws.SendMailMessageWithAttachment(To, this.Subject, BodyHtml, Path.GetFileName(attachment.Name), new BinaryReader(attachment.ContentStream).ReadBytes((int)attachment.ContentStream.Length));
                 };
+                Msg.Dispose();
 
-                return true;
+                return sent;
             }
             catch (Exception e)
             {
@@ -325,12 +331,13 @@ namespace RalnoZo
                     Msg.To.Add(recepient);
                 }
 
+                bool sent;
                 using (MailGateway ws = new MailGateway())
                 {
-                    ws.SendMailMessage(To, this.Subject, BodyHtml);
+                    sent = ws.SendMailMessage(To, this.Subject, BodyHtml);
                 };
 
-                return true;
+                return sent;
             }
             catch (Exception e)
             {
@@ -363,7 +370,7 @@ namespace RalnoZo
                 #endregion
 
                 // GetAwaiter().GetResult blocks the calling thread until the send completes.
-                sendResult = SendMailService.SendMail.Send(string.Join(";", To), this.Subject, this.BodyHtml).GetAwaiter().GetResult();
+                sendResult = SendMailService.SendMail.Send(strTo, this.Subject, this.BodyHtml).GetAwaiter().GetResult();
 
 
                 return sendResult.Result;
