@@ -202,6 +202,44 @@ namespace Miberex.Tests
         }
 
         /// <summary>
+        /// J13 on an older LocalParams.xml without CheckReaderType: the save that recreates the file
+        /// keeps the service address.
+        /// </summary>
+        [Fact]
+        public void LanguageChoiceOnAnOlderSettingsFileKeepsTheServiceAddress()
+        {
+            OnUiThread(main =>
+            {
+                Call(main, "barLanguage_ListItemClick", null, new DevExpress.XtraBars.ListItemClickEventArgs(0));
+                Assert.Equal("http://127.0.0.1:8731/service.asmx", new LocalParams().WebServiceUrl);
+            }, prepare: folder =>
+            {
+                XmlDocument lp = new XmlDocument();
+                lp.Load(Path.Combine(folder, "LocalParams.xml"));
+                lp.DocumentElement.RemoveChild(lp.DocumentElement["CheckReaderType"]);
+                lp.Save(Path.Combine(folder, "LocalParams.xml"));
+            });
+        }
+
+        /// <summary>
+        /// J20's panel moves: a panel taken from the middle of a row leaves no gap, and one put right
+        /// of a panel that is not first in its row lands next to it.
+        /// </summary>
+        [Fact]
+        public void MovedPanelsLeaveNoGapAndSitNextToTheirRelativePanel()
+        {
+            OnUiThread(main =>
+            {
+                Control payments = GetField<Control>(main, "pnlNumberOfPayments"), sum = GetField<Control>(main, "pnlCheckSum"),
+                    date = GetField<Control>(main, "pnlDate"), combo = GetField<Control>(main, "pnlDateCombo");
+                Call(main, "MovePanel", GetField<Control>(main, "pnlCheckNumber"), GetField<Control>(main, "pnlPhoneNumber"), enmLocationMove.MoveToLeft);
+                Assert.Equal(sum.Left - date.Width, date.Left);
+                Call(main, "MovePanel", combo, sum, enmLocationMove.MoveToRight);
+                Assert.Equal(payments.Left - combo.Width, combo.Left);
+            });
+        }
+
+        /// <summary>
         /// J11: with AllowedCheckChanges 3 the ribbon's update button opens ChangePaymentDetails,
         /// which fetches the payments of a purchase made against the transaction stand-in. A due
         /// date earlier than the payment's is refused with the server's reason; a cheque number typed

@@ -292,6 +292,16 @@ namespace Miberex.Tests
             Assert.Empty(mail.Received(subject));
         }
 
+        // 002's MailSender: a failed send leaves its attachment file closed.
+        [Fact]
+        public void MiberexMailSenderClosesTheAttachmentOfAFailedSend()
+        {
+            string file = Path.GetTempFileName();
+            Assert.False(new Miberex.MailSender("a@example.test", new[] { "b@example.test" }, "s", "<p>x</p>", "127.0.0.1", "", "", new[] { file }).SendMail());
+            new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            File.Delete(file);
+        }
+
         static string ReadShared(string path)
         {
             using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))

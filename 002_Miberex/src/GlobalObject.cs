@@ -643,13 +643,13 @@ namespace Miberex
       catch (Exception ex)
       {
         GlobalObject.GetInstance().logger.WriteLog(ex);
-        if (Language != string.Empty)
+        if (!string.IsNullOrEmpty(Language))
         {
-          Language language = new Language(Language);
+          _Global.lang = new Language(Language);
         }
         else
         {
-          Language language = new Language("he-IL");
+          _Global.lang = new Language("he-IL");
         }
         // Logs the original exception, then rethrows it with a localized prefix, so the
         // constructor never yields a partially loaded object.
@@ -689,8 +689,6 @@ namespace Miberex
         // "0042" stays. A non-numeric value throws FormatException, which leaves the method.
         if (Convert.ToInt32(_voucherNumber) >= 9999)
           _voucherNumber = "0001";
-        doc.GetElementsByTagName("WebServiceUrl").Item(0).InnerText = _webServiceUrl;
-        doc.GetElementsByTagName("CheckReader").Item(0).InnerText = _checkReader;
 
         if (doc.GetElementsByTagName("CheckReaderType") == null ||
         doc.GetElementsByTagName("CheckReaderType").Count <= 0 ||
@@ -700,6 +698,8 @@ namespace Miberex
           WriteToXML();
         // If the file was just recreated, these assignments overwrite the defaults with the
         // in-memory values, so the current settings still reach disk.
+        doc.GetElementsByTagName("WebServiceUrl").Item(0).InnerText = _webServiceUrl;
+        doc.GetElementsByTagName("CheckReader").Item(0).InnerText = _checkReader;
         doc.GetElementsByTagName("CheckReaderType").Item(0).InnerText = _checkReaderType;
         doc.GetElementsByTagName("Environment").Item(0).InnerText = _environment;
         doc.GetElementsByTagName("Protocol").Item(0).InnerText = _protocol;

@@ -82,11 +82,12 @@ namespace Miberex
     /// </summary>
     public bool SendMail()
     {
+      MailMessage MyMail = null;
       #region Try
       try
       {
         //Setup Mail
-        MailMessage MyMail = new MailMessage();
+        MyMail = new MailMessage();
         MyMail.From = new MailAddress(this._from);
         MyMail.Subject = this._subject;
         MyMail.IsBodyHtml = true;
@@ -130,6 +131,12 @@ namespace Miberex
       {
         _Global.logger.WriteLog(ex);
         return false;
+      }
+      finally
+      {
+        // The attachments are disposed on their own as well, since under Mono disposing the
+        // message leaves their files open.
+        if (MyMail != null) { MyMail.Attachments.Dispose(); MyMail.Dispose(); }
       }
       #endregion
     }

@@ -250,9 +250,9 @@ namespace Miberex
                         {
                             j++;                            
                         }
-                        else
+                        // Every slot of the new row is placed, the one the moved panel leaves included.
                         {
-                            Panel panel = this.Controls.Find(PanelRow_Old[i], true).FirstOrDefault() as Panel; 
+                            Panel panel = this.Controls.Find(PanelRow_Old[j], true).FirstOrDefault() as Panel; 
 
                             if (!iAmFirst)
                             {
@@ -261,7 +261,7 @@ namespace Miberex
                             }
                             else
                             {
-                                Panel PreviousPanel = this.Controls.Find(PanelRow_Old[i-1], true).FirstOrDefault() as Panel;
+                                Panel PreviousPanel = this.Controls.Find(newPanelRow[i-1], true).FirstOrDefault() as Panel;
                                 panel.Left = PreviousPanel.Left - (panel.Width);
                             }
                         }
@@ -301,7 +301,7 @@ namespace Miberex
                         }
                         else
                         {
-                            newPanelRT.Insert(relative_panel_location - 1, PanelToMove);
+                            newPanelRT.Insert(relative_panel_location, PanelToMove);
                         }
                         break;
 
@@ -620,6 +620,7 @@ namespace Miberex
                 {
                     //first check for .net v4 installation
                     RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full", false);
+                    if (rk != null) rk.Close();
                     if (!ExistNetFramework())
                     {
                         if (!SkipMessage)
@@ -718,6 +719,7 @@ namespace Miberex
                 catch (Exception ex)
                 {
                     _Global.logger.WriteLog(ex, "", "UpdateMiberexVersion");
+                    XtraMessageBox.Show(_Global.lang.GetString("InstallationFilesAccessError"));
                 }
             }
         }

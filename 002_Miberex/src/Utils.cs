@@ -170,11 +170,11 @@ namespace Miberex
 
                 if (!retVal)
                 {
-                    // ContainerInherit with InheritOnly makes the rule apply to subfolders created
-                    // later, not to the directory itself.
+                    // ContainerInherit without InheritOnly makes the rule apply to the directory
+                    // itself and to subfolders created later.
                     retVal = Utils.SetDirectorySecurity(ProjectDirectory, Environment.UserName, System.Security.AccessControl.FileSystemRights.FullControl,
                                                               System.Security.AccessControl.InheritanceFlags.ContainerInherit,
-                                                              System.Security.AccessControl.PropagationFlags.InheritOnly,
+                                                              System.Security.AccessControl.PropagationFlags.None,
                                                               System.Security.AccessControl.AccessControlType.Allow);
                 }
             }
@@ -242,7 +242,8 @@ namespace Miberex
             String keyName = @"htmlfile\shell\open\command";
             // Reads the default command of the htmlfile class and takes the text between the first
             // pair of quotes. A missing key, or a command with no quotes, throws here.
-            return ((String)Registry.ClassesRoot.OpenSubKey(keyName, false).GetValue(null, null)).Split(new char[] { '"' })[1]; //Remove quotes
+            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(keyName, false))
+                return ((String)key.GetValue(null, null)).Split(new char[] { '"' })[1]; //Remove quotes
         }
 
         public static SydaTix._proxy11.Service GetErnWebServiceProxy(string strWebServiceUrl)
