@@ -60,6 +60,9 @@ namespace Miberex.Tests
                     localParams.Load(Path.Combine(folder, "LocalParams.xml"));
                     localParams.DocumentElement["CheckReader"].InnerText = "3";
                     localParams.DocumentElement["CheckReaderType"].InnerText = readerType;
+                    // No service answers, so the start-up parameter update (which reopens the
+                    // port) fails and leaves the port and the message to the swipe.
+                    localParams.DocumentElement["WebServiceUrl"].InnerText = "http://127.0.0.1:1/service.asmx";
                     localParams.Save(Path.Combine(folder, "LocalParams.xml"));
                     reader = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(RepoFolder, "stubs/ChequeReader/reader.py") + "\" \"" + folder + "\" 3")
                     { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
@@ -84,6 +87,9 @@ namespace Miberex.Tests
         [Theory]
         [InlineData("Verifone", "verifone 1234567 12 01245 123456789", "1234567", "12", "012", "123456789", "4", "5")]
         [InlineData("Magtek", "magtek 7654321 31 98776 12345", "7654321", "31", "987", "12345", "7", "6")]
+        // Swipes that reach the port in two pieces, the first cut inside the account.
+        [InlineData("Verifone", "verifone 12345678 12 01245 123456789 26", "12345678", "12", "012", "123456789", "4", "5")]
+        [InlineData("Magtek", "magtek 7654321 31 98776 12345 20", "7654321", "31", "987", "12345", "7", "6")]
         public void SwipedChequeFillsTheChequeFields(string readerType, string swipe, string cheque, string bank, string branch, string account, string checkType, string securityDigit)
         {
             WithReader(readerType, (main, reader) =>

@@ -140,6 +140,7 @@ namespace Miberex.Tests
         [Theory]
         [InlineData("txtBankNumber", "")]
         [InlineData("txtCustomerID", "123456789")]
+        [InlineData("txtPurchaseSum", "12a")]
         public void InvalidFieldIsRefusedBeforeSending(string field, string value)
         {
             OnUiThread(main =>
@@ -152,6 +153,19 @@ namespace Miberex.Tests
                 Assert.True(Field(main, "btnSendTransaction").Enabled);
                 Assert.Contains("\"purchases\": {}", ServiceState());
             }, withService: true);
+        }
+
+        /// <summary>Keypad minus moves the due date back a day from the date shown.</summary>
+        [Fact]
+        public void KeypadMinusStepsTheDueDateBack()
+        {
+            OnUiThread(main =>
+            {
+                var date = (DevExpress.XtraEditors.DateEdit)Field(main, "txtDate");
+                DateTime shown = date.DateTime.Date;
+                Call(main, "txtDate_KeyDown", date, new KeyEventArgs(Keys.Subtract));
+                Assert.Equal(shown.AddDays(-1), date.DateTime.Date);
+            });
         }
 
         [Fact]

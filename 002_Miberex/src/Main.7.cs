@@ -466,7 +466,9 @@ namespace Miberex
                         lblCustomerFirstName.Text = _Global.lang.GetString("FirstName");
                         lblCustomerLastName.Text = _Global.lang.GetString("LastName");
                     }
-                    // Change font size in accordance to language
+                    // Change font size in accordance to language. The fonts replaced are disposed
+                    // below, as this runs on every keystroke.
+                    System.Drawing.Font oldFirstNameFont = lblCustomerFirstName.Font, oldLastNameFont = lblCustomerLastName.Font;
                     if (_Global.lang.GetLanguage() == "ar-EG")
                     {
                         // Arabic uses a smaller label font, 7 instead of 8.
@@ -478,6 +480,8 @@ namespace Miberex
                         lblCustomerFirstName.Font = new System.Drawing.Font("Tahoma", 8, System.Drawing.FontStyle.Bold);
                         lblCustomerLastName.Font = new System.Drawing.Font("Tahoma", 8, System.Drawing.FontStyle.Bold);
                     }
+                    oldFirstNameFont.Dispose();
+                    oldLastNameFont.Dispose();
                 }
                 else
                 {
@@ -926,9 +930,10 @@ namespace Miberex
                     this.txtDate.DateTime = System.DateTime.Now;
 
                 DateTime dDate = new DateTime();
-                // If the value does not match dd/MM/yyyy, dDate stays DateTime.MinValue, and +/-
-                // then steps from that value instead of from the shown date.
-                DateTime.TryParseExact(this.txtDate.EditValue.ToString(), "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dDate);
+                // The value is read as dd/MM/yyyy first. If that fails (a date value prints with
+                // its time), it falls back to the current culture.
+                if (!DateTime.TryParseExact(this.txtDate.EditValue.ToString(), "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dDate))
+                    DateTime.TryParse(this.txtDate.EditValue.ToString(), out dDate);
 
                 // Numeric-keypad + and - move the date forward or back by one day. Other keys are
                 // left to the editor.

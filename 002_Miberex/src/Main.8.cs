@@ -485,10 +485,10 @@ namespace Miberex
                 {
                     case "Verifone":
 
-                        // Verifone data arrives in chunks, so parsing waits until more than 25
-                        // characters have built up in the buffer. Magtek data is handed over on
-                        // every chunk.
-                        if (_SerialPortString.Length > 25)
+                        // Reader data arrives in chunks, so parsing waits until more than 25
+                        // characters and the line's closing carriage return have built up in the
+                        // buffer. Magtek data is handed over once its carriage return has come.
+                        if (_SerialPortString.Length > 25 && _SerialPortString.Contains("\r"))
                         {
                             // Invoke moves parsing onto the UI thread, because it writes to the
                             // text boxes.
@@ -496,7 +496,8 @@ namespace Miberex
                         }
                         break;
                     case "Magtek":
-                        this.Invoke(this.SerialPortThreadInvoker);
+                        if (_SerialPortString.Contains("\r"))
+                            this.Invoke(this.SerialPortThreadInvoker);
                         break;
                     default:
                         break;
@@ -618,8 +619,11 @@ namespace Miberex
                 SetValidationProvider();
                 dxValidationProvider1.Validate(txtPurchaseSum);
                 // Rewrites the text in decimal form, so "0100.50" becomes "100.50".
-                // Convert.ToDecimal uses the current culture.
-                txtPurchaseSum.Text = Convert.ToDecimal(txtPurchaseSum.Text).ToString();
+                // decimal.TryParse uses the current culture; text that is no number stays as
+                // typed, marked by the rule.
+                decimal sum;
+                if (decimal.TryParse(txtPurchaseSum.Text, out sum))
+                    txtPurchaseSum.Text = sum.ToString();
             }
         }
 

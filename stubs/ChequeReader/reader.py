@@ -8,7 +8,8 @@ Start:  python3 stubs/ChequeReader/reader.py DIR N
         the name the program opens (relative to its working folder) when CheckReader is N. Prints
         "ready DIR/COMN" once the line exists. Ends at EOF on stdin and removes the link.
 Send:   one command a line on stdin; the reader's cheque line is written to the line in one piece
-        and "sent BYTES" is printed:
+        (or, given a sixth word SPLIT, in two: its first SPLIT bytes, then the rest half a second
+        later, as a slow line delivers it) and "sent BYTES" is printed:
           verifone CHEQUE BANK BLOCK ACCOUNT  ->  CHEQUE<BANK:BLOCK>ACCOUNT<\r
           magtek   CHEQUE BANK BLOCK ACCOUNT  ->  CHEQUEABANKCBLOCKEACCOUNTE\r
         BLOCK is the 3-digit branch, the cheque-type digit and the security digit. A '?' in a field
@@ -19,6 +20,7 @@ lacks: run Mono with LD_PRELOAD of serialline.so (see serialline.c beside this f
 import os
 import signal
 import sys
+import time
 import tty
 
 FORMATS = {
@@ -42,11 +44,15 @@ def main():
             words = line.split()
             if not words:
                 continue
-            if len(words) != 5 or words[0] not in FORMATS:
+            if len(words) not in (5, 6) or words[0] not in FORMATS:
                 print("error: " + line.strip(), flush=True)
                 continue
-            data = FORMATS[words[0]].format(*words[1:]).encode("ascii")
-            os.write(master, data)
+            data = FORMATS[words[0]].format(*words[1:5]).encode("ascii")
+            split = int(words[5]) if len(words) == 6 else len(data)
+            os.write(master, data[:split])
+            if split < len(data):
+                time.sleep(0.5)
+                os.write(master, data[split:])
             print("sent " + repr(data.decode("ascii")), flush=True)
     finally:
         os.remove(link)
