@@ -136,6 +136,39 @@ namespace Miberex.Tests
             }, withService: true);
         }
 
+        /// <summary>A name of spaces alone is refused before the signature request.</summary>
+        [Theory]
+        [InlineData("txtCustomerFirstName")]
+        [InlineData("txtCustomerLastName")]
+        public void BlankNameIsRefused(string field)
+        {
+            OnUiThread(main =>
+            {
+                Started(main);
+                ChooseHok(main);
+                Type(main, Customer);
+                Type(main, ClearingCustomer);
+                Type(main, field, "  ");
+                Press(main);
+                Assert.Contains(GetField<Control>(main, field), GetField<DevExpress.XtraEditors.DXErrorProvider.DXValidationProvider>(main, "dxValidationProvider1").GetInvalidControls());
+                Assert.True(GetField<Control>(main, "btnSendTransaction").Enabled);
+            }, withService: true);
+        }
+
+        /// <summary>Clear screen after a city was chosen clears the rest of the address too.</summary>
+        [Fact]
+        public void ClearScreenAfterAChosenCityClearsTheAddress()
+        {
+            OnUiThread(main =>
+            {
+                Started(main);
+                ChooseHok(main);
+                Type(main, ClearingCustomer);
+                GetField<DevExpress.XtraBars.BarButtonItem>(main, "barClearScreen").PerformClick();
+                Assert.Equal("", GetField<Control>(main, "txtHouseNumber").Text);
+            }, withService: true);
+        }
+
         /// <summary>
         /// After a signature request, Clear screen and the cheques tab: a good cheque purchase is
         /// sent and approved (the hidden, empty street box no longer fails validation).

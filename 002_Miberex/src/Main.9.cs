@@ -301,7 +301,8 @@ namespace Miberex
             if (dtFullStreets != null)
             {
                 DataView dvStreets = new DataView(dtFullStreets);
-                dvStreets.RowFilter = "City_ID=" + lkpCities.EditValue;
+                // With no city chosen (a null value) no street matches, as for city 0.
+                dvStreets.RowFilter = "City_ID=" + (lkpCities.EditValue ?? 0);
                 SetStreetListAutoComplete(dvStreets.ToTable());
                 lkpCities.ToolTip = lkpCities.Text;
             }
@@ -602,7 +603,7 @@ namespace Miberex
                 Hok_Customer_Details.Bank_Number = tmpInt32Res;
                 Converted = int.TryParse(txtBranchNumber.Text, out tmpInt32Res);
                 Hok_Customer_Details.Branch_Number = tmpInt32Res;
-                Hok_Customer_Details.City_Name = lkpCities.SelectedText;
+                Hok_Customer_Details.City_Name = lkpCities.Text;
                 Hok_Customer_Details.Company_Name = txtCompanyName.Text;
                 Converted = int.TryParse(txtCustomerID.Text, out tmpInt32Res);
                 Hok_Customer_Details.Customer_ID = tmpInt32Res;
@@ -616,7 +617,7 @@ namespace Miberex
                 Hok_Customer_Details.Phone_Number = tmpInt32Res;
                 Converted = int.TryParse(_ep.RetailerID, out tmpInt32Res);
                 Hok_Customer_Details.Retailer_ID = tmpInt32Res;
-                Hok_Customer_Details.Street_Name = lkpStreets.SelectedText;
+                Hok_Customer_Details.Street_Name = lkpStreets.Text;
                 Converted = decimal.TryParse(txtPurchaseSum.Text, out tmpDecRes);
                 tmpDecRes = tmpDecRes * 100;
                 Hok_Customer_Details.Total_Sum = Converted ? tmpDecRes.ToString("#") : "";
@@ -648,8 +649,10 @@ namespace Miberex
                     return false;
                 }
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                _Global.logger.WriteLog(ex);
+                panelControl1.Controls.Clear();
                 SetMessage(MessageTypes.Failed, strUnexpectedError);
                 return false;
             }
@@ -700,6 +703,9 @@ namespace Miberex
                 xmlReader.DtdProcessing = DtdProcessing.Ignore;
                 xmlReader.XmlResolver = null;
                 dataset.ReadXml(xmlReader);
+                // An answer without both tables keeps the cached files.
+                if (dataset.Tables.Count < 2)
+                    throw new Exception(strReturnMsg);
 
                 if (File.Exists("Cities.xml"))
                 {
@@ -725,16 +731,18 @@ namespace Miberex
 
         private bool ExistNetFramework()
         {
-            RegistryKey rkNetReg = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full");
-            String ExecutingDirectory = Directory.GetParent(Assembly.GetExecutingAssembly().Location).FullName;
+            using (RegistryKey rkNetReg = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full"))
+            {
+                String ExecutingDirectory = Directory.GetParent(Assembly.GetExecutingAssembly().Location).FullName;
 
-            if (rkNetReg != null && Convert.ToInt32(rkNetReg.GetValue("Release", -1, RegistryValueOptions.None).ToString()) >= 378389)
-            {
-                return true;
-            }
-            else
-            {
-                return false;
+                if (rkNetReg != null && Convert.ToInt32(rkNetReg.GetValue("Release", -1, RegistryValueOptions.None).ToString()) >= 378389)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
         }
 

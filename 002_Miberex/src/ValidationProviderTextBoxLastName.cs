@@ -36,7 +36,7 @@ namespace Miberex
 					control.BackColor = System.Drawing.Color.Pink;
 					return false;
 				}
-				if (value.ToString().Trim().Length == 1)
+				if (value.ToString().Trim().Length < 2)
 				{
 					control.BackColor = System.Drawing.Color.Pink;
 					return false;

@@ -50,7 +50,7 @@ namespace Miberex
 
             try
             {
-                if (value == string.Empty || _valPurchaseSum == string.Empty)
+                if (Convert.ToString(value) == string.Empty || Convert.ToString(_valPurchaseSum) == string.Empty)
                 {
                     control.BackColor = Color.Empty;
                     isValid = true;

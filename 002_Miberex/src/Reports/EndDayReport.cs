@@ -107,7 +107,7 @@ namespace Miberex.Reports
                                 Credit += Convert.ToDouble(row["TotalAmount"]);
                                 CreditCount++;
                             }
-                            else if (row["AuthorizationNumber"] != string.Empty &&
+                            else if (!row["AuthorizationNumber"].Equals(string.Empty) &&
                                         row["AuthorizationNumber"] != DBNull.Value &&
                                             !row["AuthorizationNumber"].Equals("00999999999"))
                             {
