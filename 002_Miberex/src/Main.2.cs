@@ -429,8 +429,8 @@ namespace Miberex
                 groupAuthorization.Text = _Global.lang.GetString("purchasetrans");
                 lblAuthorizationNumber.Text = _Global.lang.GetString("authorizationnumber");
                 btnCancel.Text = _Global.lang.GetString("exit");
-                // A cancel in progress keeps the cancel caption. Note that the purchase-type block
-                // further down sets the send button again without checking for cancel mode.
+                // A cancel in progress keeps the cancel caption. The purchase-type block further
+                // down sets the send button again, so the cancel caption is set once more after it.
                 if (_transactionType == TransactionType.CancelTransaction)
                     btnSendTransaction.Text = _Global.lang.GetString("cancelpurchase");
                 else
@@ -578,6 +578,8 @@ namespace Miberex
                     }
 
                 }
+                if (_transactionType == TransactionType.CancelTransaction)
+                    btnSendTransaction.Text = _Global.lang.GetString("cancelpurchase");
 
                 // This text is cached here, so later error messages follow the language chosen at
                 // this point.

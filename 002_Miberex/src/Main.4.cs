@@ -384,13 +384,15 @@ namespace Miberex
 
                 t.Payments = paymentList;
                 tr = t.SendTransactionXML();
-                // Exceptions are only logged here, so a failed send never invokes the result
-                // handler. In that case the button and ribbon stay disabled.
                 this.Invoke(this.TransactionResultInvoker);
             }
             catch (Exception ex)
             {
                 _Global.logger.WriteLog(ex);
+                // A failed send is handled as no answer, so the result handler frees the button
+                // and ribbon and shows the failure.
+                tr = null;
+                this.Invoke(this.TransactionResultInvoker);
             }
         }
 

@@ -118,8 +118,10 @@ namespace Miberex
             catch(Exception ex)
             {
                 _Global.logger.WriteLog(ex, string.Empty);
-                // Runs off the UI thread, so touching panelControl1 here can itself throw.
-                panelControl1.Controls.Clear();
+                // Runs off the UI thread, so the failure is handed to the result handler there,
+                // which removes the progress bar and reports it.
+                updateResult = null;
+                Invoke(UpdateParametersInvoker);
             }
         }
 

@@ -259,7 +259,7 @@ namespace Miberex
                     if (txtGuarentyID.Text == String.Empty && _Global.validation.Customers.isBusinessRegisterd(Convert.ToInt32(txtCustomerID.Text)))
                     {
                         SetMessage(MessageTypes.Failed, _Global.lang.GetString("errorguarentyidentity"));
-                        txtCustomerID.BackColor = Color.Pink;
+                        txtGuarentyID.BackColor = Color.Pink;
                         return false;
                     }
 
@@ -422,7 +422,7 @@ namespace Miberex
                 {
                     t.TransactionType = "01";
                 }
-                if (txtDate.DateTime.Subtract(System.DateTime.Now).Minutes > 1 && Convert.ToInt32(t.NumberOfPayments) == 1)
+                if (txtDate.DateTime.Subtract(System.DateTime.Now).TotalMinutes > 1 && Convert.ToInt32(t.NumberOfPayments) == 1)
                 {
                     t.TransactionType = "02";
                 }
