@@ -390,9 +390,10 @@ namespace Miberex
             {
                 _Global.logger.WriteLog(ex);
                 // A failed send is handled as no answer, so the result handler frees the button
-                // and ribbon and shows the failure.
+                // and ribbon and shows the failure. BeginInvoke does not wait, so a thread being
+                // stopped cannot block here.
                 tr = null;
-                this.Invoke(this.TransactionResultInvoker);
+                this.BeginInvoke(this.TransactionResultInvoker);
             }
         }
 

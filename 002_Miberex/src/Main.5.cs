@@ -119,9 +119,10 @@ namespace Miberex
             {
                 _Global.logger.WriteLog(ex, string.Empty);
                 // Runs off the UI thread, so the failure is handed to the result handler there,
-                // which removes the progress bar and reports it.
+                // which removes the progress bar and reports it. BeginInvoke does not wait, so a
+                // thread being stopped cannot block here.
                 updateResult = null;
-                Invoke(UpdateParametersInvoker);
+                BeginInvoke(UpdateParametersInvoker);
             }
         }
 
