@@ -90,7 +90,7 @@ namespace Miberex.Tests
                     new List<FileListObject> { new FileListObject("Miberex.zip", "Miberex.exe", true) }, "1000").UpdateFiles();
                 new UpdaterAutoUpdate(url + "/", "ERNServerDataVersions.txt", dir, new List<ErnUpdater::NorriDor.DirectoryListObject> {
                     new ErnUpdater::NorriDor.DirectoryListObject("Version_Update", "Miberex.zip", "Miberex.exe", true),
-                    new ErnUpdater::NorriDor.DirectoryListObject("Version_Update", "Missing.zip", "Kept.txt", true) }, "1000").UpdateDirectoyFiles();
+                    new ErnUpdater::NorriDor.DirectoryListObject("Version_Update", "Missing.zip", "Kept.txt", true) }, "1000").UpdateDirectoryFiles();
 
                 byte[] served = File.ReadAllBytes(typeof(UpdateTests).Assembly.Location);
                 Assert.Equal(served, File.ReadAllBytes(dir + "Miberex.exe"));

@@ -219,7 +219,7 @@ namespace NorriDor
                 _logger.WriteLog(ex);   
             }           
         }
-        public void UpdateDirectoyFiles()
+        public void UpdateDirectoryFiles()
         {
             try
             {

@@ -248,7 +248,7 @@ namespace NorriDor
             }
         }
 
-        public void UpdateDirectoyFiles()
+        public void UpdateDirectoryFiles()
         {
             try
             {
