@@ -104,9 +104,9 @@ namespace NorriDor
                 return false;
                     
             }
-            catch(Exception As)
+            catch(Exception ex)
             {
-                _logger.WriteLog(As);
+                _logger.WriteLog(ex);
                 return false;
             }
         }
@@ -139,9 +139,9 @@ namespace NorriDor
                 }
                 return false;
             }
-            catch(Exception As)
+            catch(Exception ex)
             {
-                _logger.WriteLog(As);
+                _logger.WriteLog(ex);
                 return false;
             }
         }
