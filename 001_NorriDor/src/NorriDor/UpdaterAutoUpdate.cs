@@ -87,9 +87,9 @@ namespace NorriDor
                     foreach (var fileListObject in _fileListObject)
                     {
                         string ServerVersion = _webClient.DownloadString(_serverUrl + "\\" + _updateFile);
-                        string[] citiesListDateUpdate = ServerVersion.Split(";".ToCharArray());
-                        _CitiesListDateUpdate = citiesListDateUpdate[0];
-                        ServerVersion = citiesListDateUpdate[1];
+                        string[] resultados = ServerVersion.Split(";".ToCharArray());
+                        _CitiesListDateUpdate = resultados[0];
+                        ServerVersion = resultados[1];
                         _logger.WriteLine("AppVersion:" + AppVersion);
                         _logger.WriteLine("ServerDataVersions:" + ServerVersion);
                         
@@ -123,9 +123,9 @@ namespace NorriDor
                         if (fileListObject.ForceUpdate)
                         {
                             ServerVersion = _webClient.DownloadString(_serverUrl + "\\" + _updateFile);
-                            string[] citiesListDateUpdate = ServerVersion.Split(";".ToCharArray());
-                            _CitiesListDateUpdate = citiesListDateUpdate[0];
-                            ServerVersion = citiesListDateUpdate[1];
+                            string[] resultados = ServerVersion.Split(";".ToCharArray());
+                            _CitiesListDateUpdate = resultados[0];
+                            ServerVersion = resultados[1];
                             ServerVersion = ServerVersion.Insert(1, ".");
                             ServerVersion = ServerVersion.Insert(3, ".");
                             ServerVersion = ServerVersion.Insert(5, ".");
