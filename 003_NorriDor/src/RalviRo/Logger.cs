@@ -41,8 +41,7 @@ namespace RalviRo
                 {
                     path = Path.Combine(_logDirectory, _applicationName) + "\\" + _applicationName + ".xml";
                 }
-                System.Threading.Monitor.Enter(_logLock);
-                try
+                lock (_logLock)
                 {
                     if (File.Exists(path))
                     {
@@ -105,10 +104,6 @@ namespace RalviRo
 
                     dataTableLog.Rows.Add(dataRow);
                     dataTableLog.WriteXml(path, XmlWriteMode.WriteSchema);
-                }
-                finally
-                {
-                    System.Threading.Monitor.Exit(_logLock);
                 }
             }
             catch
@@ -235,8 +230,7 @@ namespace RalviRo
                         path = Path.Combine(_logDirectory, _applicationName) + "\\" + _applicationName + ".xml";
                     }
 
-                    System.Threading.Monitor.Enter(_logLock);
-                    try
+                    lock (_logLock)
                     {
                         if (File.Exists(path))
                         {
@@ -262,10 +256,6 @@ namespace RalviRo
 
                         dataTableLog.Rows.Add(dataRow);
                         dataTableLog.WriteXml(path, XmlWriteMode.WriteSchema);
-                    }
-                    finally
-                    {
-                        System.Threading.Monitor.Exit(_logLock);
                     }
                 }
             }
@@ -305,9 +295,7 @@ namespace RalviRo
                     path = Path.Combine(_logDirectory, _applicationName) + "\\" + _applicationName + ".xml";
                 }
 
-                System.Threading.Monitor.Enter(_logLock);
-
-                try
+                lock (_logLock)
                 {
 
                     if (File.Exists(path))
@@ -341,10 +329,6 @@ namespace RalviRo
 
                     dataTableLog.Rows.Add(dataRow);
                     dataTableLog.WriteXml(path, XmlWriteMode.WriteSchema);
-                }
-                finally
-                {
-                    System.Threading.Monitor.Exit(_logLock);
                 }
             }
             catch
