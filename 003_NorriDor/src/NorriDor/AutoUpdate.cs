@@ -287,18 +287,18 @@ namespace NorriDor
             try
             {
                 _webClient.DownloadFile(_serverUrl + "\\" + "FilesToRemove.txt", _projectPath + "FilesToRemove.txt");
-                List<String> _filesList = new List<String>();
+                List<String> filesToRemove = new List<String>();
                 if (File.Exists(_projectPath + "\\FilesToRemove.txt"))
                 {
                     StreamReader sr = File.OpenText(_projectPath + "\\FilesToRemove.txt");
                     string line = null;
                     while ((line = sr.ReadLine()) != null)
                     {
-                        _filesList.Add(line);
+                        filesToRemove.Add(line);
                     }
                     sr.Close();
                 }
-                return _filesList;
+                return filesToRemove;
 
             }
             catch (Exception ex)
