@@ -124,10 +124,6 @@ namespace RalnoZo
         {
             try
             {
-                DataTable dTable = new DataTable();
-                dTable.TableName = "Log";
-                string fileName = string.Empty; ;
-
                 string[] filenames = Directory.GetFiles(Path.Combine(_logDirectory, _applicationName));
                 foreach (var name in filenames)
                 {

@@ -125,10 +125,6 @@ namespace RalviRo
         {
             try
             {
-                DataTable dataTableLog = new DataTable();
-                dataTableLog.TableName = "Log";
-                String path = String.Empty;
-
                 foreach (String item in Directory.GetFiles(Path.Combine(_logDirectory, _applicationName)))
                 {
                     File.Delete(item);
