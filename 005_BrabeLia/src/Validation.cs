@@ -172,27 +172,27 @@ namespace BrabeLia
         /// <returns>boolean</returns>
         public bool isValidConfirmationNumber(string ConfirmationNumber)
 		{
-			int Major=0;
+			int nSum=0;
 			 
 			try
 			{		
 				if(ConfirmationNumber.Length != 11)
 					return false;
 		
-				//Major
+				//Sum
 				for(int i=0;i < ConfirmationNumber.Length-1 ;i++)
 				{	
 					// Only the first 10 digits are summed, because the eleventh is the check
 					// digit. A non-digit character throws and returns false.
-					Major+=Convert.ToInt32(ConfirmationNumber.Substring(i,1));
+					nSum+=Convert.ToInt32(ConfirmationNumber.Substring(i,1));
 				}
 				// An all-zero confirmation number would pass the check digit test, so it is
 				// rejected here.
-				if(Major==0)
+				if(nSum==0)
 					return false;
 
 				//Chech Valid Confirmation Number
-				if(Major%10 == Convert.ToInt32(ConfirmationNumber.Substring(ConfirmationNumber.Length-1,1)))
+				if(nSum%10 == Convert.ToInt32(ConfirmationNumber.Substring(ConfirmationNumber.Length-1,1)))
 					return true;
 				return false;
 			}
