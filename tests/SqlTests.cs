@@ -127,15 +127,15 @@ namespace Miberex.Tests
         }
 
         [Fact]
-        public void ExecuteStoredProcedureWithParamsOutputAndTadatable_returns_output_and_table_or_the_error()
+        public void ExecuteStoredProcedureWithParamsOutputAndDataTable_returns_output_and_table_or_the_error()
         {
-            SPResult result = sql.ExecuteStoredProcedureWithParamsOutputAndTadatable("usp_Find", new[] { new SqlParameter("@id", 5), Out("@msg", SqlDbType.NVarChar) }, "@msg");
+            SPResult result = sql.ExecuteStoredProcedureWithParamsOutputAndDataTable("usp_Find", new[] { new SqlParameter("@id", 5), Out("@msg", SqlDbType.NVarChar) }, "@msg");
             Assert.Null(result.ExceptionEx);
             Assert.Equal("usp_Find(@id=5)", result.Output);
             Assert.Equal(5, result.Result.Rows[0]["id"]);
 
             // An output string without a size cannot be sent: the failure goes to ExceptionEx.
-            result = sql.ExecuteStoredProcedureWithParamsOutputAndTadatable("usp_Find", new[] { new SqlParameter("@msg", SqlDbType.NVarChar) { Direction = ParameterDirection.Output } }, "@msg");
+            result = sql.ExecuteStoredProcedureWithParamsOutputAndDataTable("usp_Find", new[] { new SqlParameter("@msg", SqlDbType.NVarChar) { Direction = ParameterDirection.Output } }, "@msg");
             Assert.NotNull(result.ExceptionEx);
             Assert.Null(result.Result);
         }
@@ -149,7 +149,7 @@ namespace Miberex.Tests
             Assert.Equal(ConnectionState.Closed, sql.Conn.State);
             sql.RunStoredProcScalar("usp_Get", new[] { new SqlParameter("@code", "A-1") });
             Assert.Equal(ConnectionState.Closed, sql.Conn.State);
-            sql.ExecuteStoredProcedureWithParamsOutputAndTadatable("usp_Find", new[] { new SqlParameter("@id", 5), Out("@msg", SqlDbType.NVarChar) }, "@msg");
+            sql.ExecuteStoredProcedureWithParamsOutputAndDataTable("usp_Find", new[] { new SqlParameter("@id", 5), Out("@msg", SqlDbType.NVarChar) }, "@msg");
             Assert.Equal(ConnectionState.Closed, sql.Conn.State);
         }
 

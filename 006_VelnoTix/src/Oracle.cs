@@ -204,8 +204,6 @@ namespace VelnoTix
                     }
                 }
 
-                OracleDataAdapter adapter = new OracleDataAdapter(command);
-                DataSet ds = new DataSet();
                 command.ExecuteNonQuery();
                 for (int i = 0; parameters != null && i < parameters.Length; i++)
                 {
@@ -250,8 +248,6 @@ namespace VelnoTix
                     }
                 }
 
-                OracleDataAdapter adapter = new OracleDataAdapter(command);
-                DataSet ds = new DataSet();
                 command.ExecuteNonQuery();
                 lstOutputs = new List<string>();
                 for (int i = 0; parameters != null && i < parameters.Length; i++)
@@ -338,7 +334,7 @@ namespace VelnoTix
         /// <summary>
         /// Always returns null for Oracle, so callers must check for null before using the result.
         /// </summary>
-        public override SPResult ExecuteStoredProcedureWithParamsOutputAndTadatable(string procName, SqlParameter[] parameters, string outputParamString)
+        public override SPResult ExecuteStoredProcedureWithParamsOutputAndDataTable(string procName, SqlParameter[] parameters, string outputParamString)
         {
             return null;
         }

@@ -3,7 +3,7 @@ using System.Data;
 namespace VelnoTix
 {
     /// <summary>
-    /// Result of ExecuteStoredProcedureWithParamsOutputAndTadatable. Output holds either the output
+    /// Result of ExecuteStoredProcedureWithParamsOutputAndDataTable. Output holds either the output
     /// value or an error message, so check ExceptionEx and Result before trusting it.
     /// </summary>
     public class SPResult

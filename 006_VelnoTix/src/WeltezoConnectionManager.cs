@@ -74,7 +74,7 @@ namespace VelnoTix
         public abstract DataSet RunStoredProcDataSet(string procName, SqlParameter[] parameters);
         public abstract string RunStoredProcOutput(string procName, SqlParameter[] parameters);
         public abstract List<string> RunStoredProcMultiOutput(string procName, SqlParameter[] parameters);
-        public abstract SPResult ExecuteStoredProcedureWithParamsOutputAndTadatable(string procName, SqlParameter[] parameters, string outputParamString);
+        public abstract SPResult ExecuteStoredProcedureWithParamsOutputAndDataTable(string procName, SqlParameter[] parameters, string outputParamString);
         public abstract void CloseConnection();
     }
     /// <summary>
@@ -288,8 +288,6 @@ namespace VelnoTix
                         command.Parameters.Add(parameters[i]);
                     }
                 }
-                SqlDataAdapter adapter = new SqlDataAdapter(command);
-                DataSet ds = new DataSet();
                 // Output values are set on the parameter objects only after the command has run,
                 // so they are read after this call.
                 command.ExecuteNonQuery();
@@ -335,8 +333,6 @@ namespace VelnoTix
                         command.Parameters.Add(parameters[i]);
                     }
                 }
-                SqlDataAdapter adapter = new SqlDataAdapter(command);
-                DataSet ds = new DataSet();
                 command.ExecuteNonQuery();
                 lstOutputs = new List<string>();
                 for (int i = 0; parameters != null && i < parameters.Length; i++)
@@ -410,8 +406,7 @@ namespace VelnoTix
                         command.Parameters.Add(parameters[i]);
                     }
                 }
-                SqlDataReader reader = command.ExecuteReader(isConnectionAllwaysOpen ? CommandBehavior.Default : CommandBehavior.CloseConnection);
-                return reader;
+                return command.ExecuteReader(isConnectionAllwaysOpen ? CommandBehavior.Default : CommandBehavior.CloseConnection);
             }
             catch (Exception ex)
             {
@@ -447,8 +442,7 @@ namespace VelnoTix
                         command.Parameters.Add(parameters[i]);
                     }
                 }
-                Object ret = command.ExecuteScalar();
-                return ret;
+                return command.ExecuteScalar();
             }
             catch (Exception ex)
             {
@@ -465,7 +459,7 @@ namespace VelnoTix
         /// procedure goes to ExceptionEx with Result left null. Any other failure puts its message
         /// in Output.
         /// </summary>
-        public override SPResult ExecuteStoredProcedureWithParamsOutputAndTadatable(string procName, SqlParameter[] parameters, string outputParamString)
+        public override SPResult ExecuteStoredProcedureWithParamsOutputAndDataTable(string procName, SqlParameter[] parameters, string outputParamString)
         {
             SPResult result = new SPResult();
 
