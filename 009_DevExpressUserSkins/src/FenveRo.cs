@@ -4,10 +4,10 @@ namespace DevExpress.UserSkins {
         /// <summary>
         /// Element 0 is the theme name, element 1 its embedded resource prefix.
         /// </summary>
-        public string[] SkinInfo1 { get { return new string[] { "FenveRo", "fenvero." }; } }
+        public string[] SkinInfo { get { return new string[] { "FenveRo", "fenvero." }; } }
         /// <summary>
         /// Alternate variant, same layout: name first, then resource prefix.
         /// </summary>
-        public string[] SkinInfo2 { get { return new string[] { "FenveRoAlter", "fenveroalter." }; } }
+        public string[] AlternateSkinInfo { get { return new string[] { "FenveRoAlter", "fenveroalter." }; } }
     }
 }
