@@ -20,7 +20,7 @@ namespace Helpers
     /// </summary>
     public class Log_ManualConfig
     {
-        private static readonly ILog Loger =
+        private static readonly ILog Logger =
             LogManager.GetLogger(typeof(SendMail));
 
         public Log_ManualConfig()
@@ -78,7 +78,7 @@ namespace Helpers
             {
                 // Frame 1 is the caller of this method, whose name goes into the message.
                 var methodName = new StackFrame(1, true).GetMethod().Name;
-                Loger.Info($"Method name:{methodName}, message:{errormessage}");
+                Logger.Info($"Method name:{methodName}, message:{errormessage}");
             }
             catch
             {
@@ -90,7 +90,7 @@ namespace Helpers
         {
             try
             {
-                Loger.Error(errorInfo);
+                Logger.Error(errorInfo);
             }
             catch
             {
@@ -131,11 +131,11 @@ namespace Helpers
             var uri = new UriBuilder(codeBase);
             string assemblyPath = Uri.UnescapeDataString(uri.Path).Replace('/', '\\');
 
-            var configPath1 = System.IO.Path.Combine(assemblyPath, "SendMailService.dll.config");
-            var configPath3 = GlobalContext.Properties["LogFileName"];
+            var configPath = System.IO.Path.Combine(assemblyPath, "SendMailService.dll.config");
+            var logFolder = GlobalContext.Properties["LogFileName"];
             // Returns diagnostic text, not a usable path: the assembly path with a file name
             // joined onto it, then the log folder property.
-            return configPath1 +" -- " + configPath3;
+            return configPath +" -- " + logFolder;
         }
 
         public static void LogError(Exception errorInfo)
@@ -153,7 +153,7 @@ namespace Helpers
 
         }
 
-        public static void LogError2(Exception errorInfo)
+        public static void LogErrorWithCaller(Exception errorInfo)
         {
             try
             {

@@ -53,7 +53,7 @@ namespace Helpers
         {
             try
             {
-                var xConnectorInfo = new ExchangeAPI.ExchangeAPI(exchangeConfig);
+                var exchangeApi = new ExchangeAPI.ExchangeAPI(exchangeConfig);
 
 
                 var recipients = new List<ToRecipient>();
@@ -65,7 +65,7 @@ namespace Helpers
                 var message = new MessageItem(new Message(subject, new Body(BodyContentType.HTML, html), recipients, attachments), true);
                 
                 
-                var result = xConnectorInfo.SendAndSaveSync(message);
+                var result = exchangeApi.SendAndSaveSync(message);
                 
                 
                 return result;

@@ -110,8 +110,8 @@ namespace SendMailService
             // Only this overload honours storeInSentFolder; the others pass false or ignore it.
             if (storeInSentFolder)
             {
-                ExchangeConfig config2 = new ExchangeConfig();
-                return Sender.SendAndSaveInternalSync(config2, to, subject, html, attachmentFileName, base64Attachment);
+                ExchangeConfig config = new ExchangeConfig();
+                return Sender.SendAndSaveInternalSync(config, to, subject, html, attachmentFileName, base64Attachment);
             } else
                 return SendInternalMailSync(to, subject, html, attachmentFileName, base64Attachment, "", "");
         }
