@@ -10,7 +10,7 @@ namespace Helpers
             /// Splits on the delimiter and drops empty entries. For example, "a@x;;b@x;" gives two
             /// items. Entries are not trimmed here.
             /// </summary>
-            public static string[] ToRecipientList(this string to_delimited, char delimiter = ';')
+            public static string[] ToRecipientList(this string to_delimited, char delimiter = Delimiter)
             {
                 if (string.IsNullOrEmpty(to_delimited))
                 {
