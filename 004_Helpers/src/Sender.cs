@@ -65,10 +65,7 @@ namespace Helpers
                 var message = new MessageItem(new Message(subject, new Body(BodyContentType.HTML, html), recipients, attachments), true);
                 
                 
-                var result = exchangeApi.SendAndSaveSync(message);
-                
-                
-                return result;
+                return exchangeApi.SendAndSaveSync(message);
             }
             catch (Exception ex)
             {
@@ -109,8 +106,7 @@ namespace Helpers
                         httpClient.DefaultRequestHeaders.Add("SOAPAction", soapAction);
                         httpClient.DefaultRequestHeaders.TryAddWithoutValidation("Content-Type", "text/xml; charset=utf-8");
                         httpClient.DefaultRequestHeaders.TryAddWithoutValidation("Content", "text/xml; charset=utf-8");               
-                        string url = urlEmailGateway;
-                        var taskresponse = httpClient.PostAsync(url, formdata);
+                        var taskresponse = httpClient.PostAsync(urlEmailGateway, formdata);
                         // Blocks on .Result inside an async method. Under a synchronization
                         // context this can deadlock if the caller waits on the returned task.
                         HttpResponseMessage response = taskresponse.Result;

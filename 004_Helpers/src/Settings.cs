@@ -31,65 +31,59 @@ namespace Helpers
 
 		public static string URLEmailGateway()
 		{
-			string setting = config.AppSettings.Settings["URLEmailGateway"].Value.ToString();
-			return setting;
+			return config.AppSettings.Settings["URLEmailGateway"].Value;
 		}
 
 		public static string ExchangeGateway()
 		{
-			string setting = config.AppSettings.Settings["ExchangeGateway"].Value.ToString();
-			return setting;
+			return config.AppSettings.Settings["ExchangeGateway"].Value;
 		}
 
 		public static string ExchangeGatewayPort()
 		{
-			string setting = config.AppSettings.Settings["ExchangeGatewayPort"].Value.ToString();
-			return setting;
+			return config.AppSettings.Settings["ExchangeGatewayPort"].Value;
 		}
 
 		public static string ExchangeGatewayUserName()
 		{
-			string setting = config.AppSettings.Settings["ExchangeGatewayUserName"].Value.ToString();
-			return setting;
+			return config.AppSettings.Settings["ExchangeGatewayUserName"].Value;
 		}
 
 		public static string ExchangeGatewayUserPassword()
 		{
-			string setting = config.AppSettings.Settings["ExchangeGatewayUserPassword"].Value.ToString();
-			return setting;
+			return config.AppSettings.Settings["ExchangeGatewayUserPassword"].Value;
 		}
 
 		public static bool LogMailKitOperations()
 		{
-			string setting = config.AppSettings.Settings["MailKitLogging"].Value.ToString();
+			string setting = config.AppSettings.Settings["MailKitLogging"].Value;
 			// Only the exact string "1" counts as true. "true" or "yes" read as false.
-			return (setting == "1") ? true : false;
+			return setting == "1";
 		}
 
 		public static bool ConnectMailKitOverSSL()
 		{
-			string setting = config.AppSettings.Settings["ConnectMailKitOverSSL"].Value.ToString();
-			return (setting == "1") ? true : false;
+			string setting = config.AppSettings.Settings["ConnectMailKitOverSSL"].Value;
+			return setting == "1";
 		}
 
 		public static bool ConnectMailKitOverTLS()
 		{
-			string setting = config.AppSettings.Settings["ConnectMailKitOverTLS"].Value.ToString();
-			return (setting == "1") ? true : false;
+			string setting = config.AppSettings.Settings["ConnectMailKitOverTLS"].Value;
+			return setting == "1";
 		}
 
 		public static bool ConnectMailKitAndCheckCapabilities()
 		{
-			string setting = config.AppSettings.Settings["ConnectMailKitAndCheckCapabilities"].Value.ToString();
-			return (setting == "1") ? true : false;
+			string setting = config.AppSettings.Settings["ConnectMailKitAndCheckCapabilities"].Value;
+			return setting == "1";
 		}
 
 		public static string ExchangeIMAPPort()
 		{
 			if (config.AppSettings.Settings.AllKeys.Any((string k) => k.Equals("ExchangeIMAPPort")))
 			{
-				string setting = config.AppSettings.Settings["ExchangeIMAPPort"].Value.ToString();
-				return setting;
+				return config.AppSettings.Settings["ExchangeIMAPPort"].Value;
 			}
 			return "993";
 		}

@@ -40,8 +40,7 @@ namespace Helpers.ExchangeAPI
                 var task = client.GetStringAsync(requestURL);
                 // Blocks the caller until the body arrives; a non-success status throws
                 // HttpRequestException from GetStringAsync.
-                string result = task.GetAwaiter().GetResult();
-                return result;
+                return task.GetAwaiter().GetResult();
             }
 
         }
@@ -68,8 +67,7 @@ namespace Helpers.ExchangeAPI
                     {
                         if (response.IsSuccessStatusCode)
                         {
-                            var task2 = response.Content.ReadAsStringAsync();
-                            var result = task2.GetAwaiter().GetResult();
+                            var result = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                             return new SendResult(true, result, "");
                         }
                         else

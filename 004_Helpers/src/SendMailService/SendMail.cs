@@ -61,19 +61,15 @@ namespace SendMailService
         public static async Task<SendResult> SendInternalMail(string to, string subject, string html)
         {
             ExchangeConfig config = new ExchangeConfig();
-            SendResult results = new SendResult(false, String.Empty, String.Empty);
             // ConfigureAwait(false) keeps callers that block on the task from deadlocking on their
             // synchronization context.
-            results = await Sender.SendOneInternal(config, to, subject, html).ConfigureAwait(false);
-            return results;
+            return await Sender.SendOneInternal(config, to, subject, html).ConfigureAwait(false);
         }
 
         public static async Task<SendResult> SendInternalMail(string to, string subject, string html, string attachmentFolderPath)
         {
             ExchangeConfig config = new ExchangeConfig();
-            SendResult results = new SendResult(false, String.Empty, String.Empty);
-            results = await Sender.SendOneInternal(config, to, subject, html, "", "", attachmentFolderPath).ConfigureAwait(false);
-            return results;
+            return await Sender.SendOneInternal(config, to, subject, html, "", "", attachmentFolderPath).ConfigureAwait(false);
         }
 
         public static async Task<SendResult> SendInternalMail(string to, string subject, string html, string attachmentFileName, string base64Attachment)
@@ -84,25 +80,19 @@ namespace SendMailService
         public static async Task<SendResult> SendInternalMail(string to, string subject, string html, string attachmentFileName, string base64Attachment, string attachmentFolderPath, string fromEmail)
         {
             ExchangeConfig config = new ExchangeConfig();
-            SendResult results = new SendResult(false, String.Empty, String.Empty);
-            results = await Sender.SendOneInternal(config, to, subject, html, attachmentFileName, base64Attachment, attachmentFolderPath, fromEmail).ConfigureAwait(false);
-            return results;
+            return await Sender.SendOneInternal(config, to, subject, html, attachmentFileName, base64Attachment, attachmentFolderPath, fromEmail).ConfigureAwait(false);
         }
 
         public static SendResult SendInternalMailSync(string to, string subject, string html, bool storeInSentFolder=false)
         {
             ExchangeConfig config = new ExchangeConfig();
-            SendResult results = new SendResult(false, String.Empty, String.Empty);
-            results = Sender.SendOneInternalSync(config, to, subject, html, String.Empty, String.Empty, String.Empty, String.Empty, storeInSentFolder);
-            return results;
+            return Sender.SendOneInternalSync(config, to, subject, html, String.Empty, String.Empty, String.Empty, String.Empty, storeInSentFolder);
         }
 
         public static SendResult SendInternalMailSync(string to, string subject, string html, string attachmentFolderPath)
         {
             ExchangeConfig config = new ExchangeConfig();
-            SendResult results = new SendResult(false, String.Empty, String.Empty);
-            results = Sender.SendOneInternalSync(config, to, subject, html, "", "", attachmentFolderPath, String.Empty, false);
-            return results;
+            return Sender.SendOneInternalSync(config, to, subject, html, "", "", attachmentFolderPath, String.Empty, false);
         }
 
         public static SendResult SendInternalMailSync(string to, string subject, string html, string attachmentFileName, string base64Attachment, bool storeInSentFolder=false)
@@ -122,12 +112,9 @@ namespace SendMailService
             // for null.
             try {
                 ExchangeConfig config = new ExchangeConfig();
-                SendResult results = new SendResult(false, String.Empty, String.Empty);
                 // The false is hard-coded, so this overload's storeInSentFolder is never passed
                 // on.
-                results = Sender.SendOneInternalSync(config, to, subject, html, attachmentFileName, base64Attachment, attachmentFolderPath, fromEmail, false);
-
-                return results;
+                return Sender.SendOneInternalSync(config, to, subject, html, attachmentFileName, base64Attachment, attachmentFolderPath, fromEmail, false);
             }
             catch(Exception ex)
             {
@@ -139,21 +126,17 @@ namespace SendMailService
         public static bool SendMailMessageWithMultipleAttachmentsAndCustomSender(string[] recipients, string subject, string html, AttachType[] attachments, string fromEmail)
         {
             ExchangeConfig config = new ExchangeConfig();
-            SendResult results = new SendResult(false, String.Empty, String.Empty);
             // Recipients are joined with semicolons into one list for a single send; a null array
             // throws here.
             string recipientslist = string.Join(";", recipients);
-            results = Sender.SendOneInternalSync(config, recipientslist, subject, html, attachments, fromEmail);
-            return results.Result;
+            return Sender.SendOneInternalSync(config, recipientslist, subject, html, attachments, fromEmail).Result;
         }
 
         public static async Task<SendResult> SendMailMessageWithMultipleAttachmentsAndCustomSenderAsync(string[] recipients, string subject, string html, AttachType[] attachments, string fromEmail)
         {
             ExchangeConfig config = new ExchangeConfig();
-            SendResult results = new SendResult(false, String.Empty, String.Empty);
             string recipientslist = string.Join(";", recipients);
-            results = await Sender.SendOneInternalAsync(config, recipientslist, subject, html, attachments, fromEmail);
-            return results;
+            return await Sender.SendOneInternalAsync(config, recipientslist, subject, html, attachments, fromEmail);
         }
 
         public static string LogFile()

@@ -24,8 +24,7 @@ namespace Helpers.ExchangeAPI.Outlook
         public string AsString()
         {
             // Null members are dropped, so unset fields never reach the server as JSON null.
-            string json = Newtonsoft.Json.JsonConvert.SerializeObject(this, Formatting.None, new Newtonsoft.Json.JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
-            return json;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this, Formatting.None, new Newtonsoft.Json.JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
         }
         public StringContent JSONContent() => new StringContent(AsString(), Encoding.UTF8, "application/json");
 
