@@ -156,15 +156,15 @@ namespace Miberex.Tests
             Assert.Contains("<p>it broke</p>", received.HtmlBody);
         }
 
-        // SendErrorToMailAsyncs: the message goes by SMTP with today's log attached.
+        // SendErrorToMailAsync: the message goes by SMTP with today's log attached.
         [Fact]
-        public async Task SendErrorToMailAsyncsAttachesTheLog()
+        public async Task SendErrorToMailAsyncAttachesTheLog()
         {
             string subject = Unique("Async report"), failure = Unique("logged failure");
             Logger logger = new Logger("App", dir, true);
             logger.WriteLog(Thrown(failure), "Pay");
 
-            Assert.True(await logger.SendErrorToMailAsyncs("errors@example.test", new[] { "ops@example.test" }, subject, "<p>see log</p>", "127.0.0.1", "user", "secret"));
+            Assert.True(await logger.SendErrorToMailAsync("errors@example.test", new[] { "ops@example.test" }, subject, "<p>see log</p>", "127.0.0.1", "user", "secret"));
 
             MimeMessage received = mail.Received(subject).Single();
             MimePart log = (MimePart)received.Attachments.Single();
@@ -234,7 +234,7 @@ namespace Miberex.Tests
             using (mail.SmtpDown())
             {
                 Assert.False(logger.SendErrorToMail("errors@example.test", new[] { "ops@example.test" }, "down", "<p>x</p>", "", "", ""));
-                Assert.False(await logger.SendErrorToMailAsyncs("errors@example.test", new[] { "ops@example.test" }, "down", "<p>x</p>", "", "", ""));
+                Assert.False(await logger.SendErrorToMailAsync("errors@example.test", new[] { "ops@example.test" }, "down", "<p>x</p>", "", "", ""));
                 Assert.False(logger.SendMailMessage(new[] { "ops@example.test" }, "down", "<p>x</p>"));
                 Assert.False(new SendExceptionByMail("", new[] { "ops@example.test" }, "down", "<p>x</p>").SendOutMailMessage(logger));
             }

@@ -473,7 +473,7 @@ namespace RalnoZo
         /// Sends the current log file as the attachment. Any exception, including one rethrown by
         /// SendMailAsync, becomes false.
         /// </summary>
-        public async Task<bool> SendErrorToMailAsyncs(string From, string[] To, string Subject, string BodyHTML, string SmtpIP, string SmtpUsername, string SmtpPassword)
+        public async Task<bool> SendErrorToMailAsync(string From, string[] To, string Subject, string BodyHTML, string SmtpIP, string SmtpUsername, string SmtpPassword)
         {
             try
             {

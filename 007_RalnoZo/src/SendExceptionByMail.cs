@@ -189,7 +189,7 @@ namespace RalnoZo
             {
                 _logger.WriteLog(ex, "");
                 // The error is logged through the given Logger and then rethrown.
-                // Logger.SendErrorToMailAsyncs turns it into false.
+                // Logger.SendErrorToMailAsync turns it into false.
                 throw ex;
             }
         }
@@ -270,11 +270,11 @@ namespace RalnoZo
                     return false;
 
                 // add email to mail message
-                foreach (string recepient in this.To)
+                foreach (string recipient in this.To)
                 {
                     // MailAddressCollection.Add throws FormatException on a malformed address,
                     // which ends the method with false before the gateway is called.
-                    Msg.To.Add(recepient);
+                    Msg.To.Add(recipient);
                 }
 
                 // ถ้ามีการส่ง Attachment Path มาด้วย ให้เอาไฟล์ไปแนบใน Mail message
@@ -326,9 +326,9 @@ namespace RalnoZo
                     return false;
 
                 // add email to mail message
-                foreach (string recepient in this.To)
+                foreach (string recipient in this.To)
                 {
-                    Msg.To.Add(recepient);
+                    Msg.To.Add(recipient);
                 }
 
                 bool sent;
