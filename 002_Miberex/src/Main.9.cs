@@ -318,10 +318,10 @@ namespace Miberex
             try
             {
 
-                SydaTix._proxy11.Service AutoCompleteService = Utils.GetErnWebServiceProxy(_webServiceUrl);
+                SydaTix.WeltezoTransWS.Service AutoCompleteService = Utils.GetErnWebServiceProxy(_webServiceUrl);
 
                 //Create customer details for distribution to Hok
-                SydaTix._proxy11.Customer_Details Hok_Customer_Details = new SydaTix._proxy11.Customer_Details();
+                SydaTix.WeltezoTransWS.Customer_Details Hok_Customer_Details = new SydaTix.WeltezoTransWS.Customer_Details();
 
                 int tmpInt32Res;
                 long tmpInt64Res;
@@ -584,10 +584,10 @@ namespace Miberex
         {
             try
             {
-                SydaTix._proxy11.Service AutoCompleteService = Utils.GetErnWebServiceProxy(_webServiceUrl);
+                SydaTix.WeltezoTransWS.Service AutoCompleteService = Utils.GetErnWebServiceProxy(_webServiceUrl);
 
                 //Create customer details for distribution to Hok
-                SydaTix._proxy11.Customer_Details Hok_Customer_Details = null;
+                SydaTix.WeltezoTransWS.Customer_Details Hok_Customer_Details = null;
 
                 int tmpInt32Res;
                 long tmpInt64Res;
@@ -595,7 +595,7 @@ namespace Miberex
                 bool Converted;
                 string strReturnMsg = "";
 
-                Hok_Customer_Details = new SydaTix._proxy11.Customer_Details();
+                Hok_Customer_Details = new SydaTix.WeltezoTransWS.Customer_Details();
 
                 Converted = long.TryParse(txtAccount.Text, out tmpInt64Res);
                 Hok_Customer_Details.Account_Number = tmpInt64Res;
@@ -689,7 +689,7 @@ namespace Miberex
         {
             try
             {
-                SydaTix._proxy11.Service AutoCompleteService = Utils.GetErnWebServiceProxy(_webServiceUrl);
+                SydaTix.WeltezoTransWS.Service AutoCompleteService = Utils.GetErnWebServiceProxy(_webServiceUrl);
 
                 DataSet dataset = new DataSet();
 

@@ -246,9 +246,9 @@ namespace Miberex
                 return ((String)key.GetValue(null, null)).Split(new char[] { '"' })[1]; //Remove quotes
         }
 
-        public static SydaTix._proxy11.Service GetErnWebServiceProxy(string strWebServiceUrl)
+        public static SydaTix.WeltezoTransWS.Service GetErnWebServiceProxy(string strWebServiceUrl)
 		{
-            SydaTix._proxy11.Service clWebService = new SydaTix._proxy11.Service();
+            SydaTix.WeltezoTransWS.Service clWebService = new SydaTix.WeltezoTransWS.Service();
             clWebService.Url = strWebServiceUrl;
             // This sets TLS 1.2 process-wide for every ServicePointManager connection, not only
             // for this proxy.

@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for the remote transaction web service (cheque guarantee and standing-order "Hok"
 purchases) that 008 SydaTix calls through its two SOAP 1.1 proxies (document/literal, wrapped):
-proxy/Service.cs (http://ws.checkguard.example/TransWS) and _proxy11/Service.cs
+proxy/Service.cs (http://ws.checkguard.example/TransWS) and WeltezoTransWS/Service.cs
 (http://ws.checkgateway.example/WeltezoTransWS). Both are served at one URL; the method is taken
 from the first soap:Body child and answered in that child's namespace.
 

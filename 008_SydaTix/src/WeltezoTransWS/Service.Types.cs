@@ -1,4 +1,4 @@
-namespace SydaTix._proxy11 {
+namespace SydaTix.WeltezoTransWS {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3062.0")]
     public delegate void ProcessTransactionCompletedEventHandler(object sender, ProcessTransactionCompletedEventArgs e);
