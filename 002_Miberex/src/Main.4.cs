@@ -337,7 +337,7 @@ namespace Miberex
                 // three cases leaves both fields untouched.
                 if (txtOrderNumber.Text.Trim().Length == 0 && txtCustomerNumber.Text.Trim().Length == 0)
                 {
-                    t.erplID = txtOrderNumber.Text.Trim().PadLeft(20, '0');
+                    t.ErpID = txtOrderNumber.Text.Trim().PadLeft(20, '0');
                     t.CustomerNumber = txtCustomerNumber.Text.Trim().PadLeft(20, '0');
                 }
                 else
@@ -345,15 +345,15 @@ namespace Miberex
                     switch (_ep.ERP)
                     {
                         case "ללא":
-                            t.erplID = txtOrderNumber.Text.Trim().PadLeft(20, '0');
+                            t.ErpID = txtOrderNumber.Text.Trim().PadLeft(20, '0');
                             t.CustomerNumber = txtCustomerNumber.Text.Trim().PadLeft(20, '0');
                             break;
                         case "כללי":
-                            t.erplID = txtOrderNumber.Text.Trim();
+                            t.ErpID = txtOrderNumber.Text.Trim();
                             t.CustomerNumber = "-1";
                             break;
                         case "סיבל":
-                            t.erplID = txtOrderNumber.Text.Trim();
+                            t.ErpID = txtOrderNumber.Text.Trim();
                             t.CustomerNumber = txtCustomerNumber.Text.Trim();
                             break;
                     }

@@ -249,7 +249,7 @@ namespace SydaTix
         }
 
         private string _ErpID = string.Empty;
-        public string erplID
+        public string ErpID
         {
             get { return _ErpID; }
             set { _ErpID = value; }

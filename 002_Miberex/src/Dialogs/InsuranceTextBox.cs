@@ -24,7 +24,7 @@ namespace Miberex
             btnClose.Text = _Global.lang.GetString("_continue");
             txtDetails.Text = string.Join(Environment.NewLine, new string[] {
                 _Global.lang.GetString("CustomerNumber") + ": " + t.CustomerNumber,
-                _Global.lang.GetString("ordernumber") + ": " + t.erplID,
+                _Global.lang.GetString("ordernumber") + ": " + t.ErpID,
                 _Global.lang.GetString("identity") + ": " + t.CustId,
                 _Global.lang.GetString("authorizationnumber") + ": " + t.AuthorizationNumber,
                 _Global.lang.GetString("purchasesum") + ": " + t.TotalSum.ToString("#,0.00"),
