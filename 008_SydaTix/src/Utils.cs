@@ -38,7 +38,7 @@ namespace SydaTix
                                                 string _ManufacturerVersion,
                                                 string _PurchaseIdentity,
                                                 string _CancelPurchaseIdentity,
-                                                string _GraurentorId,
+                                                string _GuarantorId,
                                                 string _AutoCompletePayments,
                                                 string _Filler3
                                                 )
@@ -80,7 +80,7 @@ namespace SydaTix
             sbTransactionString.Append(_ManufacturerVersion.PadLeft(3, '0'));
             sbTransactionString.Append(_PurchaseIdentity.PadLeft(12, '0'));
             sbTransactionString.Append(_CancelPurchaseIdentity.PadLeft(12, '0'));
-            sbTransactionString.Append(_GraurentorId.PadLeft(9, '0'));
+            sbTransactionString.Append(_GuarantorId.PadLeft(9, '0'));
             sbTransactionString.Append(_AutoCompletePayments.PadLeft(1, '0'));
             sbTransactionString.Append(_Filler3.PadLeft(10, '0'));
 
