@@ -457,7 +457,7 @@ namespace SydaTix
                         _manufacturerId, _manufacturerVersion, _requestUniqueId, _bankNumber.ToString(), _branchNumber.ToString(), _checkType,
                         _secureDigit, _accountNumber.ToString(), _serviceId,
                         _transactionType, _totalSumAgurot.ToString("#"), _LastPaymentSum.ToString(), _voiceAuthorizationNumber, _numberOfPayments.ToString(),
-                        _custId.ToString(), _guarantorId.ToString(), _phoneNumber.ToString(), _paymentNumber.ToString(), sCheckNumber.ToString(),
+                        _custId.ToString(), _guarantorId.ToString(), _phoneNumber.ToString(), _paymentNumber.ToString(), sCheckNumber,
                         _dueDate.ToString("ddMMyyyy"), _checkSumAgurot.ToString("#"), _swiped, _j5Type, _carNumber,
                         _Payments, _CustomerNumber,_ErpID);
 
@@ -494,7 +494,6 @@ namespace SydaTix
         {
             try
             {
-                TransactionResult oTransactionResult = new TransactionResult();
                 string sCancelRequestXML =
                     Utils.CreateCancelTransactionXML(_clientRequestId, _clientRequestCode, _weltezoMId.ToString(),
                                               _manufacturerId, _manufacturerVersion, _requestUniqueId, _authorizationNumber
@@ -523,7 +522,6 @@ namespace SydaTix
         {
             try
             {
-                TransactionResult oTransactionResult = new TransactionResult();
                 // This detail request goes through the cancel endpoint, CancelTransactionXml, like
                 // the cancellation call does.
                 string sCancelRequestXML =
@@ -740,8 +738,7 @@ namespace SydaTix
         {
             try
             {
-                TransactionResult oResult = new TransactionResult();
-                oResult = XDocument.Parse(xml)
+                return XDocument.Parse(xml)
                         .Descendants("ProcessCheck")
                         .Select(x => new TransactionResult
                         {
@@ -785,7 +782,6 @@ namespace SydaTix
                            ).FirstOrDefault()
                         }
                         ).FirstOrDefault();
-                return oResult;
             }
             catch (Exception Ex)
             {
