@@ -121,7 +121,6 @@ namespace Miberex.Reports
         private void SetParams()
         {
             ErnParameters p = new ErnParameters();
-            string strText = string.Empty;
             if (p != null)
             {
                 lblRetailerAddress.Text = p.Address;
@@ -129,7 +128,7 @@ namespace Miberex.Reports
                 lblRetailerName.Text = p.Name;
                 lblRetailerPhone.Text = p.Phone;
             }
-            lblpurchaseauthorized.Text = _Global.lang.GetString("purchaseauthorized") + strText;
+            lblpurchaseauthorized.Text = _Global.lang.GetString("purchaseauthorized");
             lblRetailerID.Text = _Global.lang.GetString("retailerid");
             lblCashierNumber.Text = _Global.lang.GetString("cashiernumber");
             lblVoucherNumber.Text = _Global.lang.GetString("vouchernumber");
@@ -148,9 +147,8 @@ namespace Miberex.Reports
 
             if (DataSource != null)
             {
-                DataSet dsEredetiMuzsnevjegy = DataSource as DataSet;
-                DataTable dtLastTransaction = new DataTable();
-                dtLastTransaction = dsEredetiMuzsnevjegy.Tables["LastTransaction"];
+                DataSet ds = DataSource as DataSet;
+                DataTable dtLastTransaction = ds.Tables["LastTransaction"];
 
                 // The column is optional. When it is absent, or its value is false, the
                 // manual-authorisation notice stays hidden.
@@ -210,14 +208,14 @@ namespace Miberex.Reports
                 lblSum.Text = _Global.lang.GetString("PaymentSum");
                 lblGurantorID.Text = _Global.lang.GetString("guarentoridentity");
 
-                if (dsEredetiMuzsnevjegy.Tables["LastTransaction"].Columns.IndexOf("GurantorIdentityNumber") != -1)
+                if (ds.Tables["LastTransaction"].Columns.IndexOf("GurantorIdentityNumber") != -1)
                 {
                     // A guarantor identity of "0" is blanked so that the bound guarantor cell
                     // prints nothing instead of a zero. This writes into the caller's DataSet, so
                     // the change is visible to anyone else using it.
-                    if (dsEredetiMuzsnevjegy.Tables["LastTransaction"].Rows[0]["GurantorIdentityNumber"].ToString() == "0")
+                    if (ds.Tables["LastTransaction"].Rows[0]["GurantorIdentityNumber"].ToString() == "0")
                     {
-                        dsEredetiMuzsnevjegy.Tables["LastTransaction"].Rows[0]["GurantorIdentityNumber"] = "";
+                        ds.Tables["LastTransaction"].Rows[0]["GurantorIdentityNumber"] = "";
                     }
                 }
 
