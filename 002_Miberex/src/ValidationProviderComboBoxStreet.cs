@@ -33,7 +33,7 @@ namespace Miberex
             {
                 // If the control is not a LookUpEdit or the source is not a DataTable, this throws
                 // and the catch marks the field pink.
-                DataTable gridSource = (DataTable)((RepositoryItemLookUpEditBase)(control as LookUpEdit).Properties).DataSource;
+                DataTable gridSource = (DataTable)(control as LookUpEdit).Properties.DataSource;
 
                 if (gridSource == null)
                 {

@@ -54,7 +54,7 @@ namespace Miberex
 		{
 			try
 			{
-				float Cheque = (float)Convert.ToSingle(value);
+				float Cheque = Convert.ToSingle(value);
 				// Zero is rejected even when Value1 is zero or less.
 				if (Cheque == 0)
 				{
