@@ -84,14 +84,14 @@ namespace Miberex.Tests
                     ((DateTimePicker)f.Controls.Find("dtpDate", true).Single()).Value = day;
                     Call(f, "btnShow_Click", null, EventArgs.Empty);
                     Form preview = Application.OpenForms.Cast<Form>().Last(p => p.Text == "Print Preview");
-                    foreach (string name in new[] { "lblDebit", "lblSumDebit", "lblCredit", "lblSumCredit" })
+                    foreach (string name in new[] { "lblDebit", "lblDebitCount", "lblCredit", "lblCreditCount" })
                         totals[name] = Texts(preview, name).Single();
                     preview.Close();
                 });
                 Assert.Contains("1,500.00", totals["lblDebit"]);
-                Assert.Equal("2", totals["lblSumDebit"]);
+                Assert.Equal("2", totals["lblDebitCount"]);
                 Assert.Contains("200.00", totals["lblCredit"]);
-                Assert.Equal("1", totals["lblSumCredit"]);
+                Assert.Equal("1", totals["lblCreditCount"]);
             });
         }
 

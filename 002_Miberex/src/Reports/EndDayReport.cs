@@ -44,9 +44,9 @@ namespace Miberex.Reports
         private DevExpress.XtraReports.UI.XRTableCell lblCountCaption;
         private DevExpress.XtraReports.UI.XRTableCell lblSumCaption;
         private DevExpress.XtraReports.UI.XRTableCell lblPurchases;
-        private DevExpress.XtraReports.UI.XRTableCell lblSumDebit;
-        private DevExpress.XtraReports.UI.XRTableCell lblSumCredit;
-        private DevExpress.XtraReports.UI.XRTableCell lblSum;
+        private DevExpress.XtraReports.UI.XRTableCell lblDebitCount;
+        private DevExpress.XtraReports.UI.XRTableCell lblCreditCount;
+        private DevExpress.XtraReports.UI.XRTableCell lblTotalCount;
         private DevExpress.XtraReports.UI.TopMarginBand topMarginBand1;
         private DevExpress.XtraReports.UI.BottomMarginBand bottomMarginBand1;
         private DevExpress.XtraReports.UI.WinControlContainer winControlContainer1;
@@ -132,9 +132,9 @@ namespace Miberex.Reports
                 lblDebit.Text = " ₪ " + Debit.ToString("#,#.00");
                 lblCredit.Text = " ₪ " + Credit.ToString("#,#.00");
                 lblTotal.Text = " ₪ " + total.ToString("#,#.00");
-                lblSumDebit.Text = DebitCount.ToString(); ;
-                lblSumCredit.Text = CreditCount.ToString();
-                lblSum.Text = (CreditCount + DebitCount).ToString();
+                lblDebitCount.Text = DebitCount.ToString();
+                lblCreditCount.Text = CreditCount.ToString();
+                lblTotalCount.Text = (CreditCount + DebitCount).ToString();
             }
             catch (Exception ex)
             {
@@ -173,15 +173,15 @@ namespace Miberex.Reports
             this.lblSumCaption = new DevExpress.XtraReports.UI.XRTableCell();
             this.lblPurchases = new DevExpress.XtraReports.UI.XRTableCell();
             this.xrTableRow3 = new DevExpress.XtraReports.UI.XRTableRow();
-            this.lblSumDebit = new DevExpress.XtraReports.UI.XRTableCell();
+            this.lblDebitCount = new DevExpress.XtraReports.UI.XRTableCell();
             this.lblDebit = new DevExpress.XtraReports.UI.XRTableCell();
             this.lblDebitTitle = new DevExpress.XtraReports.UI.XRTableCell();
             this.xrTableRow2 = new DevExpress.XtraReports.UI.XRTableRow();
-            this.lblSumCredit = new DevExpress.XtraReports.UI.XRTableCell();
+            this.lblCreditCount = new DevExpress.XtraReports.UI.XRTableCell();
             this.lblCredit = new DevExpress.XtraReports.UI.XRTableCell();
             this.lblCreditTitle = new DevExpress.XtraReports.UI.XRTableCell();
             this.xrTableRow4 = new DevExpress.XtraReports.UI.XRTableRow();
-            this.lblSum = new DevExpress.XtraReports.UI.XRTableCell();
+            this.lblTotalCount = new DevExpress.XtraReports.UI.XRTableCell();
             this.lblTotal = new DevExpress.XtraReports.UI.XRTableCell();
             this.lblTotalTitle = new DevExpress.XtraReports.UI.XRTableCell();
             this.topMarginBand1 = new DevExpress.XtraReports.UI.TopMarginBand();
@@ -373,21 +373,21 @@ namespace Miberex.Reports
             // xrTableRow3
             // 
             this.xrTableRow3.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
-            this.lblSumDebit,
+            this.lblDebitCount,
             this.lblDebit,
             this.lblDebitTitle});
             this.xrTableRow3.Name = "xrTableRow3";
             this.xrTableRow3.Weight = 0.255;
             // 
-            // lblSumDebit
+            // lblDebitCount
             // 
-            this.lblSumDebit.Font = new System.Drawing.Font("Arial", 12F);
-            this.lblSumDebit.Name = "lblSumDebit";
-            this.lblSumDebit.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
-            this.lblSumDebit.StylePriority.UseFont = false;
-            this.lblSumDebit.StylePriority.UseTextAlignment = false;
-            this.lblSumDebit.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
-            this.lblSumDebit.Weight = 0.3180952380952381;
+            this.lblDebitCount.Font = new System.Drawing.Font("Arial", 12F);
+            this.lblDebitCount.Name = "lblDebitCount";
+            this.lblDebitCount.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lblDebitCount.StylePriority.UseFont = false;
+            this.lblDebitCount.StylePriority.UseTextAlignment = false;
+            this.lblDebitCount.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            this.lblDebitCount.Weight = 0.3180952380952381;
             // 
             // lblDebit
             // 
@@ -415,21 +415,21 @@ namespace Miberex.Reports
             // xrTableRow2
             // 
             this.xrTableRow2.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
-            this.lblSumCredit,
+            this.lblCreditCount,
             this.lblCredit,
             this.lblCreditTitle});
             this.xrTableRow2.Name = "xrTableRow2";
             this.xrTableRow2.Weight = 0.255;
             // 
-            // lblSumCredit
+            // lblCreditCount
             // 
-            this.lblSumCredit.Font = new System.Drawing.Font("Arial", 12F);
-            this.lblSumCredit.Name = "lblSumCredit";
-            this.lblSumCredit.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
-            this.lblSumCredit.StylePriority.UseFont = false;
-            this.lblSumCredit.StylePriority.UseTextAlignment = false;
-            this.lblSumCredit.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
-            this.lblSumCredit.Weight = 0.3180952380952381;
+            this.lblCreditCount.Font = new System.Drawing.Font("Arial", 12F);
+            this.lblCreditCount.Name = "lblCreditCount";
+            this.lblCreditCount.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lblCreditCount.StylePriority.UseFont = false;
+            this.lblCreditCount.StylePriority.UseTextAlignment = false;
+            this.lblCreditCount.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            this.lblCreditCount.Weight = 0.3180952380952381;
             // 
             // lblCredit
             // 
@@ -457,24 +457,24 @@ namespace Miberex.Reports
             // xrTableRow4
             // 
             this.xrTableRow4.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
-            this.lblSum,
+            this.lblTotalCount,
             this.lblTotal,
             this.lblTotalTitle});
             this.xrTableRow4.Name = "xrTableRow4";
             this.xrTableRow4.Weight = 0.235;
             // 
-            // lblSum
+            // lblTotalCount
             // 
-            this.lblSum.BackColor = System.Drawing.Color.Chartreuse;
-            this.lblSum.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold);
-            this.lblSum.Name = "lblSum";
-            this.lblSum.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
-            this.lblSum.StylePriority.UseBackColor = false;
-            this.lblSum.StylePriority.UseFont = false;
-            this.lblSum.StylePriority.UseTextAlignment = false;
-            this.lblSum.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
-            this.lblSum.Visible = false;
-            this.lblSum.Weight = 0.3180952380952381;
+            this.lblTotalCount.BackColor = System.Drawing.Color.Chartreuse;
+            this.lblTotalCount.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold);
+            this.lblTotalCount.Name = "lblTotalCount";
+            this.lblTotalCount.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.lblTotalCount.StylePriority.UseBackColor = false;
+            this.lblTotalCount.StylePriority.UseFont = false;
+            this.lblTotalCount.StylePriority.UseTextAlignment = false;
+            this.lblTotalCount.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            this.lblTotalCount.Visible = false;
+            this.lblTotalCount.Weight = 0.3180952380952381;
             // 
             // lblTotal
             // 
