@@ -144,10 +144,10 @@ namespace Miberex
 
     public LastTransaction(bool isLastTransaction)
     {
-      IsLastTransaction(isLastTransaction);
+      SetFilePath(isLastTransaction);
     }
 
-    private void IsLastTransaction(bool isLastTransaction)
+    private void SetFilePath(bool isLastTransaction)
     {
       //we want to save the last transaction exacly only by the user that created the transaction
       // We create a transaction file per user even if it is the first transaction or not
