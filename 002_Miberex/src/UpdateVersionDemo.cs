@@ -39,7 +39,7 @@ namespace Miberex
 		/// Wired to the continue button's Click. It only closes the dialog and starts no update
 		/// itself.
 		/// </summary>
-		private void btnUpdate_Click(object sender, EventArgs e)
+		private void btnOK_Click(object sender, EventArgs e)
 		{
 			base.Close();
 		}
@@ -89,7 +89,7 @@ namespace Miberex
 			this.btnOK.Size = new Size(125, 32);
 			this.btnOK.TabIndex = 5;
 			this.btnOK.Text = "המשך";
-			this.btnOK.Click += new System.EventHandler(this.btnUpdate_Click);
+			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 			this.imageList1.ImageStream = (ImageListStreamer)resources.GetObject("imageList1.ImageStream");
 			this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageList1.Images.SetKeyName(0, "Add.png");
