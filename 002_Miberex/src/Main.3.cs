@@ -246,7 +246,7 @@ namespace Miberex
                 // The guarantor ID is required only while its panel is enabled.
                 if (this.pnlGuarentorIdentity.Enabled == true)
                 {
-                    rule = new ValidationProviderTextBoxGuarentyIdentity();
+                    rule = new ValidationProviderTextBoxGuarantorIdentity();
                     rule.ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical;
                     rule.ErrorText = _Global.lang.GetString("errorguarentyidentity");
                     this.dxValidationProvider1.SetValidationRule(this.txtGuarentyID, rule);

@@ -13,11 +13,11 @@ namespace Miberex
 	/// Like the identity rule but without the 18 exemption. The check uses
 	/// isValidIDButNotBusinessRegitered instead.
 	/// </summary>
-	public class ValidationProviderTextBoxGuarentyIdentity : ValidationRule
+	public class ValidationProviderTextBoxGuarantorIdentity : ValidationRule
 	{
 		BrabeLia.Validation _validation;
 		[DefaultValue(""), Editor(typeof(UIObjectEditor), typeof(System.Drawing.Design.UITypeEditor)), TypeConverter(typeof(ObjectEditorTypeConverter))]
-		public ValidationProviderTextBoxGuarentyIdentity()
+		public ValidationProviderTextBoxGuarantorIdentity()
 		{
 			_validation = new BrabeLia.Validation();
 		}
