@@ -301,7 +301,7 @@ namespace Miberex.Tests
 
         /// <summary>
         /// J14: the (hidden) skin menu saves the chosen name in LocalParams.xml, but LocalParams fixes
-        /// the skin to FenveRo on every load (GlobalObject.cs, the skin menu hidden in Main.11.cs), so
+        /// the skin to FenveRo on every load (GlobalObject.cs, the skin menu hidden in Main.Designer.Ribbon.cs), so
         /// the reload the handler runs, as a restart would, applies FenveRo again.
         /// </summary>
         [Fact]

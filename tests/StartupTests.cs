@@ -34,7 +34,7 @@ namespace Miberex.Tests
         }
 
         /// <summary>
-        /// The server's parameter update (Main.5.cs) keeps the file's value where the update leaves
+        /// The server's parameter update (Main.UpdatesAndPayments.cs) keeps the file's value where the update leaves
         /// one empty.
         /// </summary>
         [Fact]

@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Stand-in for the serial cheque reader (a Verifone or a Magtek reader) that Miberex reads on
-COM<CheckReader> at 9600/Even/7/One (002_Miberex Main.8.cs InitSerialPort, port_DataReceived,
+COM<CheckReader> at 9600/Even/7/One (002_Miberex Main.RibbonAndSerialPort.cs InitSerialPort, port_DataReceived,
 SerialPortDataRecived).
 
 Start:  python3 stubs/ChequeReader/reader.py DIR N
