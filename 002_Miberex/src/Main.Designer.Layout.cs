@@ -37,7 +37,7 @@ namespace Miberex
         /// the EndInit and ResumeLayout calls after every assignment so layout runs with the final
         /// values.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeComponentLayout()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Main));
             this.lblRetailerIdentity.StyleController = this.layoutControl8;

@@ -17,7 +17,7 @@ namespace Miberex
 
     public partial class Main : DevExpress.XtraEditors.XtraForm, IForm
     {
-        private void InitializeComponentPart2()
+        private void InitializeComponentPurchaseFields()
         {
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject2 = new DevExpress.Utils.SerializableAppearanceObject();

@@ -33,7 +33,7 @@ namespace Miberex
         /// <summary>
         /// Initialize components
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeComponentRibbon()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Main));
             this.txtCheckSum.Properties.Appearance.Font = new System.Drawing.Font("Calibri", 11F, System.Drawing.FontStyle.Bold);

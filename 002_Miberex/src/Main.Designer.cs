@@ -769,9 +769,9 @@ namespace Miberex
       this.gridColumn2.Name = "gridColumn2";
       this.gridColumn2.Visible = true;
       this.gridColumn2.VisibleIndex = 1;
-      this.InitializeComponentPart2();
-      this.InitializeComponentPart3();
-      this.InitializeComponentPart4();
+      this.InitializeComponentPurchaseFields();
+      this.InitializeComponentRibbon();
+      this.InitializeComponentLayout();
     }
     #endregion
 
