@@ -74,9 +74,7 @@ namespace Miberex
 
                     SetLanguages();
 
-                    string sName = _shownVersion;
-
-                    this.Text = string.Format("{0} - {1}", _Global.lang.GetString("MiberexCRM"), sName);
+                    this.Text = string.Format("{0} - {1}", _Global.lang.GetString("MiberexCRM"), _shownVersion);
 
                     if (_ep.AllowedCheckTransaction)
                     {
@@ -284,8 +282,7 @@ namespace Miberex
                     // The first item is always "1", so right after loading the count is 1. The
                     // last-payment panel therefore always starts disabled and empty; it only opens
                     // later, when more than 3 payments are chosen.
-                    string text = txtNumberOfPayments.Properties.Items[0].ToString();
-                    txtNumberOfPayments.Text = text;
+                    txtNumberOfPayments.Text = txtNumberOfPayments.Properties.Items[0].ToString();
 
                     int intNumberOfPayments = Convert.ToInt32(txtNumberOfPayments.Text);
                     if (intNumberOfPayments > 3)
@@ -332,8 +329,7 @@ namespace Miberex
                 // `CheckReader` must hold an integer. A non-numeric value throws, and the outer
                 // catch then disables the form. Zero or less means no cheque reader is attached
                 // and no listener is started.
-                String port = (String)(lp.CheckReader);
-                if (System.Convert.ToInt32(port) > 0)
+                if (System.Convert.ToInt32(lp.CheckReader) > 0)
                 {
                     // A background thread does not keep the process alive after the main window
                     // closes.

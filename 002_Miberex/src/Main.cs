@@ -93,7 +93,7 @@ namespace Miberex
         /// <summary>
         /// With a fixed seed of 1, this produces the same sequence of numbers on every run.
         /// </summary>
-        private Random r = new Random(1);
+        private Random random = new Random(1);
         private GlobalObject _Global = GlobalObject.GetInstance();
 
         private string _webServiceUrl = string.Empty;
@@ -313,11 +313,8 @@ namespace Miberex
                 string revision = assemblyVersion.Revision.ToString();
                 string build = assemblyVersion.Build.ToString();
 
-                string shownVersion = majorVersion + "." + minorVersion + "." + build + "." + revision;
-                string version = majorVersion + "." + minorVersion;
-
-                _version = shownVersion;
-                _shownVersion = version;
+                _version = majorVersion + "." + minorVersion + "." + build + "." + revision;
+                _shownVersion = majorVersion + "." + minorVersion;
 
                 ribbonControl1.ToolTipController = toolTipController1;
 
