@@ -418,15 +418,15 @@ namespace Miberex
                 }
 
                 //// Transaction Type.
-                if (txtDate.DateTime.Date == System.DateTime.Now.Date && Convert.ToInt32(t.NumberOfPayments) == 1)
+                if (txtDate.DateTime.Date == System.DateTime.Now.Date && t.NumberOfPayments == 1)
                 {
                     t.TransactionType = "01";
                 }
-                if (txtDate.DateTime.Subtract(System.DateTime.Now).TotalMinutes > 1 && Convert.ToInt32(t.NumberOfPayments) == 1)
+                if (txtDate.DateTime.Subtract(System.DateTime.Now).TotalMinutes > 1 && t.NumberOfPayments == 1)
                 {
                     t.TransactionType = "02";
                 }
-                if (Convert.ToInt32(t.NumberOfPayments) > 1)
+                if (t.NumberOfPayments > 1)
                 {
                     t.TransactionType = "03";
                 }

@@ -63,7 +63,7 @@ namespace Miberex
                 // This line reads t.NumberOfPayments, which is only filled in by SendTransaction,
                 // rather than the form field the two checks above use. On a first send it can
                 // therefore still hold the previous or default value.
-                if (Convert.ToInt32(t.NumberOfPayments) > 1)
+                if (t.NumberOfPayments > 1)
                 {
                     t.TransactionType = "03";
                 }
@@ -292,17 +292,17 @@ namespace Miberex
                 t.NumberOfPayments = Convert.ToInt32(txtNumberOfPayments.EditValue.ToString());
                 t.PhoneNumber = Convert.ToInt32(txtPhoneNumber.Text);
 
-                if (t.DueDate.Date == DateTime.Now.Date && Convert.ToInt32(t.NumberOfPayments) == 1)
+                if (t.DueDate.Date == DateTime.Now.Date && t.NumberOfPayments == 1)
                 {
                     t.TransactionType = "01";
                 }
 
-                if (t.DueDate.Subtract(DateTime.Now).TotalMinutes > 1 && Convert.ToInt32(t.NumberOfPayments) == 1)
+                if (t.DueDate.Subtract(DateTime.Now).TotalMinutes > 1 && t.NumberOfPayments == 1)
                 {
                     t.TransactionType = "02";
                 }
 
-                if (Convert.ToInt32(t.NumberOfPayments) > 1)
+                if (t.NumberOfPayments > 1)
                 {
                     t.TransactionType = "03";
                 }

@@ -416,7 +416,7 @@ namespace Miberex
                 // cheque amount is kept and the rest is spread around it.
                 if (t.CheckSum == 0 || txtCheckSum.Text == string.Empty || !blnIsUserChangedFirstCheckSum)
                 {
-                    decimal RestOfSum = System.Convert.ToDecimal(t.TotalSum) - System.Convert.ToDecimal(txtLastPaymentSum.Text);
+                    decimal RestOfSum = t.TotalSum - System.Convert.ToDecimal(txtLastPaymentSum.Text);
 
                     if(t.NumberOfPayments == 2)
                     {
@@ -433,9 +433,9 @@ namespace Miberex
                     // Adds the remainder of the floor to the first cheque. Example: RestOfSum
                     // 1000.50 with 4 payments gives 333, remainder 1.50, so the first cheque is
                     // 334.50.
-                    decimal remind = RestOfSum - (Convert.ToDecimal(t.CheckSum) * (t.NumberOfPayments - 1));
+                    decimal remainder = RestOfSum - (t.CheckSum * (t.NumberOfPayments - 1));
 
-                    t.CheckSum = Convert.ToDecimal(Convert.ToDecimal(t.CheckSum) + remind);
+                    t.CheckSum = t.CheckSum + remainder;
                     txtCheckSum.Text = t.CheckSum.ToString();
                 }
 
@@ -549,14 +549,14 @@ namespace Miberex
                 decimal TotalAgurotSum = t.TotalSumAgurot - t.CheckSumAgurot;
                 int RestPayments = t.NumberOfPayments - 1;
                 decimal EachPerOne = 0;
-                decimal RemindOne = 0;
+                decimal RemainderOne = 0;
 
                 if (RestPayments > 0)
                 {
                     EachPerOne = Math.Floor((TotalAgurotSum / RestPayments) / 100) * 100;
                     // The first of these cheques absorbs the remainder of the split, so EachPerOne
-                    // * (RestPayments - 1) + RemindOne equals TotalAgurotSum.
-                    RemindOne = TotalAgurotSum - EachPerOne * (RestPayments - 1);
+                    // * (RestPayments - 1) + RemainderOne equals TotalAgurotSum.
+                    RemainderOne = TotalAgurotSum - EachPerOne * (RestPayments - 1);
                 }
 
                 int checkNumber = t.CheckNumber;
@@ -569,7 +569,7 @@ namespace Miberex
                     pay.CheckNumber = ++checkNumber;
                     // Only the first of these cheques (payment 2) carries the remainder. The rest
                     // get the floored even amount.
-                    pay.CheckSumAgurot = (i==0) ? RemindOne : EachPerOne;
+                    pay.CheckSumAgurot = (i==0) ? RemainderOne : EachPerOne;
                     pay.CheckSum = pay.CheckSumAgurot / 100;
                     pay.PaymentNumber = i + 2;
                     pay.DueDate = dueDate.AddMonths(i + 1);
