@@ -544,10 +544,10 @@ namespace Miberex
                 // Surrounding spaces are allowed by int parsing.
                 if (CarNumber.Trim().Length <= 6)
                     return false;
-                int test;
-                if (Int32.TryParse(CarNumber, out test))
+                int number;
+                if (Int32.TryParse(CarNumber, out number))
                 {
-                    if (test == 0)
+                    if (number == 0)
                         return false;
                     return true;
                 }
@@ -769,18 +769,18 @@ namespace Miberex
 
                 // If several rows match, the last one read supplies the values. If none match,
                 // cancelTransaction keeps whatever values it already had.
-                foreach (DataRow last1 in ds.Tables[0].Rows)
+                foreach (DataRow reportRow in ds.Tables[0].Rows)
                 {
-                    if (last1["AuthorizationNumber"].ToString() == CancelResult.AuthorizationNumber)
+                    if (reportRow["AuthorizationNumber"].ToString() == CancelResult.AuthorizationNumber)
                     {
-                        cancelTransaction.BankNumber = Convert.ToInt32(last1["BankNumber"].ToString());
-                        cancelTransaction.BranchNumber = Convert.ToInt32(last1["BranchNumber"].ToString());
-                        cancelTransaction.AccountNumber = Convert.ToDouble(last1["AccountNumber"].ToString());
+                        cancelTransaction.BankNumber = Convert.ToInt32(reportRow["BankNumber"].ToString());
+                        cancelTransaction.BranchNumber = Convert.ToInt32(reportRow["BranchNumber"].ToString());
+                        cancelTransaction.AccountNumber = Convert.ToDouble(reportRow["AccountNumber"].ToString());
                         cancelTransaction.ServiceId = "09";
-                        cancelTransaction.TransactionType = last1["TransactionType"].ToString();
-                        cancelTransaction.TotalSum = Convert.ToDecimal(last1["TotalAmount"].ToString());
-                        cancelTransaction.NumberOfPayments = Convert.ToInt32(last1["NumberOfPayments"].ToString());
-                        cancelTransaction.WeltezoMId = Convert.ToInt32(last1["RetailerID"].ToString());
+                        cancelTransaction.TransactionType = reportRow["TransactionType"].ToString();
+                        cancelTransaction.TotalSum = Convert.ToDecimal(reportRow["TotalAmount"].ToString());
+                        cancelTransaction.NumberOfPayments = Convert.ToInt32(reportRow["NumberOfPayments"].ToString());
+                        cancelTransaction.WeltezoMId = Convert.ToInt32(reportRow["RetailerID"].ToString());
                     }
                 }
 

@@ -302,14 +302,14 @@ namespace Miberex
 
                     // The invalid controls are copied into an array before errors are removed from
                     // the provider's collection.
-                    Control[] temp = new Control[dxValidationProvider1.GetInvalidControls().Count];
-                    dxValidationProvider1.GetInvalidControls().CopyTo(temp, 0);
+                    Control[] invalidControls = new Control[dxValidationProvider1.GetInvalidControls().Count];
+                    dxValidationProvider1.GetInvalidControls().CopyTo(invalidControls, 0);
 
                     // if last payment sum is empty
                     if (txtLastPaymentSum.Text == string.Empty)
                     {
                         txtLastPaymentSum.BackColor = Color.Empty;
-                        foreach (Control c in temp)
+                        foreach (Control c in invalidControls)
                         {
                             if (c == txtLastPaymentSum)
                             {
@@ -323,7 +323,7 @@ namespace Miberex
                         if (txtCheckSum.Text == string.Empty || (!blnIsUserChangedFirstCheckSum))
                         {
                             txtCheckSum.BackColor = Color.Empty;
-                            foreach (Control c in temp)
+                            foreach (Control c in invalidControls)
                             {
                                 if (c == txtCheckSum)
                                 {
@@ -345,7 +345,7 @@ namespace Miberex
                         if (txtCheckSum.Text == string.Empty)
                         {
                             txtCheckSum.BackColor = Color.Empty;
-                            foreach (Control c in temp)
+                            foreach (Control c in invalidControls)
                             {
                                 if (c == txtCheckSum)
                                 {
