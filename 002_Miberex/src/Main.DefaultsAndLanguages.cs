@@ -148,7 +148,7 @@ namespace Miberex
                         // looking at the stored update date.
                         if (!System.IO.File.Exists("Cities.xml") || !File.Exists("Streets.xml"))
                         {
-                            UpdateCitiesAndStrrets();
+                            UpdateCitiesAndStreets();
                         }
                         else
                         {
@@ -159,7 +159,7 @@ namespace Miberex
                             // always refreshed.
                             if (lp.CitiesUpdateDate == DateTime.MinValue || (Convert.ToInt32(lp.CitiesUpdateDate.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture)) < Convert.ToInt32(AU._CitiesListDateUpdate)))
                             {
-                                UpdateCitiesAndStrrets();
+                                UpdateCitiesAndStreets();
                             }
                         }
 
@@ -265,7 +265,7 @@ namespace Miberex
 
                 CancelTransactionResultInvoker = new MethodInvoker(GetCancelTransactionResult);
                 UpdateParametersInvoker = new MethodInvoker(GetUpdateTransactionResult);
-                SerialPortThreadInvoker = new MethodInvoker(SerialPortDataRecived);
+                SerialPortThreadInvoker = new MethodInvoker(SerialPortDataReceived);
 
                 // set payment number combobox
                 txtNumberOfPayments.Properties.Items.Clear();

@@ -251,7 +251,7 @@ namespace Miberex
 
         private void barUpdateCitiesAndStreets_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            UpdateCitiesAndStrrets();
+            UpdateCitiesAndStreets();
         }
 
         #endregion
@@ -685,7 +685,7 @@ namespace Miberex
         }
 
 
-        private void UpdateCitiesAndStrrets()
+        private void UpdateCitiesAndStreets()
         {
             try
             {

@@ -478,7 +478,7 @@ namespace Miberex
             try
             {
                 // This handler runs on a serial port thread. Text keeps adding up in
-                // _SerialPortString across events until SerialPortDataRecived clears it.
+                // _SerialPortString across events until SerialPortDataReceived clears it.
                 _SerialPortString = _SerialPortString + port.ReadExisting();
 
                 switch (lp.CheckReaderType)
@@ -511,7 +511,7 @@ namespace Miberex
             }
         }
 
-        private void SerialPortDataRecived()
+        private void SerialPortDataReceived()
         {
             string[] stringSeparators = null;
             string[] checkData = null;
@@ -585,7 +585,7 @@ namespace Miberex
             }
             catch (Exception ex)
             {
-                _Global.logger.WriteLog(ex, "", "SerialPortDataRecived");
+                _Global.logger.WriteLog(ex, "", "SerialPortDataReceived");
                 this.SetMessage(MessageTypes.Failed, _Global.lang.GetString("errorgettingdata"));
             }
             finally

@@ -540,7 +540,7 @@ namespace Miberex
                         // Receipts are only written for purchases and never for cancels.
                         if (lp.SaveReciptInFile && _transactionType != TransactionType.CancelTransaction)
                         {
-                            SaveLastTransactionToReciptFile();
+                            SaveLastTransactionToReceiptFile();
                         }
 
                         // The voucher number advances after each authorised purchase and each

@@ -200,9 +200,9 @@ namespace Miberex
 
         #endregion
 
-        #region SaveLastTransactionToReciptFile
+        #region SaveLastTransactionToReceiptFile
 
-        private void SaveLastTransactionToReciptFile()
+        private void SaveLastTransactionToReceiptFile()
         {
             try
             {

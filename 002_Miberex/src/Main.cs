@@ -340,7 +340,7 @@ namespace Miberex
 
                 // This must run before anything that reads dictRowsOfPanels, because it rebuilds
                 // the dictionary from the designer positions.
-                InitalizPanelsContainer();
+                InitializePanelsContainer();
                 LoadDefaultParameters();
                 SetValidationProvider();
 
@@ -409,7 +409,7 @@ namespace Miberex
         /// top of its first control, taken from the designer layout at the moment of the call. The
         /// entries are in strings and must match the control names exactly.
         /// </summary>
-        private void InitalizPanelsContainer()
+        private void InitializePanelsContainer()
         {
             try
             {
