@@ -497,46 +497,46 @@ namespace Miberex
                         CurDate = tempDate.Date;
 
                         tempDate = new DateTime(CurDate.Year, CurDate.Month, 2, 0, 0, 0);
-                        DateTime TempDate = tempDate.Date;
-                        if (TempDate <= EndHokDate)
+                        DateTime PaymentDate = tempDate.Date;
+                        if (PaymentDate <= EndHokDate)
                         {
                             tempDate = DateTime.Now;
-                            if (TempDate >= tempDate.Date && TempDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= tempDate.Date && PaymentDate >= datMinimumFirstPayment)
                             {
-                                cmbDateShadow.Properties.Items.Add(TempDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                                cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
 
                         tempDate = new DateTime(CurDate.Year, CurDate.Month, 10, 0, 0, 0);
-                        TempDate = tempDate.Date;
-                        if (TempDate <= EndHokDate)
+                        PaymentDate = tempDate.Date;
+                        if (PaymentDate <= EndHokDate)
                         {
                             tempDate = DateTime.Now;
-                            if (TempDate >= tempDate.Date && TempDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= tempDate.Date && PaymentDate >= datMinimumFirstPayment)
                             {
-                                cmbDateShadow.Properties.Items.Add(TempDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                                cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
 
                         tempDate = new DateTime(CurDate.Year, CurDate.Month, 15, 0, 0, 0);
-                        TempDate = tempDate.Date;
-                        if (TempDate <= EndHokDate)
+                        PaymentDate = tempDate.Date;
+                        if (PaymentDate <= EndHokDate)
                         {
                             tempDate = DateTime.Now;
-                            if (TempDate >= tempDate.Date && TempDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= tempDate.Date && PaymentDate >= datMinimumFirstPayment)
                             {
-                                cmbDateShadow.Properties.Items.Add(TempDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                                cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
 
                         tempDate = new DateTime(CurDate.Year, CurDate.Month, 28, 0, 0, 0);
-                        TempDate = tempDate.Date;
-                        if (TempDate <= EndHokDate)
+                        PaymentDate = tempDate.Date;
+                        if (PaymentDate <= EndHokDate)
                         {
                             tempDate = DateTime.Now;
-                            if (TempDate >= tempDate.Date && TempDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= tempDate.Date && PaymentDate >= datMinimumFirstPayment)
                             {
-                                cmbDateShadow.Properties.Items.Add(TempDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                                cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
                     }
@@ -862,17 +862,17 @@ namespace Miberex
             try
             {
                 SetMessage(MessageTypes.None, "");
-                decimal tmpInt;
+                decimal purchaseSum;
             
-                if (decimal.TryParse(txtPurchaseSum.Text, out tmpInt))
+                if (decimal.TryParse(txtPurchaseSum.Text, out purchaseSum))
                 {
-                    txtPurchaseSum.Text = tmpInt.ToString("#,#.00");
+                    txtPurchaseSum.Text = purchaseSum.ToString("#,#.00");
                 }
 
                 if (t != null)
                 {
-                    decimal tmpBase;
-                    if (decimal.TryParse(txtLastPaymentSum.EditValue.ToString(), out tmpBase) || txtLastPaymentSum.EditValue.ToString() == string.Empty)
+                    decimal lastPaymentSum;
+                    if (decimal.TryParse(txtLastPaymentSum.EditValue.ToString(), out lastPaymentSum) || txtLastPaymentSum.EditValue.ToString() == string.Empty)
                     {
                         BindPayments();
                     }
