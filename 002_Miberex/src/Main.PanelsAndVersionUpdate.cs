@@ -135,9 +135,9 @@ namespace Miberex
                 foreach (PanelRow row in dictRows.Values)	
                 {
                     visiblePanelInRow = GetVisiblePanelInRow(row.panels);
-                    if(visiblePanelInRow.Count > 6)
+                    if(visiblePanelInRow.Count > MAX_PANELS_PER_ROW)
                     {
-                        throw new Exception(string.Format("Cannot display a row of panels that has more than {0} visible panels! ; row = {1} ", 6,row.ToString()));
+                        throw new Exception(string.Format("Cannot display a row of panels that has more than {0} visible panels! ; row = {1} ", MAX_PANELS_PER_ROW,row.ToString()));
                     }
                     for (int i = 0; i < visiblePanelInRow.Count; i++)
                     {
@@ -219,9 +219,9 @@ namespace Miberex
                     }
                 }
 
-                if (CountPanelVisible > 6)
+                if (CountPanelVisible > MAX_PANELS_PER_ROW)
                 {
-                    throw new Exception(string.Format("Cannot move a panel to a row that has more than {0} visible panels! ; panelToMove = {1} ; RelativePanel = {2}",6, PanelToMove, RelativePanel));
+                    throw new Exception(string.Format("Cannot move a panel to a row that has more than {0} visible panels! ; panelToMove = {1} ; RelativePanel = {2}",MAX_PANELS_PER_ROW, PanelToMove, RelativePanel));
                 }
 
 
