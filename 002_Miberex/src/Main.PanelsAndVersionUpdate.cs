@@ -598,16 +598,16 @@ namespace Miberex
         private void UpdateMiberexVersion(bool SkipMessage)
         {
             string FullPath = Directory.GetParent(System.Reflection.Assembly.GetExecutingAssembly().Location).FullName;
-            string AssemblyVersion1 = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major.ToString();
-            string AssemblyVersion2 = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Minor.ToString();
-            string AssemblyVersion3 = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Revision.ToString();
-            string AssemblyVersion4 = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Build.ToString();
+            string MajorVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major.ToString();
+            string MinorVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Minor.ToString();
+            string Revision = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Revision.ToString();
+            string Build = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Build.ToString();
 
             bool DotNetNotInstalled = false;
 
             DialogResult mbr = DialogResult.Yes;
 
-            string CurrDotNetFrameworkVer = AssemblyVersion1 + AssemblyVersion2 + AssemblyVersion4 + AssemblyVersion3;
+            string CurrentVersion = MajorVersion + MinorVersion + Build + Revision;
 
             if (!SkipMessage)
             {
@@ -701,10 +701,10 @@ namespace Miberex
                         //start the process:
                         if (System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "ErnUpdater.exe"))
                         {
-                            string Argument = "\"" + FullPath + "\" " + _Global.lang.GetLanguage() + " " + CurrDotNetFrameworkVer;
+                            string Argument = "\"" + FullPath + "\" " + _Global.lang.GetLanguage() + " " + CurrentVersion;
 
                             _Global.logger.WriteLog(new Exception(AppDomain.CurrentDomain.BaseDirectory + "ErnUpdater.exe" + "::" + Argument), "", "UpdateMiberexVersion");
-                            System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + "ErnUpdater.exe", "\"" + FullPath + "\" " + _Global.lang.GetLanguage() + " " + CurrDotNetFrameworkVer);
+                            System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + "ErnUpdater.exe", "\"" + FullPath + "\" " + _Global.lang.GetLanguage() + " " + CurrentVersion);
                             Environment.Exit(0);
                         }
                         else
