@@ -631,10 +631,10 @@ namespace Miberex
 
                 int ReturnValue;
 
-                MarqueeProgressBarControl marqueeProgressBarControl1 = new DevExpress.XtraEditors.MarqueeProgressBarControl();
-                marqueeProgressBarControl1.Width = 238;
-                marqueeProgressBarControl1.Height = 20;
-                panelControl1.Controls.Add(marqueeProgressBarControl1);
+                MarqueeProgressBarControl marqueeProgressBarControl = new DevExpress.XtraEditors.MarqueeProgressBarControl();
+                marqueeProgressBarControl.Width = 238;
+                marqueeProgressBarControl.Height = 20;
+                panelControl1.Controls.Add(marqueeProgressBarControl);
 
                 ReturnValue = AutoCompleteService.Hok_Customer_Client_Is_Signed(Hok_Customer_Details, ref strReturnMsg, "RNT;" + _shownVersion);
 

@@ -180,10 +180,10 @@ namespace Miberex
 
                     SetMessage(MessageTypes.System, _Global.lang.GetString("purchasetransaction"));
 
-                    MarqueeProgressBarControl progressBar2 = new MarqueeProgressBarControl();
-                    progressBar2.Width = 238;
-                    progressBar2.Height = 20;
-                    panelControl1.Controls.Add(progressBar2);
+                    MarqueeProgressBarControl progressBar = new MarqueeProgressBarControl();
+                    progressBar.Width = 238;
+                    progressBar.Height = 20;
+                    panelControl1.Controls.Add(progressBar);
 
                     btnSendTransaction.Enabled = false;
                     ribbonControl1.Enabled = false;
@@ -230,10 +230,10 @@ namespace Miberex
 
                     SetMessage(MessageTypes.System, _Global.lang.GetString("cancelpurchase"));
 
-                    MarqueeProgressBarControl progressBar1 = new MarqueeProgressBarControl();
-                    progressBar1.Width = 238;
-                    progressBar1.Height = 20;
-                    panelControl1.Controls.Add(progressBar1);
+                    MarqueeProgressBarControl progressBar = new MarqueeProgressBarControl();
+                    progressBar.Width = 238;
+                    progressBar.Height = 20;
+                    panelControl1.Controls.Add(progressBar);
 
                     btnSendTransaction.Enabled = false;
                     ribbonControl1.Enabled = false;
