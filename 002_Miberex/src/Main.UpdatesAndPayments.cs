@@ -43,19 +43,19 @@ namespace Miberex
 
                 foreach (FileInfo file in di.GetFiles())
                 {
-                    DataSet dt = new DataSet();
-                    dt.ReadXml(file.FullName);
+                    DataSet ds = new DataSet();
+                    ds.ReadXml(file.FullName);
 
                     // Only the first row of each report file is compared. The loop stops at the
                     // first match, so only one file is changed per authorisation.
-                    if (dt != null && dt.Tables.Count > 0 && dt.Tables[0].Rows.Count > 0
-                        && dt.Tables[0].Columns.IndexOf("AuthorizationNumber") != -1
-                        && dt.Tables[0].Rows[0]["AuthorizationNumber"].ToString() == AuthorizationNumber)
+                    if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0
+                        && ds.Tables[0].Columns.IndexOf("AuthorizationNumber") != -1
+                        && ds.Tables[0].Rows[0]["AuthorizationNumber"].ToString() == AuthorizationNumber)
                     {
                         // "09" is the transaction type written for a cancelled authorisation.
                         // WriteSchema keeps column types when the file is read back.
-                        dt.Tables[0].Rows[0]["TransactionType"] = "09";
-                        dt.WriteXml(file.FullName, System.Data.XmlWriteMode.WriteSchema);
+                        ds.Tables[0].Rows[0]["TransactionType"] = "09";
+                        ds.WriteXml(file.FullName, System.Data.XmlWriteMode.WriteSchema);
                         break;
                     }
                 }
@@ -82,16 +82,16 @@ namespace Miberex
             if (System.IO.File.Exists(strFilePath))
             {
                 FileInfo file = new FileInfo(strFilePath);
-                DataSet dt = new DataSet();
-                dt.ReadXml(file.FullName);
+                DataSet ds = new DataSet();
+                ds.ReadXml(file.FullName);
 
                 // Rows[0] is read without a row-count check, so an empty table throws here.
-                if (dt != null && dt.Tables.Count > 0
-                    && dt.Tables[0].Columns.IndexOf("AuthorizationNumber") != -1
-                    && dt.Tables[0].Rows[0]["AuthorizationNumber"].ToString() == AuthorizationNumber)
+                if (ds != null && ds.Tables.Count > 0
+                    && ds.Tables[0].Columns.IndexOf("AuthorizationNumber") != -1
+                    && ds.Tables[0].Rows[0]["AuthorizationNumber"].ToString() == AuthorizationNumber)
                 {
-                    dt.Tables[0].Rows[0]["IsCanceled"] = true;
-                    dt.WriteXml(file.FullName, System.Data.XmlWriteMode.WriteSchema);
+                    ds.Tables[0].Rows[0]["IsCanceled"] = true;
+                    ds.WriteXml(file.FullName, System.Data.XmlWriteMode.WriteSchema);
                 }
             }
         }
@@ -619,8 +619,8 @@ namespace Miberex
                 // first cheque. Example: 1000.50 over 3 gives 333 * 2 = 666, so the first cheque
                 // is 334.50. The (int) cast drops the agurot, so they always land on the first
                 // cheque.
-                int firstPayment = ((int)(t.TotalSum) / t.NumberOfPayments) * (t.NumberOfPayments - 1);
-                return t.TotalSum - firstPayment;
+                int otherPaymentsSum = ((int)(t.TotalSum) / t.NumberOfPayments) * (t.NumberOfPayments - 1);
+                return t.TotalSum - otherPaymentsSum;
             }
             catch (Exception ex)
             {
