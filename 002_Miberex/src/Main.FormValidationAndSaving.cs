@@ -573,21 +573,21 @@ namespace Miberex
                 // Parameters are reloaded so the current transaction files path is used.
                 _ep = new ErnParameters();
 
-                string today, path, thisDayTransacitionPath;
+                string today, path, thisDayTransactionPath;
                 DateTime TransactionDate = DateTime.Now;
                 today = TransactionDate.ToString("ddMMyyyy", System.Globalization.CultureInfo.InvariantCulture);
                 path = _ep.TransFilesPath + "Transactions_History\\";
-                thisDayTransacitionPath = Path.Combine(_ep.TransFilesPath, "Transactions_History", today);
+                thisDayTransactionPath = Path.Combine(_ep.TransFilesPath, "Transactions_History", today);
 
                 if (!Directory.Exists(path))
                     Directory.CreateDirectory(path);
 
                 // If there is no folder for today, nothing was saved today, and the result is "not
                 // found".
-                if (!Directory.Exists(thisDayTransacitionPath))
+                if (!Directory.Exists(thisDayTransactionPath))
                     return false;
 
-                System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(thisDayTransacitionPath);
+                System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(thisDayTransactionPath);
 
                 foreach (System.IO.FileInfo file in di.GetFiles())
                 {
