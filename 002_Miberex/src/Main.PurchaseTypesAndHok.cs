@@ -464,26 +464,19 @@ namespace Miberex
             try
             {
                 DateTime EndHokDate, CurDate;
-                DateTime tempDate;
                 DateTime datMinimumFirstPayment;
                 cmbDateShadow.Properties.Items.Clear();
 
                 if (Convert.ToInt32(txtNumberOfPayments.Text) == 1)
                 {
-                    tempDate = DateTime.Now;
-                    tempDate = tempDate.AddMonths(Convert.ToInt32(_ep.HokMaximumDelayedMonthsCount));
-                    EndHokDate = tempDate.Date;
+                    EndHokDate = DateTime.Now.AddMonths(Convert.ToInt32(_ep.HokMaximumDelayedMonthsCount)).Date;
                 }
                 else
                 {
-                    tempDate = DateTime.Now;
-                    tempDate = tempDate.AddDays(Convert.ToInt32(_ep.HokMaximumDelayedDaysCount));
-                    EndHokDate = tempDate.Date;
+                    EndHokDate = DateTime.Now.AddDays(Convert.ToInt32(_ep.HokMaximumDelayedDaysCount)).Date;
                 }
 
-                tempDate = DateTime.Now;
-                tempDate = tempDate.AddDays(_ep.MinimumDaysForFirstPayment);
-                datMinimumFirstPayment = tempDate.Date;
+                datMinimumFirstPayment = DateTime.Now.AddDays(_ep.MinimumDaysForFirstPayment).Date;
 
                 cmbDateShadow.Properties.Items.Clear();
 
@@ -492,49 +485,39 @@ namespace Miberex
 
                     for (int i = 0; i <= ((EndHokDate.Year - DateTime.Now.Year) * 12 + EndHokDate.Month - DateTime.Now.Month); i++)
                     {
-                        tempDate = DateTime.Now;
-                        tempDate = tempDate.AddMonths(i);
-                        CurDate = tempDate.Date;
+                        CurDate = DateTime.Now.AddMonths(i).Date;
 
-                        tempDate = new DateTime(CurDate.Year, CurDate.Month, 2, 0, 0, 0);
-                        DateTime PaymentDate = tempDate.Date;
+                        DateTime PaymentDate = new DateTime(CurDate.Year, CurDate.Month, 2, 0, 0, 0);
                         if (PaymentDate <= EndHokDate)
                         {
-                            tempDate = DateTime.Now;
-                            if (PaymentDate >= tempDate.Date && PaymentDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= DateTime.Now.Date && PaymentDate >= datMinimumFirstPayment)
                             {
                                 cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
 
-                        tempDate = new DateTime(CurDate.Year, CurDate.Month, 10, 0, 0, 0);
-                        PaymentDate = tempDate.Date;
+                        PaymentDate = new DateTime(CurDate.Year, CurDate.Month, 10, 0, 0, 0);
                         if (PaymentDate <= EndHokDate)
                         {
-                            tempDate = DateTime.Now;
-                            if (PaymentDate >= tempDate.Date && PaymentDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= DateTime.Now.Date && PaymentDate >= datMinimumFirstPayment)
                             {
                                 cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
 
-                        tempDate = new DateTime(CurDate.Year, CurDate.Month, 15, 0, 0, 0);
-                        PaymentDate = tempDate.Date;
+                        PaymentDate = new DateTime(CurDate.Year, CurDate.Month, 15, 0, 0, 0);
                         if (PaymentDate <= EndHokDate)
                         {
-                            tempDate = DateTime.Now;
-                            if (PaymentDate >= tempDate.Date && PaymentDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= DateTime.Now.Date && PaymentDate >= datMinimumFirstPayment)
                             {
                                 cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
 
-                        tempDate = new DateTime(CurDate.Year, CurDate.Month, 28, 0, 0, 0);
-                        PaymentDate = tempDate.Date;
+                        PaymentDate = new DateTime(CurDate.Year, CurDate.Month, 28, 0, 0, 0);
                         if (PaymentDate <= EndHokDate)
                         {
-                            tempDate = DateTime.Now;
-                            if (PaymentDate >= tempDate.Date && PaymentDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= DateTime.Now.Date && PaymentDate >= datMinimumFirstPayment)
                             {
                                 cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
