@@ -96,7 +96,7 @@ namespace Miberex.Tests
             {
                 reader.WriteLine(swipe);
                 reader.Flush();
-                WaitFor(() => GetField<bool>(main, "_isSwipped"), "the swiped cheque", 20);
+                WaitFor(() => GetField<bool>(main, "_isSwiped"), "the swiped cheque", 20);
                 Assert.Equal(new[] { cheque, bank, branch, account },
                     new[] { Field(main, "txtCheckNumber"), Field(main, "txtBankNumber"), Field(main, "txtBranchNumber"), Field(main, "txtAccount") });
                 Assert.Equal(checkType, GetField<string>(main, "_checkType"));
@@ -116,7 +116,7 @@ namespace Miberex.Tests
                 reader.Flush();
                 WaitFor(() => Field(main, "lblMessage") == failure, "the failure message", 20);
                 Assert.Equal(before, Array.ConvertAll(names, n => Field(main, n)));
-                Assert.False(GetField<bool>(main, "_isSwipped"));
+                Assert.False(GetField<bool>(main, "_isSwiped"));
             });
         }
     }

@@ -53,7 +53,7 @@ namespace Miberex.Tests
             OnUiThread(main =>
             {
                 string shown = null;
-                SetField(main, "_lastTransactionAutorizationNumber", "10964000011");
+                SetField(main, "_lastTransactionAuthorizationNumber", "10964000011");
                 WhileModal(() => Call(main, "Main_KeyDown", main, new KeyEventArgs(Keys.F7)), "LastAUTHNumber",
                     f => shown = f.Controls.Find("txtAuthorizationNumber", true).Single().Text);
                 Assert.Equal("10964000011", shown);

@@ -119,9 +119,9 @@ namespace Miberex
         {
             // F7 shows the last authorization number, but only once a transaction has produced
             // one.
-            if (e.KeyCode == Keys.F7 && _lastTransactionAutorizationNumber != string.Empty)
+            if (e.KeyCode == Keys.F7 && _lastTransactionAuthorizationNumber != string.Empty)
             {
-                LastAUTHNumber lastAUTHNumber = new LastAUTHNumber(_lastTransactionAutorizationNumber);
+                LastAUTHNumber lastAUTHNumber = new LastAUTHNumber(_lastTransactionAuthorizationNumber);
                 lastAUTHNumber.ShowDialog();
             }
         }
@@ -573,7 +573,7 @@ namespace Miberex
                     txtCheckNumber.Text = checkNum;
                     // Marks the check details as read from the reader instead of typed in. This
                     // comes after the four fields are filled, as their TextChanged handlers reset it.
-                    _isSwipped = true;
+                    _isSwiped = true;
                     _checkType = checkType;
                     _securityDigit = securityDigit;
                 }

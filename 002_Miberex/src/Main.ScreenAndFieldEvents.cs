@@ -246,7 +246,7 @@ namespace Miberex
                 txtPurchaseSum.Focus();
                 _checkType = "0";
                 _securityDigit = "0";
-                _isSwipped = false;
+                _isSwiped = false;
 
                 // The transaction object is reinitialized only when one already exists.
                 if (t != null)
@@ -598,7 +598,7 @@ namespace Miberex
                 SetMessage(MessageTypes.None, "");
                 // Any manual edit to the check, bank, branch or account number drops the
                 // swiped-check state and resets the check type and security digit to "0".
-                _isSwipped = false;
+                _isSwiped = false;
 
                 _checkType = "0";
                 _securityDigit = "0";
@@ -981,7 +981,7 @@ namespace Miberex
         private void txtBankNumber_TextChanged(object sender, EventArgs e)
         {
             SetMessage(MessageTypes.None, "");
-            _isSwipped = false;
+            _isSwiped = false;
 
             _checkType = "0";
             _securityDigit = "0";
@@ -994,7 +994,7 @@ namespace Miberex
         private void txtBranchNumber_TextChanged(object sender, EventArgs e)
         {
             SetMessage(MessageTypes.None, "");
-            _isSwipped = false;
+            _isSwiped = false;
 
             _checkType = "0";
             _securityDigit = "0";
@@ -1007,7 +1007,7 @@ namespace Miberex
         private void txtAccount_TextChanged(object sender, EventArgs e)
         {
             SetMessage(MessageTypes.None, "");
-            _isSwipped = false;
+            _isSwiped = false;
 
             _checkType = "0";
             _securityDigit = "0";

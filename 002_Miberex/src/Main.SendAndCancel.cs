@@ -328,9 +328,9 @@ namespace Miberex
 
                 t.TotalSum = Convert.ToDecimal(txtPurchaseSum.Text, numberFormat);
                 t.TotalSumAgurot = t.TotalSum * 100;
-                t.Swiped = _isSwipped ? "1" : "0";
-                t.CheckType = _isSwipped ? _checkType : "0";
-                t.SecureDigit = _isSwipped ? _securityDigit : "0";
+                t.Swiped = _isSwiped ? "1" : "0";
+                t.CheckType = _isSwiped ? _checkType : "0";
+                t.SecureDigit = _isSwiped ? _securityDigit : "0";
                 
                 // When both the order and the customer number are empty they are always
                 // zero-padded to 20 characters, whatever the ERP setting. An ERP value outside the
@@ -526,7 +526,7 @@ namespace Miberex
                         }
 
                         txtAuthorizationNumber.Text = tr.AuthorizationNumber;
-                        _lastTransactionAutorizationNumber = tr.AuthorizationNumber;
+                        _lastTransactionAuthorizationNumber = tr.AuthorizationNumber;
                         txtAuthorizationNumber.Enabled = true;
                         LockScreen(true);
 

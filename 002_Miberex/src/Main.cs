@@ -64,7 +64,7 @@ namespace Miberex
 
         private static Main MainInstance;
         private static bool _isFirstTimeLoading = true;
-        private bool _isSwipped;
+        private bool _isSwiped;
 
         private TransactionType _transactionType;
         private string lastPurchaseType { get; set; }
@@ -102,7 +102,7 @@ namespace Miberex
         private string _checkType = "0";
         private string _securityDigit = "0";
         private string _SerialPortString = string.Empty;
-        private string _lastTransactionAutorizationNumber = string.Empty;
+        private string _lastTransactionAuthorizationNumber = string.Empty;
         private string _PurchaseType;
         public DataTable dtCities;
         public DataTable dtFullStreets;
