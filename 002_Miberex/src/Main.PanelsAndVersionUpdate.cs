@@ -117,15 +117,15 @@ namespace Miberex
                             Panel currPanel = this.Controls.Find(panel, true).FirstOrDefault() as Panel; 
                             currPanel.Visible = show;
 
-                            string OrigionalRow = row.OriginalRow;
+                            string OriginalRow = row.OriginalRow;
 
-                            if (dictRows.ContainsKey(OrigionalRow))
+                            if (dictRows.ContainsKey(OriginalRow))
                             {
                                 break;
                             }
                             else
                             {
-                                dictRows.Add(OrigionalRow,row);
+                                dictRows.Add(OriginalRow,row);
                             }
                             break;
                         }

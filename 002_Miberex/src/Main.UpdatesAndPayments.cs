@@ -207,22 +207,22 @@ namespace Miberex
             try
             {
                 _ep = new ErnParameters();
-                string strRecipteHistory = _ep.TransFilesPath + @"Receipt_History";
+                string strReceiptHistory = _ep.TransFilesPath + @"Receipt_History";
                 
-                if (!Directory.Exists(strRecipteHistory))
+                if (!Directory.Exists(strReceiptHistory))
                 {
-                    Directory.CreateDirectory(strRecipteHistory);
+                    Directory.CreateDirectory(strReceiptHistory);
                 }
 
                 // File name is date_time followed by the voucher number padded to 4 digits, for
                 // example 20240101_1230450007. Two receipts in the same second with the same
                 // voucher overwrite each other.
-                string strRecipteHistoryFullPath = strRecipteHistory + @"\" + string.Format("{0}_{1}{2}",
+                string strReceiptHistoryFullPath = strReceiptHistory + @"\" + string.Format("{0}_{1}{2}",
                             System.DateTime.Now.ToString("yyyyMMdd", CultureInfo.InvariantCulture),
                             System.DateTime.Now.ToString("HHmmss", CultureInfo.InvariantCulture),
                             lp.VoucherNumber.PadLeft(4, '0'));
                 
-                TextWriter tw = new StreamWriter(strRecipteHistoryFullPath);
+                TextWriter tw = new StreamWriter(strReceiptHistoryFullPath);
 
                 #region Section: פרטי עסקה
 
