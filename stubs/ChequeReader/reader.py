@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for the serial cheque reader (a Verifone or a Magtek reader) that Miberex reads on
-COM<CheckReader> at 9600/Even/7/One (002_Miberex Main.RibbonAndSerialPort.cs InitSerialPort, port_DataReceived,
-SerialPortDataReceived).
+COM<CheckReader> at 9600/Even/7/One (002_Miberex Main.RibbonAndSerialPort.cs InitSerialPort,
+port_DataReceived, SerialPortDataReceived).
 
 Start:  python3 stubs/ChequeReader/reader.py DIR N
         Makes a serial line on this machine: a pseudo-terminal whose device is linked as DIR/COMN,
