@@ -64,7 +64,7 @@ namespace Miberex
 
         private static Main MainInstance;
         private static bool _isFirstTimeLoading = true;
-        private bool _isSwipped;
+        private bool _isSwiped;
 
         private TransactionType _transactionType;
         private string lastPurchaseType { get; set; }
@@ -93,7 +93,7 @@ namespace Miberex
         /// <summary>
         /// With a fixed seed of 1, this produces the same sequence of numbers on every run.
         /// </summary>
-        private Random r = new Random(1);
+        private Random random = new Random(1);
         private GlobalObject _Global = GlobalObject.GetInstance();
 
         private string _webServiceUrl = string.Empty;
@@ -102,7 +102,7 @@ namespace Miberex
         private string _checkType = "0";
         private string _securityDigit = "0";
         private string _SerialPortString = string.Empty;
-        private string _lastTransactionAutorizationNumber = string.Empty;
+        private string _lastTransactionAuthorizationNumber = string.Empty;
         private string _PurchaseType;
         public DataTable dtCities;
         public DataTable dtFullStreets;
@@ -313,11 +313,8 @@ namespace Miberex
                 string revision = assemblyVersion.Revision.ToString();
                 string build = assemblyVersion.Build.ToString();
 
-                string shownVersion = majorVersion + "." + minorVersion + "." + build + "." + revision;
-                string version = majorVersion + "." + minorVersion;
-
-                _version = shownVersion;
-                _shownVersion = version;
+                _version = majorVersion + "." + minorVersion + "." + build + "." + revision;
+                _shownVersion = majorVersion + "." + minorVersion;
 
                 ribbonControl1.ToolTipController = toolTipController1;
 
@@ -343,7 +340,7 @@ namespace Miberex
 
                 // This must run before anything that reads dictRowsOfPanels, because it rebuilds
                 // the dictionary from the designer positions.
-                InitalizPanelsContainer();
+                InitializePanelsContainer();
                 LoadDefaultParameters();
                 SetValidationProvider();
 
@@ -412,7 +409,7 @@ namespace Miberex
         /// top of its first control, taken from the designer layout at the moment of the call. The
         /// entries are in strings and must match the control names exactly.
         /// </summary>
-        private void InitalizPanelsContainer()
+        private void InitializePanelsContainer()
         {
             try
             {

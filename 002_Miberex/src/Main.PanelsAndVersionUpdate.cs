@@ -117,15 +117,15 @@ namespace Miberex
                             Panel currPanel = this.Controls.Find(panel, true).FirstOrDefault() as Panel; 
                             currPanel.Visible = show;
 
-                            string OrigionalRow = row.OriginalRow;
+                            string OriginalRow = row.OriginalRow;
 
-                            if (dictRows.ContainsKey(OrigionalRow))
+                            if (dictRows.ContainsKey(OriginalRow))
                             {
                                 break;
                             }
                             else
                             {
-                                dictRows.Add(OrigionalRow,row);
+                                dictRows.Add(OriginalRow,row);
                             }
                             break;
                         }
@@ -135,9 +135,9 @@ namespace Miberex
                 foreach (PanelRow row in dictRows.Values)	
                 {
                     visiblePanelInRow = GetVisiblePanelInRow(row.panels);
-                    if(visiblePanelInRow.Count > 6)
+                    if(visiblePanelInRow.Count > MAX_PANELS_PER_ROW)
                     {
-                        throw new Exception(string.Format("Cannot display a row of panels that has more than {0} visible panels! ; row = {1} ", 6,row.ToString()));
+                        throw new Exception(string.Format("Cannot display a row of panels that has more than {0} visible panels! ; row = {1} ", MAX_PANELS_PER_ROW,row.ToString()));
                     }
                     for (int i = 0; i < visiblePanelInRow.Count; i++)
                     {
@@ -219,9 +219,9 @@ namespace Miberex
                     }
                 }
 
-                if (CountPanelVisible > 6)
+                if (CountPanelVisible > MAX_PANELS_PER_ROW)
                 {
-                    throw new Exception(string.Format("Cannot move a panel to a row that has more than {0} visible panels! ; panelToMove = {1} ; RelativePanel = {2}",6, PanelToMove, RelativePanel));
+                    throw new Exception(string.Format("Cannot move a panel to a row that has more than {0} visible panels! ; panelToMove = {1} ; RelativePanel = {2}",MAX_PANELS_PER_ROW, PanelToMove, RelativePanel));
                 }
 
 
@@ -598,16 +598,16 @@ namespace Miberex
         private void UpdateMiberexVersion(bool SkipMessage)
         {
             string FullPath = Directory.GetParent(System.Reflection.Assembly.GetExecutingAssembly().Location).FullName;
-            string AssemblyVersion1 = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major.ToString();
-            string AssemblyVersion2 = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Minor.ToString();
-            string AssemblyVersion3 = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Revision.ToString();
-            string AssemblyVersion4 = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Build.ToString();
+            string MajorVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major.ToString();
+            string MinorVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Minor.ToString();
+            string Revision = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Revision.ToString();
+            string Build = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Build.ToString();
 
             bool DotNetNotInstalled = false;
 
             DialogResult mbr = DialogResult.Yes;
 
-            string CurrDotNetFrameworkVer = AssemblyVersion1 + AssemblyVersion2 + AssemblyVersion4 + AssemblyVersion3;
+            string CurrentVersion = MajorVersion + MinorVersion + Build + Revision;
 
             if (!SkipMessage)
             {
@@ -701,10 +701,10 @@ namespace Miberex
                         //start the process:
                         if (System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "ErnUpdater.exe"))
                         {
-                            string Argument = "\"" + FullPath + "\" " + _Global.lang.GetLanguage() + " " + CurrDotNetFrameworkVer;
+                            string Argument = "\"" + FullPath + "\" " + _Global.lang.GetLanguage() + " " + CurrentVersion;
 
                             _Global.logger.WriteLog(new Exception(AppDomain.CurrentDomain.BaseDirectory + "ErnUpdater.exe" + "::" + Argument), "", "UpdateMiberexVersion");
-                            System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + "ErnUpdater.exe", "\"" + FullPath + "\" " + _Global.lang.GetLanguage() + " " + CurrDotNetFrameworkVer);
+                            System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + "ErnUpdater.exe", "\"" + FullPath + "\" " + _Global.lang.GetLanguage() + " " + CurrentVersion);
                             Environment.Exit(0);
                         }
                         else

@@ -43,19 +43,19 @@ namespace Miberex
 
                 foreach (FileInfo file in di.GetFiles())
                 {
-                    DataSet dt = new DataSet();
-                    dt.ReadXml(file.FullName);
+                    DataSet ds = new DataSet();
+                    ds.ReadXml(file.FullName);
 
                     // Only the first row of each report file is compared. The loop stops at the
                     // first match, so only one file is changed per authorisation.
-                    if (dt != null && dt.Tables.Count > 0 && dt.Tables[0].Rows.Count > 0
-                        && dt.Tables[0].Columns.IndexOf("AuthorizationNumber") != -1
-                        && dt.Tables[0].Rows[0]["AuthorizationNumber"].ToString() == AuthorizationNumber)
+                    if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0
+                        && ds.Tables[0].Columns.IndexOf("AuthorizationNumber") != -1
+                        && ds.Tables[0].Rows[0]["AuthorizationNumber"].ToString() == AuthorizationNumber)
                     {
                         // "09" is the transaction type written for a cancelled authorisation.
                         // WriteSchema keeps column types when the file is read back.
-                        dt.Tables[0].Rows[0]["TransactionType"] = "09";
-                        dt.WriteXml(file.FullName, System.Data.XmlWriteMode.WriteSchema);
+                        ds.Tables[0].Rows[0]["TransactionType"] = "09";
+                        ds.WriteXml(file.FullName, System.Data.XmlWriteMode.WriteSchema);
                         break;
                     }
                 }
@@ -82,16 +82,16 @@ namespace Miberex
             if (System.IO.File.Exists(strFilePath))
             {
                 FileInfo file = new FileInfo(strFilePath);
-                DataSet dt = new DataSet();
-                dt.ReadXml(file.FullName);
+                DataSet ds = new DataSet();
+                ds.ReadXml(file.FullName);
 
                 // Rows[0] is read without a row-count check, so an empty table throws here.
-                if (dt != null && dt.Tables.Count > 0
-                    && dt.Tables[0].Columns.IndexOf("AuthorizationNumber") != -1
-                    && dt.Tables[0].Rows[0]["AuthorizationNumber"].ToString() == AuthorizationNumber)
+                if (ds != null && ds.Tables.Count > 0
+                    && ds.Tables[0].Columns.IndexOf("AuthorizationNumber") != -1
+                    && ds.Tables[0].Rows[0]["AuthorizationNumber"].ToString() == AuthorizationNumber)
                 {
-                    dt.Tables[0].Rows[0]["IsCanceled"] = true;
-                    dt.WriteXml(file.FullName, System.Data.XmlWriteMode.WriteSchema);
+                    ds.Tables[0].Rows[0]["IsCanceled"] = true;
+                    ds.WriteXml(file.FullName, System.Data.XmlWriteMode.WriteSchema);
                 }
             }
         }
@@ -200,29 +200,29 @@ namespace Miberex
 
         #endregion
 
-        #region SaveLastTransactionToReciptFile
+        #region SaveLastTransactionToReceiptFile
 
-        private void SaveLastTransactionToReciptFile()
+        private void SaveLastTransactionToReceiptFile()
         {
             try
             {
                 _ep = new ErnParameters();
-                string strRecipteHistory = _ep.TransFilesPath + @"Receipt_History";
+                string strReceiptHistory = _ep.TransFilesPath + @"Receipt_History";
                 
-                if (!Directory.Exists(strRecipteHistory))
+                if (!Directory.Exists(strReceiptHistory))
                 {
-                    Directory.CreateDirectory(strRecipteHistory);
+                    Directory.CreateDirectory(strReceiptHistory);
                 }
 
                 // File name is date_time followed by the voucher number padded to 4 digits, for
                 // example 20240101_1230450007. Two receipts in the same second with the same
                 // voucher overwrite each other.
-                string strRecipteHistoryFullPath = strRecipteHistory + @"\" + string.Format("{0}_{1}{2}",
+                string strReceiptHistoryFullPath = strReceiptHistory + @"\" + string.Format("{0}_{1}{2}",
                             System.DateTime.Now.ToString("yyyyMMdd", CultureInfo.InvariantCulture),
                             System.DateTime.Now.ToString("HHmmss", CultureInfo.InvariantCulture),
                             lp.VoucherNumber.PadLeft(4, '0'));
                 
-                TextWriter tw = new StreamWriter(strRecipteHistoryFullPath);
+                TextWriter tw = new StreamWriter(strReceiptHistoryFullPath);
 
                 #region Section: פרטי עסקה
 
@@ -302,14 +302,14 @@ namespace Miberex
 
                     // The invalid controls are copied into an array before errors are removed from
                     // the provider's collection.
-                    Control[] temp = new Control[dxValidationProvider1.GetInvalidControls().Count];
-                    dxValidationProvider1.GetInvalidControls().CopyTo(temp, 0);
+                    Control[] invalidControls = new Control[dxValidationProvider1.GetInvalidControls().Count];
+                    dxValidationProvider1.GetInvalidControls().CopyTo(invalidControls, 0);
 
                     // if last payment sum is empty
                     if (txtLastPaymentSum.Text == string.Empty)
                     {
                         txtLastPaymentSum.BackColor = Color.Empty;
-                        foreach (Control c in temp)
+                        foreach (Control c in invalidControls)
                         {
                             if (c == txtLastPaymentSum)
                             {
@@ -323,7 +323,7 @@ namespace Miberex
                         if (txtCheckSum.Text == string.Empty || (!blnIsUserChangedFirstCheckSum))
                         {
                             txtCheckSum.BackColor = Color.Empty;
-                            foreach (Control c in temp)
+                            foreach (Control c in invalidControls)
                             {
                                 if (c == txtCheckSum)
                                 {
@@ -345,7 +345,7 @@ namespace Miberex
                         if (txtCheckSum.Text == string.Empty)
                         {
                             txtCheckSum.BackColor = Color.Empty;
-                            foreach (Control c in temp)
+                            foreach (Control c in invalidControls)
                             {
                                 if (c == txtCheckSum)
                                 {
@@ -416,7 +416,7 @@ namespace Miberex
                 // cheque amount is kept and the rest is spread around it.
                 if (t.CheckSum == 0 || txtCheckSum.Text == string.Empty || !blnIsUserChangedFirstCheckSum)
                 {
-                    decimal RestOfSum = System.Convert.ToDecimal(t.TotalSum) - System.Convert.ToDecimal(txtLastPaymentSum.Text);
+                    decimal RestOfSum = t.TotalSum - System.Convert.ToDecimal(txtLastPaymentSum.Text);
 
                     if(t.NumberOfPayments == 2)
                     {
@@ -433,9 +433,9 @@ namespace Miberex
                     // Adds the remainder of the floor to the first cheque. Example: RestOfSum
                     // 1000.50 with 4 payments gives 333, remainder 1.50, so the first cheque is
                     // 334.50.
-                    decimal remind = RestOfSum - (Convert.ToDecimal(t.CheckSum) * (t.NumberOfPayments - 1));
+                    decimal remainder = RestOfSum - (t.CheckSum * (t.NumberOfPayments - 1));
 
-                    t.CheckSum = Convert.ToDecimal(Convert.ToDecimal(t.CheckSum) + remind);
+                    t.CheckSum = t.CheckSum + remainder;
                     txtCheckSum.Text = t.CheckSum.ToString();
                 }
 
@@ -549,14 +549,14 @@ namespace Miberex
                 decimal TotalAgurotSum = t.TotalSumAgurot - t.CheckSumAgurot;
                 int RestPayments = t.NumberOfPayments - 1;
                 decimal EachPerOne = 0;
-                decimal RemindOne = 0;
+                decimal RemainderOne = 0;
 
                 if (RestPayments > 0)
                 {
                     EachPerOne = Math.Floor((TotalAgurotSum / RestPayments) / 100) * 100;
                     // The first of these cheques absorbs the remainder of the split, so EachPerOne
-                    // * (RestPayments - 1) + RemindOne equals TotalAgurotSum.
-                    RemindOne = TotalAgurotSum - EachPerOne * (RestPayments - 1);
+                    // * (RestPayments - 1) + RemainderOne equals TotalAgurotSum.
+                    RemainderOne = TotalAgurotSum - EachPerOne * (RestPayments - 1);
                 }
 
                 int checkNumber = t.CheckNumber;
@@ -569,7 +569,7 @@ namespace Miberex
                     pay.CheckNumber = ++checkNumber;
                     // Only the first of these cheques (payment 2) carries the remainder. The rest
                     // get the floored even amount.
-                    pay.CheckSumAgurot = (i==0) ? RemindOne : EachPerOne;
+                    pay.CheckSumAgurot = (i==0) ? RemainderOne : EachPerOne;
                     pay.CheckSum = pay.CheckSumAgurot / 100;
                     pay.PaymentNumber = i + 2;
                     pay.DueDate = dueDate.AddMonths(i + 1);
@@ -619,8 +619,8 @@ namespace Miberex
                 // first cheque. Example: 1000.50 over 3 gives 333 * 2 = 666, so the first cheque
                 // is 334.50. The (int) cast drops the agurot, so they always land on the first
                 // cheque.
-                int firstPayment = ((int)(t.TotalSum) / t.NumberOfPayments) * (t.NumberOfPayments - 1);
-                return t.TotalSum - firstPayment;
+                int otherPaymentsSum = ((int)(t.TotalSum) / t.NumberOfPayments) * (t.NumberOfPayments - 1);
+                return t.TotalSum - otherPaymentsSum;
             }
             catch (Exception ex)
             {

@@ -63,7 +63,7 @@ namespace Miberex
                 // This line reads t.NumberOfPayments, which is only filled in by SendTransaction,
                 // rather than the form field the two checks above use. On a first send it can
                 // therefore still hold the previous or default value.
-                if (Convert.ToInt32(t.NumberOfPayments) > 1)
+                if (t.NumberOfPayments > 1)
                 {
                     t.TransactionType = "03";
                 }
@@ -180,10 +180,10 @@ namespace Miberex
 
                     SetMessage(MessageTypes.System, _Global.lang.GetString("purchasetransaction"));
 
-                    MarqueeProgressBarControl progressBar2 = new MarqueeProgressBarControl();
-                    progressBar2.Width = 238;
-                    progressBar2.Height = 20;
-                    panelControl1.Controls.Add(progressBar2);
+                    MarqueeProgressBarControl progressBar = new MarqueeProgressBarControl();
+                    progressBar.Width = 238;
+                    progressBar.Height = 20;
+                    panelControl1.Controls.Add(progressBar);
 
                     btnSendTransaction.Enabled = false;
                     ribbonControl1.Enabled = false;
@@ -230,10 +230,10 @@ namespace Miberex
 
                     SetMessage(MessageTypes.System, _Global.lang.GetString("cancelpurchase"));
 
-                    MarqueeProgressBarControl progressBar1 = new MarqueeProgressBarControl();
-                    progressBar1.Width = 238;
-                    progressBar1.Height = 20;
-                    panelControl1.Controls.Add(progressBar1);
+                    MarqueeProgressBarControl progressBar = new MarqueeProgressBarControl();
+                    progressBar.Width = 238;
+                    progressBar.Height = 20;
+                    panelControl1.Controls.Add(progressBar);
 
                     btnSendTransaction.Enabled = false;
                     ribbonControl1.Enabled = false;
@@ -292,17 +292,17 @@ namespace Miberex
                 t.NumberOfPayments = Convert.ToInt32(txtNumberOfPayments.EditValue.ToString());
                 t.PhoneNumber = Convert.ToInt32(txtPhoneNumber.Text);
 
-                if (t.DueDate.Date == DateTime.Now.Date && Convert.ToInt32(t.NumberOfPayments) == 1)
+                if (t.DueDate.Date == DateTime.Now.Date && t.NumberOfPayments == 1)
                 {
                     t.TransactionType = "01";
                 }
 
-                if (t.DueDate.Subtract(DateTime.Now).TotalMinutes > 1 && Convert.ToInt32(t.NumberOfPayments) == 1)
+                if (t.DueDate.Subtract(DateTime.Now).TotalMinutes > 1 && t.NumberOfPayments == 1)
                 {
                     t.TransactionType = "02";
                 }
 
-                if (Convert.ToInt32(t.NumberOfPayments) > 1)
+                if (t.NumberOfPayments > 1)
                 {
                     t.TransactionType = "03";
                 }
@@ -328,9 +328,9 @@ namespace Miberex
 
                 t.TotalSum = Convert.ToDecimal(txtPurchaseSum.Text, numberFormat);
                 t.TotalSumAgurot = t.TotalSum * 100;
-                t.Swiped = _isSwipped ? "1" : "0";
-                t.CheckType = _isSwipped ? _checkType : "0";
-                t.SecureDigit = _isSwipped ? _securityDigit : "0";
+                t.Swiped = _isSwiped ? "1" : "0";
+                t.CheckType = _isSwiped ? _checkType : "0";
+                t.SecureDigit = _isSwiped ? _securityDigit : "0";
                 
                 // When both the order and the customer number are empty they are always
                 // zero-padded to 20 characters, whatever the ERP setting. An ERP value outside the
@@ -526,7 +526,7 @@ namespace Miberex
                         }
 
                         txtAuthorizationNumber.Text = tr.AuthorizationNumber;
-                        _lastTransactionAutorizationNumber = tr.AuthorizationNumber;
+                        _lastTransactionAuthorizationNumber = tr.AuthorizationNumber;
                         txtAuthorizationNumber.Enabled = true;
                         LockScreen(true);
 
@@ -540,7 +540,7 @@ namespace Miberex
                         // Receipts are only written for purchases and never for cancels.
                         if (lp.SaveReciptInFile && _transactionType != TransactionType.CancelTransaction)
                         {
-                            SaveLastTransactionToReciptFile();
+                            SaveLastTransactionToReceiptFile();
                         }
 
                         // The voucher number advances after each authorised purchase and each

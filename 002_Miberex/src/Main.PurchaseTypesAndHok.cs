@@ -251,7 +251,7 @@ namespace Miberex
 
         private void barUpdateCitiesAndStreets_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            UpdateCitiesAndStrrets();
+            UpdateCitiesAndStreets();
         }
 
         #endregion
@@ -464,26 +464,19 @@ namespace Miberex
             try
             {
                 DateTime EndHokDate, CurDate;
-                DateTime tempDate;
                 DateTime datMinimumFirstPayment;
                 cmbDateShadow.Properties.Items.Clear();
 
                 if (Convert.ToInt32(txtNumberOfPayments.Text) == 1)
                 {
-                    tempDate = DateTime.Now;
-                    tempDate = tempDate.AddMonths(Convert.ToInt32(_ep.HokMaximumDelayedMonthsCount));
-                    EndHokDate = tempDate.Date;
+                    EndHokDate = DateTime.Now.AddMonths(Convert.ToInt32(_ep.HokMaximumDelayedMonthsCount)).Date;
                 }
                 else
                 {
-                    tempDate = DateTime.Now;
-                    tempDate = tempDate.AddDays(Convert.ToInt32(_ep.HokMaximumDelayedDaysCount));
-                    EndHokDate = tempDate.Date;
+                    EndHokDate = DateTime.Now.AddDays(Convert.ToInt32(_ep.HokMaximumDelayedDaysCount)).Date;
                 }
 
-                tempDate = DateTime.Now;
-                tempDate = tempDate.AddDays(_ep.MinimumDaysForFirstPayment);
-                datMinimumFirstPayment = tempDate.Date;
+                datMinimumFirstPayment = DateTime.Now.AddDays(_ep.MinimumDaysForFirstPayment).Date;
 
                 cmbDateShadow.Properties.Items.Clear();
 
@@ -492,51 +485,41 @@ namespace Miberex
 
                     for (int i = 0; i <= ((EndHokDate.Year - DateTime.Now.Year) * 12 + EndHokDate.Month - DateTime.Now.Month); i++)
                     {
-                        tempDate = DateTime.Now;
-                        tempDate = tempDate.AddMonths(i);
-                        CurDate = tempDate.Date;
+                        CurDate = DateTime.Now.AddMonths(i).Date;
 
-                        tempDate = new DateTime(CurDate.Year, CurDate.Month, 2, 0, 0, 0);
-                        DateTime TempDate = tempDate.Date;
-                        if (TempDate <= EndHokDate)
+                        DateTime PaymentDate = new DateTime(CurDate.Year, CurDate.Month, 2, 0, 0, 0);
+                        if (PaymentDate <= EndHokDate)
                         {
-                            tempDate = DateTime.Now;
-                            if (TempDate >= tempDate.Date && TempDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= DateTime.Now.Date && PaymentDate >= datMinimumFirstPayment)
                             {
-                                cmbDateShadow.Properties.Items.Add(TempDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                                cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
 
-                        tempDate = new DateTime(CurDate.Year, CurDate.Month, 10, 0, 0, 0);
-                        TempDate = tempDate.Date;
-                        if (TempDate <= EndHokDate)
+                        PaymentDate = new DateTime(CurDate.Year, CurDate.Month, 10, 0, 0, 0);
+                        if (PaymentDate <= EndHokDate)
                         {
-                            tempDate = DateTime.Now;
-                            if (TempDate >= tempDate.Date && TempDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= DateTime.Now.Date && PaymentDate >= datMinimumFirstPayment)
                             {
-                                cmbDateShadow.Properties.Items.Add(TempDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                                cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
 
-                        tempDate = new DateTime(CurDate.Year, CurDate.Month, 15, 0, 0, 0);
-                        TempDate = tempDate.Date;
-                        if (TempDate <= EndHokDate)
+                        PaymentDate = new DateTime(CurDate.Year, CurDate.Month, 15, 0, 0, 0);
+                        if (PaymentDate <= EndHokDate)
                         {
-                            tempDate = DateTime.Now;
-                            if (TempDate >= tempDate.Date && TempDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= DateTime.Now.Date && PaymentDate >= datMinimumFirstPayment)
                             {
-                                cmbDateShadow.Properties.Items.Add(TempDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                                cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
 
-                        tempDate = new DateTime(CurDate.Year, CurDate.Month, 28, 0, 0, 0);
-                        TempDate = tempDate.Date;
-                        if (TempDate <= EndHokDate)
+                        PaymentDate = new DateTime(CurDate.Year, CurDate.Month, 28, 0, 0, 0);
+                        if (PaymentDate <= EndHokDate)
                         {
-                            tempDate = DateTime.Now;
-                            if (TempDate >= tempDate.Date && TempDate >= datMinimumFirstPayment)
+                            if (PaymentDate >= DateTime.Now.Date && PaymentDate >= datMinimumFirstPayment)
                             {
-                                cmbDateShadow.Properties.Items.Add(TempDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                                cmbDateShadow.Properties.Items.Add(PaymentDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
                     }
@@ -631,10 +614,10 @@ namespace Miberex
 
                 int ReturnValue;
 
-                MarqueeProgressBarControl marqueeProgressBarControl1 = new DevExpress.XtraEditors.MarqueeProgressBarControl();
-                marqueeProgressBarControl1.Width = 238;
-                marqueeProgressBarControl1.Height = 20;
-                panelControl1.Controls.Add(marqueeProgressBarControl1);
+                MarqueeProgressBarControl marqueeProgressBarControl = new DevExpress.XtraEditors.MarqueeProgressBarControl();
+                marqueeProgressBarControl.Width = 238;
+                marqueeProgressBarControl.Height = 20;
+                panelControl1.Controls.Add(marqueeProgressBarControl);
 
                 ReturnValue = AutoCompleteService.Hok_Customer_Client_Is_Signed(Hok_Customer_Details, ref strReturnMsg, "RNT;" + _shownVersion);
 
@@ -685,7 +668,7 @@ namespace Miberex
         }
 
 
-        private void UpdateCitiesAndStrrets()
+        private void UpdateCitiesAndStreets()
         {
             try
             {
@@ -862,17 +845,17 @@ namespace Miberex
             try
             {
                 SetMessage(MessageTypes.None, "");
-                decimal tmpInt;
+                decimal purchaseSum;
             
-                if (decimal.TryParse(txtPurchaseSum.Text, out tmpInt))
+                if (decimal.TryParse(txtPurchaseSum.Text, out purchaseSum))
                 {
-                    txtPurchaseSum.Text = tmpInt.ToString("#,#.00");
+                    txtPurchaseSum.Text = purchaseSum.ToString("#,#.00");
                 }
 
                 if (t != null)
                 {
-                    decimal tmpBase;
-                    if (decimal.TryParse(txtLastPaymentSum.EditValue.ToString(), out tmpBase) || txtLastPaymentSum.EditValue.ToString() == string.Empty)
+                    decimal lastPaymentSum;
+                    if (decimal.TryParse(txtLastPaymentSum.EditValue.ToString(), out lastPaymentSum) || txtLastPaymentSum.EditValue.ToString() == string.Empty)
                     {
                         BindPayments();
                     }

@@ -418,15 +418,15 @@ namespace Miberex
                 }
 
                 //// Transaction Type.
-                if (txtDate.DateTime.Date == System.DateTime.Now.Date && Convert.ToInt32(t.NumberOfPayments) == 1)
+                if (txtDate.DateTime.Date == System.DateTime.Now.Date && t.NumberOfPayments == 1)
                 {
                     t.TransactionType = "01";
                 }
-                if (txtDate.DateTime.Subtract(System.DateTime.Now).TotalMinutes > 1 && Convert.ToInt32(t.NumberOfPayments) == 1)
+                if (txtDate.DateTime.Subtract(System.DateTime.Now).TotalMinutes > 1 && t.NumberOfPayments == 1)
                 {
                     t.TransactionType = "02";
                 }
-                if (Convert.ToInt32(t.NumberOfPayments) > 1)
+                if (t.NumberOfPayments > 1)
                 {
                     t.TransactionType = "03";
                 }
@@ -544,10 +544,10 @@ namespace Miberex
                 // Surrounding spaces are allowed by int parsing.
                 if (CarNumber.Trim().Length <= 6)
                     return false;
-                int test;
-                if (Int32.TryParse(CarNumber, out test))
+                int number;
+                if (Int32.TryParse(CarNumber, out number))
                 {
-                    if (test == 0)
+                    if (number == 0)
                         return false;
                     return true;
                 }
@@ -573,21 +573,21 @@ namespace Miberex
                 // Parameters are reloaded so the current transaction files path is used.
                 _ep = new ErnParameters();
 
-                string today, path, thisDayTransacitionPath;
+                string today, path, thisDayTransactionPath;
                 DateTime TransactionDate = DateTime.Now;
                 today = TransactionDate.ToString("ddMMyyyy", System.Globalization.CultureInfo.InvariantCulture);
                 path = _ep.TransFilesPath + "Transactions_History\\";
-                thisDayTransacitionPath = Path.Combine(_ep.TransFilesPath, "Transactions_History", today);
+                thisDayTransactionPath = Path.Combine(_ep.TransFilesPath, "Transactions_History", today);
 
                 if (!Directory.Exists(path))
                     Directory.CreateDirectory(path);
 
                 // If there is no folder for today, nothing was saved today, and the result is "not
                 // found".
-                if (!Directory.Exists(thisDayTransacitionPath))
+                if (!Directory.Exists(thisDayTransactionPath))
                     return false;
 
-                System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(thisDayTransacitionPath);
+                System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(thisDayTransactionPath);
 
                 foreach (System.IO.FileInfo file in di.GetFiles())
                 {
@@ -769,18 +769,18 @@ namespace Miberex
 
                 // If several rows match, the last one read supplies the values. If none match,
                 // cancelTransaction keeps whatever values it already had.
-                foreach (DataRow last1 in ds.Tables[0].Rows)
+                foreach (DataRow reportRow in ds.Tables[0].Rows)
                 {
-                    if (last1["AuthorizationNumber"].ToString() == CancelResult.AuthorizationNumber)
+                    if (reportRow["AuthorizationNumber"].ToString() == CancelResult.AuthorizationNumber)
                     {
-                        cancelTransaction.BankNumber = Convert.ToInt32(last1["BankNumber"].ToString());
-                        cancelTransaction.BranchNumber = Convert.ToInt32(last1["BranchNumber"].ToString());
-                        cancelTransaction.AccountNumber = Convert.ToDouble(last1["AccountNumber"].ToString());
+                        cancelTransaction.BankNumber = Convert.ToInt32(reportRow["BankNumber"].ToString());
+                        cancelTransaction.BranchNumber = Convert.ToInt32(reportRow["BranchNumber"].ToString());
+                        cancelTransaction.AccountNumber = Convert.ToDouble(reportRow["AccountNumber"].ToString());
                         cancelTransaction.ServiceId = "09";
-                        cancelTransaction.TransactionType = last1["TransactionType"].ToString();
-                        cancelTransaction.TotalSum = Convert.ToDecimal(last1["TotalAmount"].ToString());
-                        cancelTransaction.NumberOfPayments = Convert.ToInt32(last1["NumberOfPayments"].ToString());
-                        cancelTransaction.WeltezoMId = Convert.ToInt32(last1["RetailerID"].ToString());
+                        cancelTransaction.TransactionType = reportRow["TransactionType"].ToString();
+                        cancelTransaction.TotalSum = Convert.ToDecimal(reportRow["TotalAmount"].ToString());
+                        cancelTransaction.NumberOfPayments = Convert.ToInt32(reportRow["NumberOfPayments"].ToString());
+                        cancelTransaction.WeltezoMId = Convert.ToInt32(reportRow["RetailerID"].ToString());
                     }
                 }
 

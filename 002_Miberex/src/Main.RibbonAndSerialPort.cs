@@ -119,9 +119,9 @@ namespace Miberex
         {
             // F7 shows the last authorization number, but only once a transaction has produced
             // one.
-            if (e.KeyCode == Keys.F7 && _lastTransactionAutorizationNumber != string.Empty)
+            if (e.KeyCode == Keys.F7 && _lastTransactionAuthorizationNumber != string.Empty)
             {
-                LastAUTHNumber lastAUTHNumber = new LastAUTHNumber(_lastTransactionAutorizationNumber);
+                LastAUTHNumber lastAUTHNumber = new LastAUTHNumber(_lastTransactionAuthorizationNumber);
                 lastAUTHNumber.ShowDialog();
             }
         }
@@ -478,7 +478,7 @@ namespace Miberex
             try
             {
                 // This handler runs on a serial port thread. Text keeps adding up in
-                // _SerialPortString across events until SerialPortDataRecived clears it.
+                // _SerialPortString across events until SerialPortDataReceived clears it.
                 _SerialPortString = _SerialPortString + port.ReadExisting();
 
                 switch (lp.CheckReaderType)
@@ -511,7 +511,7 @@ namespace Miberex
             }
         }
 
-        private void SerialPortDataRecived()
+        private void SerialPortDataReceived()
         {
             string[] stringSeparators = null;
             string[] checkData = null;
@@ -573,7 +573,7 @@ namespace Miberex
                     txtCheckNumber.Text = checkNum;
                     // Marks the check details as read from the reader instead of typed in. This
                     // comes after the four fields are filled, as their TextChanged handlers reset it.
-                    _isSwipped = true;
+                    _isSwiped = true;
                     _checkType = checkType;
                     _securityDigit = securityDigit;
                 }
@@ -585,7 +585,7 @@ namespace Miberex
             }
             catch (Exception ex)
             {
-                _Global.logger.WriteLog(ex, "", "SerialPortDataRecived");
+                _Global.logger.WriteLog(ex, "", "SerialPortDataReceived");
                 this.SetMessage(MessageTypes.Failed, _Global.lang.GetString("errorgettingdata"));
             }
             finally
